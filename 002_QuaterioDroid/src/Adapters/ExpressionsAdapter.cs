@@ -1,0 +1,80 @@
+using System;
+using AndroidX.RecyclerView.Widget;
+using Android.Views;
+using System.Collections.Generic;
+using Quaterio.Droid.ViewHolders;
+using System.Linq;
+
+namespace Quaterio.Droid.Adapters
+{
+    /// <summary>
+    /// Expression strings that are added in pages; AddItems appends, it never replaces.
+    /// </summary>
+    public class ExpressionsAdapter : RecyclerView.Adapter
+    {
+        private List<string> _Expressions;
+        public event EventHandler<int> ItemClick;
+
+        public override int ItemCount => _Expressions.Count;
+        public List<string> Expressions
+        {
+            get
+            {
+                return _Expressions;
+            }
+        }
+
+        public ExpressionsAdapter()
+        {
+            _Expressions = new List<string>();
+        }
+
+        public void AddItems(IEnumerable<string> expressions)
+        {
+            if (expressions == null)
+            {
+                return;
+            }
+
+            int posision = _Expressions.Count;
+            // Materialised once to get the count; AddRange enumerates the original sequence again,
+            // so the sequence must give the same items twice.
+            List<string> currentlist = expressions.ToList();
+            int count = currentlist.Count;
+            if (count == 0)
+            {
+                return;
+            }
+
+            _Expressions.AddRange(expressions);
+
+            // Announces only the new tail, e.g. 20 existing plus 10 new gives range 20..29.
+            NotifyItemRangeInserted(posision, count);
+        }
+
+        public void Clear()
+        {
+            _Expressions.Clear();
+            NotifyDataSetChanged();
+        }
+
+        public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
+        {
+            var h = holder as ViewHolders.ExpressionViewHolder;
+            h.Expression.Text = _Expressions[position];
+        }
+
+        public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
+        {
+            View view = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.ExpressionItem, parent, false);
+
+            var v = new ExpressionViewHolder(view, OnClick);
+            return v;
+        }
+
+        void OnClick(int position)
+        {
+            ItemClick?.Invoke(this, position);
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Com.Ixbetia.Drm
+{
+    public partial class IntentHelper
+    {
+    }
+}
