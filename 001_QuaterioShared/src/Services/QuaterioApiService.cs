@@ -26,7 +26,7 @@ namespace Quaterio.Shared.Services
         {
             get
             {
-                return $@"https://lessons-legacy.example/api/";
+                return ServerAddress.Get($@"https://lessons-legacy.example/api/", "api");
             }
         }
         public static string ViewgroupUrl
@@ -103,7 +103,7 @@ namespace Quaterio.Shared.Services
         {
             get
             {
-                return $@"https://lessons-web.example/api/";
+                return ServerAddress.Get($@"https://lessons-web.example/api/", "web/api");
             }
         }
         public static string LessonDetailsBaseUrl {

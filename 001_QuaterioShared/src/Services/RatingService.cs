@@ -42,10 +42,10 @@ namespace Quaterio.Shared.Services
                 if (dialogueOpened > 6)
                 {
                     var rateResult = await _dialogService.ShowAsync(
-                        message: QuaterioStrings.RateQuaterioContent,
+                        content: QuaterioStrings.RateQuaterioContent,
                         title: QuaterioStrings.RateQuaterioTitle,
-                        positiveButton: QuaterioStrings.RateItNow,
-                        negativeButton: QuaterioStrings.NotNow);
+                        primaryButtonLabel: QuaterioStrings.RateItNow,
+                        secondaryButtonLabel: QuaterioStrings.NotNow);
 
                     if (rateResult == PopupResult.Primary)
                     {

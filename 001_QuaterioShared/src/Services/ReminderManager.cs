@@ -57,8 +57,8 @@ namespace Quaterio.Shared.Services
                 message: QuaterioStrings.ReminderMessage,
                 onDays: onDays,
                 timeOfDay: timeOfDay,
-                daysInAdvanceToSchedule: Reminder_DaysInAdvance,
-                deepLinkOnOpen: Reminder_Launch,
+                daysInAdvance: Reminder_DaysInAdvance,
+                launch: Reminder_Launch,
                 tag: Reminder_Tag);
 
             _gAnalyticsService.SendEvent("Reminder", "Set", onDays.Count.ToString());
@@ -88,8 +88,8 @@ namespace Quaterio.Shared.Services
                     message: QuaterioStrings.ReminderMessage,
                     onDays: onDays,
                     timeOfDay: reminderInUse.TimeOfDay,
-                    daysInAdvanceToSchedule: Reminder_DaysInAdvance,
-                    deepLinkOnOpen: Reminder_Launch,
+                    daysInAdvance: Reminder_DaysInAdvance,
+                    launch: Reminder_Launch,
                     tag: Reminder_Tag);
 
                 _gAnalyticsService.SendEvent("Reminder", "Reschedule", onDays.Count.ToString());

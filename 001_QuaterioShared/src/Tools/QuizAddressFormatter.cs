@@ -44,7 +44,7 @@ namespace Quaterio.Shared.Tools
                 quizName = $"{ordinal}";
             }
 
-            return $"https://quizcontent.example/comprehensionquiz/{keyString}/{quizName}.js";
+            return $"{ServerAddress.Get("https://quizcontent.example/", "quiz")}comprehensionquiz/{keyString}/{quizName}.js";
         }
 
         public static string GetFormattedVideoQuizAddress(int key, string id)
@@ -52,7 +52,7 @@ namespace Quaterio.Shared.Tools
 
             // Same four-digit key padding as the comprehension address.
             string keyString = key.ToString().PadLeft(4, '0');
-            return $"https://quizcontent.example/videoquiz/{keyString}/V{id}.js";
+            return $"{ServerAddress.Get("https://quizcontent.example/", "quiz")}videoquiz/{keyString}/V{id}.js";
         }
 
         /// <summary>

@@ -99,7 +99,7 @@ namespace Quaterio.Shared.ViewModel
         private async Task GetGroups()
         {
             // Always bypasses the cache so the group list is fresh.
-            var lessonGroups = await _api.GetLessonGroups(cacheFirst: false);
+            var lessonGroups = await _api.GetLessonGroups(force: true);
             var dialogueGroupViewModels = lessonGroups.Select(x =>
             {
                 var vm = new DialogueGroupViewModel(x);
@@ -110,10 +110,10 @@ namespace Quaterio.Shared.ViewModel
 
         private async Task GetLessons(int selectedGroup)
         {
-            var lessonGroups = await _api.GetLessonDetails(selectedGroup, cacheFirst: false);
+            var lessonGroups = await _api.GetLessonDetails(selectedGroup, force: true);
             var dialogueGroupViewModels = lessonGroups.Select(x =>
             {
-                var vm = new DialogueViewModel(x, cardVisibility: IsProLicense)
+                var vm = new DialogueViewModel(x, isPro: IsProLicense)
                 {
                     IsSelectionEnabled = true
                 };

@@ -14,7 +14,7 @@ using Quaterio.Shared.Mvvm;
 using Quaterio.Shared.Navigation;
 using MediaManager.Player;
 using I18NPortable;
-using Quaterio.Shared.Services.Analytics;
+using static Quaterio.Shared.Services.Analytics;
 
 namespace Quaterio.Shared.ViewModel
 {
@@ -742,7 +742,7 @@ namespace Quaterio.Shared.ViewModel
 
                     // Choosing Not Now silences the upgrade popup for seven days; after that only
                     // the short notification shows.
-                    await _settings.SetPlayerPausedSleep(true, sleepDuration: TimeSpan.FromDays(7));
+                    await _settings.SetPlayerPausedSleep(true, expiration: TimeSpan.FromDays(7));
                 }
             }
         }

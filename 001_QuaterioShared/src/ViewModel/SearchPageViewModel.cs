@@ -6,7 +6,7 @@ using Quaterio.Shared.Model;
 using Quaterio.Shared.Mvvm;
 using Quaterio.Shared.Navigation;
 using Quaterio.Shared.Services;
-using Quaterio.Shared.Services.Analytics;
+using static Quaterio.Shared.Services.Analytics;
 using Quaterio.Shared.Strings;
 using Quaterio.Shared.Tools;
 

@@ -1,0 +1,8 @@
+namespace Quaterio.Shared.Model
+{
+    public enum LessonType
+    {
+        Dialogue,
+        Video
+    }
+}

@@ -1,0 +1,10 @@
+namespace Quaterio.Shared.Model
+{
+    public class PhrasalVerb
+    {
+        public string Verb { get; set; }
+        public string Explanation { get; set; }
+        public string[] Examples { get; set; }
+        public string AudioUrl { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Quaterio.Shared.Mvvm
+{
+    public enum NavigationModeShared
+    {
+        New,
+        Back,
+        Forward,
+        Paused,
+        Reset
+    }
+}

@@ -1,0 +1,10 @@
+namespace Quaterio.Shared.Services
+{
+    public enum DeviceFormFactorType
+    {
+        Unknown,
+        Phone,
+        Tablet,
+        MacLike
+    }
+}

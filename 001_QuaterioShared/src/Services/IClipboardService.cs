@@ -1,0 +1,7 @@
+namespace Quaterio.Shared.Services
+{
+    /// <summary>Registered by the platform; no member is called yet.</summary>
+    public interface IClipboardService
+    {
+    }
+}

@@ -1,0 +1,249 @@
+// Stand-in for Plugin.MediaManager (CrossMediaManager.Current and the queue, item, state and event types it uses).
+// A player with no sound: each item lasts 30 seconds; while playing, the position advances once a second
+// (times Speed). At the end of the last item it pauses there, or starts again as RepeatMode says.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using MediaManager.Library;
+using MediaManager.Media;
+using MediaManager.Playback;
+using MediaManager.Player;
+
+namespace MediaManager
+{
+    public static class CrossMediaManager
+    {
+        public static MediaManagerImplementation Current { get; } = new MediaManagerImplementation();
+    }
+
+    public class MediaQueue
+    {
+        public List<IMediaItem> Items { get; } = new List<IMediaItem>();
+        public int CurrentIndex { get; set; }
+        public IMediaItem Current => CurrentIndex >= 0 && CurrentIndex < Items.Count ? Items[CurrentIndex] : null;
+    }
+
+    public class NotificationManager
+    {
+        public bool Enabled { get; set; }
+    }
+
+    public class MediaManagerImplementation
+    {
+        private static readonly TimeSpan ItemDuration = TimeSpan.FromSeconds(30);
+        private readonly object gate = new object();
+        private readonly Timer clock;
+
+        public MediaManagerImplementation()
+        {
+            clock = new Timer(_ => Tick(), null, 1000, 1000);
+        }
+
+        public bool AutoPlay { get; set; } = true;
+        public TimeSpan StepSizeBackward { get; set; } = TimeSpan.FromSeconds(10);
+        public TimeSpan StepSizeForward { get; set; } = TimeSpan.FromSeconds(10);
+        public float Speed { get; set; } = 1f;
+        public RepeatMode RepeatMode { get; set; }
+        public MediaPlayerState State { get; private set; } = MediaPlayerState.Stopped;
+        public TimeSpan Position { get; private set; }
+        public TimeSpan Duration => Queue.Current == null ? TimeSpan.Zero : ItemDuration;
+        public MediaQueue Queue { get; } = new MediaQueue();
+        public NotificationManager Notification { get; } = new NotificationManager();
+
+        public event EventHandler<MediaItemEventArgs> MediaItemChanged;
+        public event EventHandler<StateChangedEventArgs> StateChanged;
+        public event EventHandler<PositionChangedEventArgs> PositionChanged;
+
+        public Task<IMediaItem> Play(IEnumerable<string> items)
+        {
+            Queue.Items.Clear();
+            Queue.Items.AddRange(items.Select(uri => (IMediaItem)new MediaItem { MediaUri = uri }));
+            SetState(MediaPlayerState.Loading);
+            Select(0, AutoPlay);
+            return Task.FromResult(Queue.Current);
+        }
+
+        public Task Play()
+        {
+            if (Queue.Current != null)
+            {
+                SetState(MediaPlayerState.Playing);
+            }
+            return Task.CompletedTask;
+        }
+
+        public Task PlayPause() => State == MediaPlayerState.Playing ? Pause() : Play();
+
+        public Task Pause()
+        {
+            if (Queue.Current != null)
+            {
+                SetState(MediaPlayerState.Paused);
+            }
+            return Task.CompletedTask;
+        }
+
+        public Task Stop()
+        {
+            Position = TimeSpan.Zero;
+            SetState(MediaPlayerState.Stopped);
+            return Task.CompletedTask;
+        }
+
+        public Task StepBackward() => SeekTo(Position - StepSizeBackward);
+
+        public Task<bool> PlayPrevious() => PlayQueueItem(Queue.CurrentIndex - 1);
+
+        public Task<bool> PlayNext() => PlayQueueItem(Queue.CurrentIndex + 1);
+
+        public Task<bool> PlayQueueItem(int index)
+        {
+            if (index < 0 || index >= Queue.Items.Count)
+            {
+                return Task.FromResult(false);
+            }
+            Select(index, true);
+            return Task.FromResult(true);
+        }
+
+        public Task SeekTo(TimeSpan position)
+        {
+            Position = position < TimeSpan.Zero ? TimeSpan.Zero : position > Duration ? Duration : position;
+            PositionChanged?.Invoke(this, new PositionChangedEventArgs(Position));
+            return Task.CompletedTask;
+        }
+
+        private void Select(int index, bool play)
+        {
+            Queue.CurrentIndex = index;
+            Position = TimeSpan.Zero;
+            if (Queue.Current != null)
+            {
+                MediaItemChanged?.Invoke(this, new MediaItemEventArgs(Queue.Current));
+            }
+            SetState(Queue.Current == null ? MediaPlayerState.Stopped : play ? MediaPlayerState.Playing : MediaPlayerState.Paused);
+        }
+
+        private void SetState(MediaPlayerState state)
+        {
+            if (State != state)
+            {
+                State = state;
+                StateChanged?.Invoke(this, new StateChangedEventArgs(state));
+            }
+        }
+
+        private void Tick()
+        {
+            lock (gate)
+            {
+                if (State != MediaPlayerState.Playing)
+                {
+                    return;
+                }
+                Position += TimeSpan.FromSeconds(Speed);
+                if (Position < Duration)
+                {
+                    PositionChanged?.Invoke(this, new PositionChangedEventArgs(Position));
+                }
+                else if (RepeatMode == RepeatMode.One)
+                {
+                    Select(Queue.CurrentIndex, true);
+                }
+                else if (Queue.CurrentIndex + 1 < Queue.Items.Count || RepeatMode == RepeatMode.All)
+                {
+                    Select((Queue.CurrentIndex + 1) % Queue.Items.Count, true);
+                }
+                else
+                {
+                    Position = Duration;
+                    PositionChanged?.Invoke(this, new PositionChangedEventArgs(Position));
+                    SetState(MediaPlayerState.Paused);
+                }
+            }
+        }
+    }
+}
+
+namespace MediaManager.Library
+{
+    public interface IMediaItem
+    {
+        string MediaUri { get; }
+        string DisplayTitle { get; set; }
+        string DisplaySubtitle { get; set; }
+        string DisplayImageUri { get; set; }
+        string AlbumImageUri { get; set; }
+        object Image { get; }
+        bool IsMetadataExtracted { get; set; }
+    }
+
+    public class MediaItem : IMediaItem
+    {
+        public string MediaUri { get; set; }
+        public string DisplayTitle { get; set; }
+        public string DisplaySubtitle { get; set; }
+        public string DisplayImageUri { get; set; }
+        public string AlbumImageUri { get; set; }
+        public object Image { get; set; }
+        public bool IsMetadataExtracted { get; set; }
+    }
+}
+
+namespace MediaManager.Media
+{
+    public class MediaItemEventArgs : EventArgs
+    {
+        public MediaItemEventArgs(IMediaItem mediaItem)
+        {
+            MediaItem = mediaItem;
+        }
+
+        public IMediaItem MediaItem { get; }
+    }
+}
+
+namespace MediaManager.Playback
+{
+    public enum RepeatMode
+    {
+        Off,
+        One,
+        All
+    }
+
+    public class StateChangedEventArgs : EventArgs
+    {
+        public StateChangedEventArgs(MediaPlayerState state)
+        {
+            State = state;
+        }
+
+        public MediaPlayerState State { get; }
+    }
+
+    public class PositionChangedEventArgs : EventArgs
+    {
+        public PositionChangedEventArgs(TimeSpan position)
+        {
+            Position = position;
+        }
+
+        public TimeSpan Position { get; }
+    }
+}
+
+namespace MediaManager.Player
+{
+    public enum MediaPlayerState
+    {
+        Stopped,
+        Loading,
+        Buffering,
+        Playing,
+        Paused,
+        Failed
+    }
+}

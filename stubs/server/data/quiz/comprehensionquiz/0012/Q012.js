@@ -1,0 +1,19 @@
+// Stands in for the quiz host's comprehension quiz of dialogue 12 (key 0012)
+questions[0] = "What is Tom looking for?";
+choices[0][0] = "The train station";
+choices[0][1] = "The city museum";
+choices[0][2] = "A restaurant";
+answers[0] = 1;
+response[0] = "He asks the way to the city museum.";
+questions[1] = "Which places does Maria mention?";
+choices[1][0] = "The church";
+choices[1][1] = "The bridge";
+choices[1][2] = "The park";
+answers[1] = [0,2];
+response[1] = "The church at the crossroads and the park opposite the museum.";
+questions[2] = "How far is the museum on foot?";
+choices[2][0] = "Two minutes";
+choices[2][1] = "An hour";
+choices[2][2] = "About ten minutes";
+answers[2] = choices[2][2];
+response[2] = "It is about ten minutes on foot.";

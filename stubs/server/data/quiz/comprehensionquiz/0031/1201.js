@@ -1,0 +1,19 @@
+// Stands in for the quiz host's comprehension quiz of dialogue 1201 (key 0031)
+questions[0] = "What kind of job does David want?";
+choices[0][0] = "A job in sales";
+choices[0][1] = "A job in design";
+choices[0][2] = "A teaching job";
+answers[0] = 0;
+response[0] = "He has five years of experience in sales.";
+questions[1] = "What does David say about his weakness?";
+choices[1][0] = "He is often late";
+choices[1][1] = "He sometimes takes on too much";
+choices[1][2] = "He does not like customers";
+answers[1] = 1;
+response[1] = "He takes on too much but is learning to delegate.";
+questions[2] = "When will Ms Reed follow up?";
+choices[2][0] = "Tomorrow morning";
+choices[2][1] = "Next month";
+choices[2][2] = "By the end of the week";
+answers[2] = 2;
+response[2] = "She will follow up by the end of the week.";
