@@ -1,0 +1,85 @@
+using System.Linq;
+using System.Threading.Tasks;
+using Quaterio.Shared.Messages;
+using Quaterio.Shared.Model;
+using Quaterio.Shared.Mvvm;
+using Quaterio.Shared.Navigation;
+using Quaterio.Shared.Services;
+using GalaSoft.MvvmLight.Messaging;
+
+namespace Quaterio.Shared.ViewModel
+{
+    /// <summary>
+    /// Page model for one video lesson: records it in recents, then loads its speakers, transcript
+    /// and video address.
+    /// </summary>
+    public class VideoPageViewModel : LessonBasePageViewModel
+    {
+        readonly IQuaterioApiService _api;
+
+        public VideoPageViewModel(
+            IVimeoService vimeoService,
+            IDeviceTypeService deviceTypeService,
+            IGAnalyticsService gAnalyticsService,
+            ISettingsService settings,
+            IContentService contentService,
+            IQuaterioApiService api) : base(vimeoService, deviceTypeService, gAnalyticsService, settings, contentService)
+        {
+            PageName = Pages.Video;
+
+            _api = api;
+        }
+
+        /// <summary>Takes a Video (a summary is enough: the full video is read by its ordinal).</summary>
+        public override async Task OnNavigatedTo(object parameter, NavigationModeShared mode)
+        {
+            await base.OnNavigatedTo(parameter, mode);
+
+            if (mode != NavigationModeShared.New || !(parameter is Video summary))
+                return;
+
+            IsBusy = true;
+
+            await _api.InsertToRecents(new Lesson
+            {
+                Id = "v" + summary.Ordinal,
+                Type = LessonType.Video,
+                Title = summary.Title,
+                Url = summary.Url,
+                Ordinal = summary.Ordinal,
+                CoverUrl = summary.CoverUrl,
+                Description = summary.Description,
+                Difficulty = summary.Difficulty,
+                Key = summary.Key
+            });
+
+            Title = summary.Title;
+            Ordinal = summary.Ordinal.ToString();
+            FullTitle = Ordinal + " - " + Title;
+
+            var video = await _api.GetVideo(summary.Ordinal);
+            if (video != null)
+            {
+                if (video.Speakers?.Length > 0)
+                {
+                    SpeakerOne = new SpeakerViewModel(video.Speakers[0]);
+                    await SpeakerOne.GetImages();
+                }
+                if (video.Speakers?.Length > 1)
+                {
+                    SpeakerTwo = new SpeakerViewModel(video.Speakers[1]);
+                    await SpeakerTwo.GetImages();
+                }
+
+                Messages = video.Messages?.Select(x => new MessageViewModel(x, MessageBubbleColor, MessageForegroundColor, AnotherMessageBubbleColor, MessageFontSize)).ToList();
+
+                VimeoUrl = video.VimeoUrl;
+                await GetDirectVideoUri();
+            }
+
+            IsBusy = false;
+
+            Messenger.Default.Send(new RefreshRecentsMessage());
+        }
+    }
+}
