@@ -188,7 +188,7 @@ namespace Quaterio.Droid
             SimpleIoc.Default.Register<IMigrationForPlatform, MigrationForAndroid>();
             SimpleIoc.Default.Register<INotificationService, NotificationService>();
             SimpleIoc.Default.Register<IReminderManager, ReminderManager>();
-            SimpleIoc.Default.Register<IBitmapLoaderService, AndroidBitmapLoaderService>();
+            SimpleIoc.Default.Register<IBitmapLoaderService, SplatBitmapLoaderService>();
             SimpleIoc.Default.Register<IInstallService, InstallService>();
             SimpleIoc.Default.Register<IAdService, AdService>();
             SimpleIoc.Default.Register<IStateService, StateService>();
@@ -199,6 +199,7 @@ namespace Quaterio.Droid
             SimpleIoc.Default.Register<ITranslatorService, GoogleTranslatorService>();
             SimpleIoc.Default.Register<ISettingsService, SettingsService>();
             SimpleIoc.Default.Register<IVimeoService, VimeoService>();
+            SimpleIoc.Default.Register<IDialogueService, DialogueService>();
 
             SimpleIoc.Default.Register<MainPageViewModel>();
             SimpleIoc.Default.Register<SettingsPageViewModel>();

@@ -232,6 +232,11 @@ namespace Android.Content.PM
         }
 
         public string VersionName { get; }
+
+        /// <summary>Milliseconds since 1970. The host installs the app afresh and never updates it, so both times are equal.</summary>
+        public long FirstInstallTime => LastUpdateTime;
+
+        public long LastUpdateTime { get; } = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
     }
 
     public sealed class PackageManager : Java.Lang.Object

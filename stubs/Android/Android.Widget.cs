@@ -557,6 +557,8 @@ namespace Android.Widget
             set => AdapterCore = value;
         }
 
+        public int HeaderViewsCount => Headers.Count;
+
         public void AddHeaderView(View view, Java.Lang.Object data, bool isSelectable)
         {
             Headers.Add((view, isSelectable));

@@ -259,32 +259,35 @@ namespace Android.Gms.Analytics
     }
 }
 
-namespace Android.Gms.Analytics.HitBuilders
+namespace Android.Gms.Analytics
 {
-    public sealed class EventBuilder : Java.Lang.Object
+    public class HitBuilders : Java.Lang.Object
     {
-        public EventBuilder(string category, string action)
+        public sealed class EventBuilder : Java.Lang.Object
         {
+            public EventBuilder(string category, string action)
+            {
+            }
+
+            public EventBuilder SetLabel(string label) => this;
+
+            public EventBuilder SetValue(long value) => this;
+
+            public IDictionary<string, string> Build() => new Dictionary<string, string>();
         }
 
-        public EventBuilder SetLabel(string label) => this;
+        public sealed class ExceptionBuilder : Java.Lang.Object
+        {
+            public ExceptionBuilder SetDescription(string description) => this;
 
-        public EventBuilder SetValue(long value) => this;
+            public ExceptionBuilder SetFatal(bool fatal) => this;
 
-        public IDictionary<string, string> Build() => new Dictionary<string, string>();
-    }
+            public IDictionary<string, string> Build() => new Dictionary<string, string>();
+        }
 
-    public sealed class ExceptionBuilder : Java.Lang.Object
-    {
-        public ExceptionBuilder SetDescription(string description) => this;
-
-        public ExceptionBuilder SetFatal(bool fatal) => this;
-
-        public IDictionary<string, string> Build() => new Dictionary<string, string>();
-    }
-
-    public sealed class ScreenViewBuilder : Java.Lang.Object
-    {
-        public IDictionary<string, string> Build() => new Dictionary<string, string>();
+        public sealed class ScreenViewBuilder : Java.Lang.Object
+        {
+            public IDictionary<string, string> Build() => new Dictionary<string, string>();
+        }
     }
 }

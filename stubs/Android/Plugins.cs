@@ -127,14 +127,17 @@ namespace Plugin.InAppBilling
     }
 }
 
-namespace Plugin.InAppBilling.InAppBillingImplementation
+namespace Plugin.InAppBilling
 {
-    /// <summary>The licence-key helpers. No key is rebuilt and no signature is ever accepted here.</summary>
-    public static class InAppBillingSecurity
+    public class InAppBillingImplementation
     {
-        public static string TransformString(string key, int i) => key;
+        /// <summary>The licence-key helpers. No key is rebuilt and no signature is ever accepted here.</summary>
+        public static class InAppBillingSecurity
+        {
+            public static string TransformString(string key, int i) => key;
 
-        public static bool VerifyPurchase(string publicKey, string signedData, string signature) => false;
+            public static bool VerifyPurchase(string publicKey, string signedData, string signature) => false;
+        }
     }
 }
 

@@ -77,7 +77,7 @@ namespace Quaterio.Droid.Activities
             }
             else if (page == null)
             {
-                Analytics.TrackEvent("Unkonwn protocol scheme appeared in an intent",
+                Microsoft.AppCenter.Analytics.Analytics.TrackEvent("Unkonwn protocol scheme appeared in an intent",
                 new Dictionary<string, string>
                 {
                     {"scheme", scheme },

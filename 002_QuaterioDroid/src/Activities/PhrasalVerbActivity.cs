@@ -11,7 +11,6 @@ using Quaterio.Shared.Mvvm;
 using Quaterio.Shared.Services;
 using Quaterio.Shared.Tools;
 using Quaterio.Shared.ViewModel;
-using Quaterio.Shared.Vocabulary;
 using GalaSoft.MvvmLight.Ioc;
 using ZhangHai.Android.MaterialProgressBar;
 using static GalaSoft.MvvmLight.Ioc.SimpleIoc;

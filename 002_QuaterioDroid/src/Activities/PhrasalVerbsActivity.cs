@@ -7,7 +7,7 @@ using AndroidX.AppCompat.Widget;
 using AndroidX.RecyclerView.Widget;
 using Quaterio.Droid.Adapters;
 using Quaterio.Droid.Tools;
-using Quaterio.Shared;
+using Strings = Quaterio.Shared.Strings;
 using Quaterio.Shared.Messages;
 using Quaterio.Shared.Mvvm;
 using Quaterio.Shared.Tools;

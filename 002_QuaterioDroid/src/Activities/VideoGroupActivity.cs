@@ -31,7 +31,7 @@ namespace Quaterio.Droid.Activities
             SetSupportActionBar(toolbar);
 
             // add bindings
-            global::Quaterio.Droid.BindingApplicator.ApplyBindings(this, "VM", Resource.Layout.ActivityVideoGroup);
+            BindingApplicator.ApplyBindings(this, "VM", Resource.Layout.ActivityVideoGroup);
 
             var progressBar = FindViewById<ZhangHai.Android.MaterialProgressBar.MaterialProgressBar>(Resource.Id.LoadingBar);
             // Replaces the loading bar's indeterminate drawable with the horizontal Material

@@ -3,7 +3,7 @@ using Android.OS;
 using Android.Views;
 using AndroidX.AppCompat.Widget;
 using Quaterio.Droid.Tools;
-using Quaterio.Shared;
+using Strings = Quaterio.Shared.Strings;
 using Quaterio.Shared.Mvvm;
 using Quaterio.Shared.Tools;
 using Quaterio.Shared.ViewModel;

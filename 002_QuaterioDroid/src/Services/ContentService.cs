@@ -2,6 +2,7 @@ using Quaterio.Shared.Services;
 using Akavache;
 using System.Threading.Tasks;
 using System;
+using System.Collections.Generic;
 using System.Reactive.Linq;
 using System.IO;
 using System.Net;
@@ -139,6 +140,44 @@ namespace Quaterio.Droid.Services
 			return bmpSource;
 		}
 
+
+        /// <summary>
+        /// Counts only the files that were downloaded and are now removed.
+        /// </summary>
+        public async Task<int> DeleteContent(IEnumerable<LocalFile> localFiles)
+        {
+            var count = 0;
+            foreach (var localFile in localFiles)
+            {
+                var path = await GetLocalContentPath(localFile.Uri, localFile.Folder);
+                if (path == null)
+                    continue;
+
+                File.Delete(path);
+                count++;
+            }
+            return count;
+        }
+
+        /// <summary>
+        /// Copies the downloaded files into the music folder, replacing files of the same name;
+        /// files not downloaded are skipped.
+        /// </summary>
+        public async Task<int> CopyContentToMediaLibrary(IEnumerable<LocalFile> localFiles)
+        {
+            var library = Environment.GetFolderPath(Environment.SpecialFolder.MyMusic, Environment.SpecialFolderOption.Create);
+            var count = 0;
+            foreach (var localFile in localFiles)
+            {
+                var path = await GetLocalContentPath(localFile.Uri, localFile.Folder);
+                if (path == null)
+                    continue;
+
+                File.Copy(path, Path.Combine(library, Path.GetFileName(path)), true);
+                count++;
+            }
+            return count;
+        }
 
         private bool CheckFile(string fileName)
         {

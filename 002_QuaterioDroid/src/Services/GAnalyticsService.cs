@@ -3,7 +3,7 @@ using Newtonsoft.Json;
 using Quaterio.Shared.Services;
 using Android.Gms.Analytics;
 using Android.App;
-using Android.Gms.Analytics.HitBuilders;
+using static Android.Gms.Analytics.HitBuilders;
 
 namespace Quaterio.Droid.Services
 {

@@ -1,6 +1,6 @@
 using System.Threading.Tasks;
 using Plugin.InAppBilling;
-using Plugin.InAppBilling.InAppBillingImplementation;
+using static Plugin.InAppBilling.InAppBillingImplementation;
 
 namespace Quaterio.Droid.Services
 {

@@ -39,7 +39,7 @@ namespace Quaterio.Droid.Services
         private async Task MigrateTo_1_23()
         {
             // Recent items were cached as dialogues; this rewrites the same key as lessons.
-            var dialogues = await _quaterioApiService.GetCached<IEnumerable<Dialogue>>(QuaterioApiService.recentsKey);
+            var dialogues = await _quaterioApiService.GetCached<IEnumerable<Dialogue>>(QuaterioApiService.RecentsKey);
 
             // Nothing cached, or an empty list, leaves the cache untouched.
             if (dialogues == null || !dialogues.Any())
@@ -47,7 +47,7 @@ namespace Quaterio.Droid.Services
 
             var lessons = dialogues.Select(x => x.ToLesson()).ToList();
 
-            await _quaterioApiService.InsertIntoCache(QuaterioApiService.recentsKey, lessons);
+            await _quaterioApiService.InsertIntoCache(QuaterioApiService.RecentsKey, lessons);
         }
 
         private async Task MigrateTo_1_15()

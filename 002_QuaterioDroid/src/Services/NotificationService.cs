@@ -7,7 +7,6 @@ using Android.Content;
 using Android.Media;
 using Android.OS;
 using AndroidX.Core.App;
-using Quaterio.Droid.Resources;
 using Quaterio.Droid.Tools;
 using Quaterio.Shared.Services;
 using Quaterio.Shared.Tools;
@@ -92,9 +91,8 @@ namespace Quaterio.Droid.Services
 
         private async Task RemoveSavedReminder(int id)
         {
-            var ids = await _settingsService.Get<List<int>>(SCHEDULED_REMINDER_IDS);
-            if (ids != null && ids.Contains(id))
-                ids.Remove(id);
+            var ids = await _settingsService.Get<List<SavedReminder>>(SCHEDULED_REMINDER_IDS);
+            ids?.RemoveAll(x => x.MinutesSinceNewYear == id);
             await _settingsService.Save(SCHEDULED_REMINDER_IDS, ids);
         }
 
@@ -162,7 +160,7 @@ namespace Quaterio.Droid.Services
         public void RemoveAllScheduledNotifications()
         {
             RemoveAllNotifications();
-            _settingsService.Save<List<int>>(SCHEDULED_REMINDER_IDS, null);  // clear previously scheduled notifications
+            _settingsService.Save<List<SavedReminder>>(SCHEDULED_REMINDER_IDS, null);  // clear previously scheduled notifications
         }
 
         /// <summary>

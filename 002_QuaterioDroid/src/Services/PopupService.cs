@@ -84,7 +84,7 @@ namespace Quaterio.Droid.Services
             alert.SetButton(primaryButtonLabel?.ToUpper(), (c, ev) =>
             {
                 var taskCompletionSource = _taskCompletionSources.Pop();
-                taskCompletionSource.TrySetResult(PopupResult.PrimaryButtonClicked);
+                taskCompletionSource.TrySetResult(PopupResult.Primary);
             });
 
             if (secondaryButtonLabel != null)
@@ -92,14 +92,14 @@ namespace Quaterio.Droid.Services
                 alert.SetButton2(secondaryButtonLabel.ToUpper(), (c, ev) =>
                 {
                     var taskCompletionSource = _taskCompletionSources.Pop();
-                    taskCompletionSource.TrySetResult(PopupResult.SecondaryButtonClicked);
+                    taskCompletionSource.TrySetResult(PopupResult.Secondary);
                 });
             }
 
             alert.CancelEvent += (sender, args) =>
             {
                 var taskCompletionSource = _taskCompletionSources.Pop();
-                taskCompletionSource.TrySetResult(PopupResult.CloseButtonClicked);
+                taskCompletionSource.TrySetResult(PopupResult.None);
             };
 
             alert.Show();
@@ -118,7 +118,7 @@ namespace Quaterio.Droid.Services
                 alert.Dismiss();
                 // Completes the pending task as closed so callers awaiting it are released.
                 var taskCompletionSource = _taskCompletionSources.Pop();
-                taskCompletionSource.TrySetResult(PopupResult.CloseButtonClicked);
+                taskCompletionSource.TrySetResult(PopupResult.None);
                 _semaphore.Release();
             }
         }

@@ -226,7 +226,7 @@ namespace Quaterio.Droid.Services
                         {
                             // "Again" starts a fresh check of the same phrase before this result
                             // completes.
-                            case PopupResult.Cancel:
+                            case PopupResult.Secondary:
                                 await Recognize(_expression);
                                 break;
                         }

@@ -35,21 +35,15 @@ namespace Quaterio.Droid.Services
         {
             string uri = null;
 
-            // Privacy and Blog set no uri, so for them nothing is launched.
+            // Only the store pages are handled; the other activities launch nothing.
             switch (activity)
             {
-                case SystemActivity.RateApp:
+                case SystemActivity.StoreReviewApp:
                     OpenPlayStore();
                     break;
                         
-                case SystemActivity.LeaveAReview:
+                case SystemActivity.StorePage:
                     OpenPlayStore();
-                    break;
-
-                case SystemActivity.Privacy:
-                    break;
-
-                case SystemActivity.Blog:
                     break;
             }
 

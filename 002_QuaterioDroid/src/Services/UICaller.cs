@@ -30,5 +30,25 @@ namespace Quaterio.Droid.Services
 
             Run(action);
         }
+
+        /// <summary>
+        /// Completes with the function's result once it has run on the main thread.
+        /// </summary>
+        public Task<T> RunAsync<T>(Func<T> function)
+        {
+            var taskCompletionSource = new TaskCompletionSource<T>();
+            Run(() =>
+            {
+                try
+                {
+                    taskCompletionSource.SetResult(function());
+                }
+                catch (Exception e)
+                {
+                    taskCompletionSource.SetException(e);
+                }
+            });
+            return taskCompletionSource.Task;
+        }
     }
 }

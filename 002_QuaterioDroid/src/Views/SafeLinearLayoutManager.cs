@@ -31,7 +31,7 @@ namespace Quaterio.Droid.Views
         /// Runs the base child layout and discards an IndexOutOfBoundsException, leaving that pass
         /// without laid-out children instead of crashing.
         /// </summary>
-        public void onLayoutChildren(RecyclerView.Recycler recycler, RecyclerView.State state)
+        public override void OnLayoutChildren(RecyclerView.Recycler recycler, RecyclerView.State state)
         {
             try
             {

@@ -1,5 +1,4 @@
 using Quaterio.Shared.Services;
-using Quaterio.Shared.Services.Analytics;
 using Quaterio.Shared.Tools;
 using Microsoft.AppCenter.Analytics;
 
@@ -22,7 +21,7 @@ namespace Quaterio.Droid.Services.AdListeners
                 error = $"error loading ad: network error. Error code: {errorCode}";
             if (errorCode == Android.Gms.Ads.AdRequest.ErrorCodeNoFill)
                 error = $"error loading ad: no ad returned. Error code: {errorCode}";
-			Analytics.TrackEvent(AppcenterAnalytics.Events.AdFailedToLoad, new System.Collections.Generic.Dictionary<string, string> { { "error", error } });
+			Microsoft.AppCenter.Analytics.Analytics.TrackEvent(AppcenterAnalytics.Events.AdFailedToLoad, new System.Collections.Generic.Dictionary<string, string> { { "error", error } });
         }
     }
 

@@ -2,7 +2,7 @@ using System.Threading.Tasks;
 using Quaterio.Shared.Services;
 using Quaterio.Shared.ViewModel.Dialogs;
 using Quaterio.Shared.Strings;
-using Quaterio.Shared.Services.Analytics;
+using static Quaterio.Shared.Services.Analytics;
 
 namespace Quaterio.Droid.Services.Peltador
 {
@@ -41,7 +41,7 @@ namespace Quaterio.Droid.Services.Peltador
         {
             var content = new PrivacyPolicyViewModel(privacyPolicyUrl);
             // Defaults to closed, which counts as not agreeing in the branch below.
-            var result = PopupResult.CloseButtonClicked;
+            var result = PopupResult.None;
 
             if (askForAcknowledge)
             {
@@ -55,7 +55,7 @@ namespace Quaterio.Droid.Services.Peltador
                 return;
             }
 
-            if (result == PopupResult.PrimaryButtonClicked)
+            if (result == PopupResult.Primary)
             {
                 await _settingsService.Save(privacyPolicyShownKey, true);
                 _gAnalyticsService.SendEvent(Events.PrivacyPolicy, Actions.PrivacyPolicy.Acknowledged, "");

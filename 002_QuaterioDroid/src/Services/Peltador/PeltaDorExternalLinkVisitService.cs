@@ -21,7 +21,7 @@ namespace Quaterio.Droid.Services.Peltador
         {
             var result = await _popupService.ShowAsync(QuaterioStrings.VisitExternalLinks, QuaterioStrings.ExternalLink, QuaterioStrings.Yes, QuaterioStrings.No);
             // Only the Yes button approves; No and cancel both refuse.
-            return result == PopupResult.PrimaryButtonClicked;
+            return result == PopupResult.Primary;
         }
     }
 }

@@ -43,7 +43,7 @@ namespace Quaterio.Droid.Services.Peltador
             if (!reviewDisabled && dialogueOpened > 6)
             {
                 var response = await _dialogService.ShowAsync(QuaterioStrings.RateQuaterioContent, QuaterioStrings.RateQuaterioTitle, QuaterioStrings.RateItNow, QuaterioStrings.NotNow);
-                if (response == PopupResult.PrimaryButtonClicked)
+                if (response == PopupResult.Primary)
                 {
                     await _settingsService.Save(reviewDisabledKey, true);
                     await _systemService.SendMail(_systemService.GetContactMailMessage());

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Threading.Tasks;
 using Quaterio.Shared.Model;
 using Quaterio.Shared.Services;
-using Quaterio.Shared.Services.Analytics;
 
 namespace Quaterio.Droid.Services.Peltador
 {
@@ -17,7 +16,7 @@ namespace Quaterio.Droid.Services.Peltador
         private readonly IDeviceTypeService _deviceTypeService;
         private readonly IVersionService _versionService;
 
-        public string GetStore() { return Actions.Store.Peltador; }
+        public string GetStore() { return "Peltador"; }
 
         public PeltadorSystemService(
             IDeviceTypeService deviceTypeService, 
@@ -46,17 +45,13 @@ namespace Quaterio.Droid.Services.Peltador
             string uri = null;
             switch (activity)
             {
-                // Contacting the developer and rating the app both open the store page, without
-                // asking the user for approval first.
-                case SystemActivity.ContactDeveloper:
+                // The store page and reviewing the app both open the store page, without asking
+                // the user for approval first.
+                case SystemActivity.StorePage:
                     OpenPeltadorStore();
                     break;
-                case SystemActivity.RateApp:
+                case SystemActivity.StoreReviewApp:
                     OpenPeltadorStore();
-                    break;
-                case SystemActivity.InformSecurityThreat:
-                    break;
-                case SystemActivity.LearnAboutInterestBasedAds:
                     break;
                 default:
                     break;

@@ -1,0 +1,115 @@
+using System.ComponentModel;
+using Android.App;
+using Android.Content.PM;
+using Android.OS;
+using Android.Views;
+using Android.Webkit;
+using AndroidX.RecyclerView.Widget;
+using Quaterio.Droid.Adapters;
+using Quaterio.Droid.Tools;
+using Quaterio.Droid.Views;
+using Quaterio.Shared.Mvvm;
+using Quaterio.Shared.Strings;
+using Quaterio.Shared.Tools;
+using Quaterio.Shared.ViewModel;
+using GalaSoft.MvvmLight.Ioc;
+using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
+
+namespace Quaterio.Droid.Activities
+{
+    /// <summary>
+    /// One dialogue: the player, and a list with the header, the message bubbles and, for free
+    /// users, an ad row.
+    /// </summary>
+    [Activity(Label = "Dialogue", Theme = "@style/ActivityStandardLight", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize)]
+    public class DialogueActivity : BaseActivity
+    {
+        RecyclerView _messages;
+
+        public DialoguePageViewModel VM => ViewModel as DialoguePageViewModel;
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            // Set before base.OnCreate and before the layout, whose PlayerView reads VM.PlayerVM.
+            ViewModel = SimpleIoc.Default.GetNewInstance<DialoguePageViewModel>();
+            base.OnCreate(savedInstanceState);
+            SetContentView(Resource.Layout.DialoguePage);
+
+            var toolbar = FindViewById<Toolbar>(Resource.Id.toolbar);
+            if (toolbar != null)
+                SetSupportActionBar(toolbar);
+
+            _messages = FindViewById<RecyclerView>(Resource.Id.messages);
+            _messages.SetLayoutManager(new SafeLinearLayoutManager(this));
+
+            BindingApplicator.ApplyBindings(this, nameof(VM), Resource.Layout.DialoguePage);
+            VM.PropertyChanged += VM_PropertyChanged;
+        }
+
+        void VM_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == nameof(VM.AudioLoopText))
+                InvalidateOptionsMenu();
+            // A refresh replaces the messages of a page already shown.
+            else if (e.PropertyName == nameof(VM.Messages) && VM.IsLoaded)
+                ShowMessages();
+        }
+
+        protected override void OnNavigatedReady(NavigationModeShared navigationMode)
+        {
+            if (navigationMode == NavigationModeShared.New)
+            {
+                SupportActionBar.Title = VM.FullTitle;
+                ShowMessages();
+                if (VM.IsVideoAvailable)
+                    FindViewById<WebView>(Resource.Id.video).LoadUrl(VM.VideoDirectUrl ?? VM.VideoEmbeddableUrl);
+            }
+        }
+
+        void ShowMessages()
+        {
+            var adapter = new MessagesAdapter();
+            adapter.AddHeader(VM);
+            adapter.AddItems(VM.Messages);
+            if (!VM.IsPro)
+                adapter.InsertAd(adapter.ItemCount);
+            _messages.SetAdapter(adapter);
+        }
+
+        public override bool OnCreateOptionsMenu(IMenu menu)
+        {
+            MenuInflater.Inflate(Resource.Menu.dialogue_menu, menu);
+            menu.FindItem(Resource.Id.action_Vocabulary).SetTitle(QuaterioStrings.Menu_Vocabulary);
+            menu.FindItem(Resource.Id.action_ComprehensionQuiz).SetTitle(QuaterioStrings.Menu_ComprehensionQuiz);
+            menu.FindItem(Resource.Id.action_VocabularyQuiz).SetTitle(QuaterioStrings.Menu_VocabularyQuiz);
+            menu.FindItem(Resource.Id.action_AudioLoop).SetTitle(VM.AudioLoopText ?? QuaterioStrings.AudioLoopOff);
+            menu.FindItem(Resource.Id.action_CopyToMediaLibrary).SetTitle(QuaterioStrings.CopyToMediaLibraryTitle);
+            menu.FindItem(Resource.Id.action_OpenInBrowser).SetTitle(QuaterioStrings.Menu_OpenInBrowser);
+            menu.FindItem(Resource.Id.action_Refresh).SetTitle(QuaterioStrings.Menu_Refresh);
+            menu.FindItem(Resource.Id.action_Report).SetTitle(QuaterioStrings.Menu_Report);
+            return base.OnCreateOptionsMenu(menu);
+        }
+
+        public override bool OnOptionsItemSelected(IMenuItem item)
+        {
+            if (item.ItemId == Resource.Id.action_Vocabulary)
+                VM.OpenVocabularyCommand.Execute(null);
+            else if (item.ItemId == Resource.Id.action_ComprehensionQuiz)
+                VM.OpenComprehensionQuizCommand.Execute(null);
+            else if (item.ItemId == Resource.Id.action_VocabularyQuiz)
+                VM.OpenVocabularyQuizCommand.Execute(null);
+            else if (item.ItemId == Resource.Id.action_AudioLoop)
+                VM.SwitchAudioLoopCommand.Execute(null);
+            else if (item.ItemId == Resource.Id.action_CopyToMediaLibrary)
+                VM.CopyToMediaLibraryCommand.Execute(null);
+            else if (item.ItemId == Resource.Id.action_OpenInBrowser)
+                VM.OpenInBrowserCommand.Execute(null);
+            else if (item.ItemId == Resource.Id.action_Refresh)
+                VM.RefreshCommand.Execute(null);
+            else if (item.ItemId == Resource.Id.action_Report)
+                VM.Report().FireAndForgetSafeAsync();
+
+            return base.OnOptionsItemSelected(item);
+        }
+    }
+}

@@ -1,0 +1,84 @@
+using System.Threading.Tasks;
+using Android.App;
+using Android.Gms.Ads;
+using Android.Gms.Ads.Formats;
+using Android.Widget;
+using Quaterio.Droid.Services.AdListeners;
+using Quaterio.Droid.Tools;
+using Quaterio.Droid.Views;
+using Quaterio.Shared.Services;
+
+namespace Quaterio.Droid.Services
+{
+    /// <summary>
+    /// Interstitial and native ads, shown through the most recently created screen (Context).
+    /// RequestInterstitial completes when the ad has loaded or failed; ShowInterstitial completes
+    /// when the shown ad is closed, or at once when none is loaded, in which case the ad shows as
+    /// soon as a load finishes.
+    /// </summary>
+    public class AdService : IAdService
+    {
+        private const string InterstitialAdUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+        private const string NativeAdUnitId = "YOUR_NATIVE_AD_UNIT_ID";
+
+        private InterstitialAd _interstitialAd;
+
+        public BaseActivity Context { get; set; }
+
+        public TaskCompletionSource<bool> InterstitialCompletedTaskCompletionSource { get; private set; }
+
+        public TaskCompletionSource<bool> InterstitialLoadedTaskCompletionSource { get; private set; }
+
+        public bool ShouldShowInterstitialAfterLoadedFinished { get; set; }
+
+        public AdService()
+        {
+            MobileAds.Initialize(Application.Context);
+        }
+
+        public Task RequestInterstitial()
+        {
+            _interstitialAd = new InterstitialAd(Context)
+            {
+                AdUnitId = InterstitialAdUnitId,
+                AdListener = new InterstitialAdListener(this)
+            };
+            InterstitialLoadedTaskCompletionSource = new TaskCompletionSource<bool>();
+            _interstitialAd.LoadAd(new AdRequest.Builder().Build());
+            return InterstitialLoadedTaskCompletionSource.Task;
+        }
+
+        public Task ShowInterstitial()
+        {
+            if (_interstitialAd?.IsLoaded != true)
+            {
+                ShouldShowInterstitialAfterLoadedFinished = true;
+                return Task.CompletedTask;
+            }
+
+            InterstitialCompletedTaskCompletionSource = new TaskCompletionSource<bool>();
+            _interstitialAd.Show();
+            return InterstitialCompletedTaskCompletionSource.Task;
+        }
+
+        /// <summary>
+        /// Completes with null when no native ad could be loaded.
+        /// </summary>
+        public Task<UnifiedNativeAd> RequestNative()
+        {
+            var taskCompletionSource = new TaskCompletionSource<UnifiedNativeAd>();
+            var listener = new NativeAdLoadedListener(taskCompletionSource);
+            new AdLoader.Builder(Context, NativeAdUnitId)
+                .ForUnifiedNativeAd(listener)
+                .WithAdListener(listener)
+                .Build()
+                .LoadAd(new AdRequest.Builder().Build());
+            return taskCompletionSource.Task;
+        }
+
+        public void ShowNative(UnifiedNativeAd ad, FrameLayout adPlaceholder)
+        {
+            NativeAdViewHelper.ShowAdOnPlaceholder(Context, ad, adPlaceholder);
+        }
+    }
+}

@@ -1,0 +1,81 @@
+using System;
+using System.Linq;
+using Android.Host;
+using Android.Widget;
+using GalaSoft.MvvmLight.Ioc;
+using Quaterio.Droid;
+using Quaterio.Droid.Activities;
+using Xunit;
+
+// The booted app and the view model tests share SimpleIoc.Default, so no two tests run at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Quaterio.Tests
+{
+    /// <summary>
+    /// The app as the start program boots it (AndroidApp, the launcher, the main screen), against the
+    /// lesson server replacement; one host per process, shared by every test, each starting on the main screen.
+    /// </summary>
+    [Collection(LessonServerCollection.Name)]
+    public class MainScreenTests
+    {
+        private static readonly Lazy<AndroidHost> Booted = new Lazy<AndroidHost>(() =>
+        {
+            // Other tests may have put stand-in services there; the app registers its own.
+            SimpleIoc.Default.Reset();
+            return AndroidHost.Boot(typeof(AndroidApp).Assembly);
+        });
+
+        private readonly AndroidHost host;
+
+        /// <summary>The server fixture has set QUATERIO_SERVER before the first boot.</summary>
+        public MainScreenTests(LessonServerFixture server)
+        {
+            host = Booted.Value;
+            for (var i = 0; i < 5 && !(host.CurrentActivity is MainActivity); i++)
+                host.Back();
+            host.Item("pager", 0);
+        }
+
+        [Fact]
+        public void StartReachesTheMainScreenWithTheGroups()
+        {
+            Assert.Equal(new[] { typeof(MainActivity) }, host.Activities.Select(a => a.GetType()));
+            Assert.Equal(new[] { "Highlight", "Interviews", "Videos", "More", "Recent" }, host.ItemTexts("pager"));
+            host.Item("pager", 1);
+            Assert.Equal(new[] { "Everyday English", "Business Talk" }, host.ItemTexts("interviews_list"));
+        }
+
+        [Fact]
+        public void TappingAGroupOpensItsDialogues()
+        {
+            host.Item("pager", 1);
+            host.Item("interviews_list", 1);
+
+            Assert.IsType<ViewGroupActivity>(host.CurrentActivity);
+            Assert.Equal(new[] { "The Job Interview", "The Team Meeting", "Calling a Client" }, host.ItemTexts("group_dialogues"));
+        }
+
+        [Fact]
+        public void RecentTabListsALessonAfterItWasOpened()
+        {
+            host.Item("pager", 1);
+            host.Item("interviews_list", 0);
+            host.Item("group_dialogues", 2);
+            Assert.IsType<DialogueActivity>(host.CurrentActivity);
+            host.Back();
+            host.Back();
+
+            host.Item("pager", 4);
+            Assert.Contains("Booking a Table", host.ItemTexts("RecentList").First());
+        }
+
+        [Fact]
+        public void HighlightShowsItsDialogues()
+        {
+            Assert.Equal("Getting Down to Business", host.Find<TextView>("highlight_title").Text);
+            Assert.Equal("New business lessons: The Job Interview and The Team Meeting.", host.Find<TextView>("highlight_description").Text);
+            Assert.Equal(new[] { "The Job Interview", "The Team Meeting" }, host.ItemTexts("HighGoodList").Skip(1).Take(2));
+        }
+    }
+}
