@@ -59,6 +59,7 @@ namespace Quaterio.Shared.Services
             {
                 public static string Windows => nameof(Windows);
                 public static string GooglePlay => nameof(GooglePlay);
+                public static string Peltador => nameof(Peltador);
             }
 
             public class PrivacyPolicy

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Threading.Tasks;
 using Quaterio.Shared.Model;
 using Quaterio.Shared.Services;
+using static Quaterio.Shared.Services.Analytics;
 
 namespace Quaterio.Droid.Services.Peltador
 {
@@ -16,7 +17,7 @@ namespace Quaterio.Droid.Services.Peltador
         private readonly IDeviceTypeService _deviceTypeService;
         private readonly IVersionService _versionService;
 
-        public string GetStore() { return "Peltador"; }
+        public string GetStore() { return Actions.Store.Peltador; }
 
         public PeltadorSystemService(
             IDeviceTypeService deviceTypeService, 
