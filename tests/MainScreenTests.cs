@@ -23,7 +23,9 @@ namespace Quaterio.Tests
         {
             // Other tests may have put stand-in services there; the app registers its own.
             SimpleIoc.Default.Reset();
-            return AndroidHost.Boot(typeof(AndroidApp).Assembly);
+            var booted = AndroidHost.Boot(typeof(AndroidApp).Assembly);
+            booted.WaitFor(() => booted.CurrentActivity is MainActivity);
+            return booted;
         });
 
         private readonly AndroidHost host;

@@ -74,7 +74,7 @@ namespace Android.Host
         public IReadOnlyList<Exception> Errors => _errors.ToList();
 
         /// <summary>How long the main queue must stay empty, with no web request open, before a step counts as done.</summary>
-        public int QuietMilliseconds { get; set; } = 150;
+        public int QuietMilliseconds { get; set; } = 400;
 
         public int SettleTimeoutMilliseconds { get; set; } = 15000;
 
