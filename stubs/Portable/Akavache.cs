@@ -11,6 +11,7 @@ using System.Reactive.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using Akavache.Sqlite3;
+using Microsoft.Data.Sqlite;
 using Newtonsoft.Json;
 using Splat;
 
@@ -68,8 +69,6 @@ namespace Akavache
 
 namespace Akavache.Sqlite3
 {
-    using Microsoft.Data.Sqlite;
-
     public class SQLitePersistentBlobCache : IBlobCache
     {
         private static readonly HttpClient http = new HttpClient();

@@ -5,6 +5,5 @@ namespace Quaterio.Shared.Model
         public string Verb { get; set; }
         public string Explanation { get; set; }
         public string[] Examples { get; set; }
-        public string AudioUrl { get; set; }
     }
 }
