@@ -5,6 +5,7 @@ using Android.Widget;
 using GalaSoft.MvvmLight.Ioc;
 using Quaterio.Droid;
 using Quaterio.Droid.Activities;
+using Quaterio.Shared.Strings;
 using Xunit;
 
 // The booted app and the view model tests share SimpleIoc.Default, so no two tests run at once.
@@ -78,6 +79,28 @@ namespace Quaterio.Tests
             Assert.Equal("Getting Down to Business", host.Find<TextView>("highlight_title").Text);
             Assert.Equal("New business lessons: The Job Interview and The Team Meeting.", host.Find<TextView>("highlight_description").Text);
             Assert.Equal(new[] { "The Job Interview", "The Team Meeting" }, host.ItemTexts("HighGoodList").Skip(1).Take(2));
+        }
+
+        [Fact]
+        public void FreeUserGetsTheAdOfferWithinThreeOpensAndDismissingItOpensNothing()
+        {
+            host.Item("pager", 1);
+            host.Item("interviews_list", 0);
+            for (var i = 0; i < 3 && !host.ScreenText().Contains(QuaterioStrings.PleaseDonateDevelopmentByWatchingAds); i++)
+            {
+                host.Item("group_dialogues", 0);
+                if (host.CurrentActivity is DialogueActivity)
+                    host.Back();
+            }
+            Assert.Contains(QuaterioStrings.PleaseDonateDevelopmentByWatchingAds, host.ScreenText());
+
+            host.Back();
+            Assert.IsType<ViewGroupActivity>(host.CurrentActivity);
+
+            // Dismissed, the next open asks again; Buy Pro opens the purchase page instead of the lesson.
+            host.Item("group_dialogues", 0);
+            host.PressDialogButton(2);
+            Assert.IsType<PurchaseActivity>(host.CurrentActivity);
         }
     }
 }
