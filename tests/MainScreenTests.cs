@@ -102,5 +102,20 @@ namespace Quaterio.Tests
             host.PressDialogButton(2);
             Assert.IsType<PurchaseActivity>(host.CurrentActivity);
         }
+
+        [Fact]
+        public void TranslatingALineShowsItInTheChosenLanguage()
+        {
+            host.ChooseMenu("action_settings");
+            host.Item("settings_target_language", 0);
+            host.Back();
+            host.Item("pager", 1);
+            host.Item("interviews_list", 0);
+            host.Item("group_dialogues", 0);
+
+            host.Item("messages", 1, "translateItemJapaneseTranslate");
+
+            Assert.EndsWith("| jó reggelt! What can I get for te?", host.ItemTexts("messages")[1]);
+        }
     }
 }

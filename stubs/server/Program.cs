@@ -1,5 +1,6 @@
 // Stands in for the lesson servers the app calls: the legacy lesson API (/api/), the web API
-// (/web/api/), the quiz script host (/quiz/) and the audio, image and video files (/media/).
+// (/web/api/), the quiz script host (/quiz/), the audio, image and video files (/media/), the
+// video player's config and page (/vimeo/) and the translator (/translate/).
 // Everything is answered from the files in data/; "{server}" in them becomes this server's address.
 using System;
 using System.Collections.Generic;
@@ -9,6 +10,7 @@ using System.Linq;
 using System.Text.Encodings.Web;
 using System.Text.Json;
 using System.Text.Json.Nodes;
+using System.Text.RegularExpressions;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
@@ -40,6 +42,8 @@ var phrasalVerbs = Load("phrasalverbs");
 var videoGroups = Load("videogroups");
 var videos = Load("videos");
 var highlights = Load("highlights");
+var glossary = JsonNode.Parse(File.ReadAllText(Path.Combine(dataFolder, "translations.json")),
+    documentOptions: new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip });
 
 string Text(JsonNode node, string name) => (string)node[name] ?? string.Empty;
 int Number(JsonNode node, string name) => (int)node[name];
@@ -117,8 +121,9 @@ web.MapGet("/Lessons/group/{group:int}", (HttpRequest r, int group) => Answer(r,
     lesson["AudioUrl"] = ByOrdinal(fullDialogues, Number(x, "Ordinal"))?["AudioUrl"]?.DeepClone();
     return lesson;
 })));
-// Any date gets the latest highlight.
-web.MapGet("/Highlights/bydate", (HttpRequest r) => Answer(r, highlights[^1]));
+// A date (yyyy-MM-dd) gets the newest highlight published on or before it.
+web.MapGet("/Highlights/bydate", (HttpRequest r, DateTime date) =>
+    Answer(r, highlights.Where(x => (DateTime)x["Date"] <= date).MaxBy(x => (DateTime)x["Date"])));
 web.MapGet("/Setup", (HttpRequest r) => Answer(r, new JsonObject()));
 web.MapPost("/Feedback/problemreport", async (HttpRequest r) =>
 {
@@ -132,6 +137,24 @@ app.MapGet("/quiz/{kind}/{key}/{name}", (string kind, string key, string name) =
 {
     var file = Path.Combine(dataFolder, "quiz", kind, key, name);
     return File.Exists(file) ? Results.Text(File.ReadAllText(file), "text/javascript") : Results.NotFound();
+});
+
+// A video's player config lists its streams (smallest first) and thumbnail; /vimeo/{id} is its player page.
+var vimeoIds = fullDialogues.Concat(videos).Select(x => (string)x["VimeoUrl"]).Where(x => x != null).Select(x => x.Split('/')[^1]).ToList();
+app.MapGet("/vimeo/{id}/config", (HttpRequest r, string id) => Answer(r, !vimeoIds.Contains(id) ? null : new
+{
+    request = new { files = new { progressive = new[] { 360, 540, 720 }.Select(h => new { quality = h + "p", width = h * 16 / 9, url = $"{{server}}/media/video-{id}-{h}p.mp4" }) } },
+    video = new { thumbs = new { @base = $"{{server}}/media/video-{id}.png" } }
+}));
+app.MapGet("/vimeo/{id}", (string id) => !vimeoIds.Contains(id) ? Results.NotFound() :
+    Results.Content($"<video controls src=\"/media/video-{id}-360p.mp4\"></video>", "text/html"));
+
+// Translator: /translate/get?q=TEXT&langpair=FROM|TO replaces each word it knows in the target language.
+app.MapGet("/translate/get", (HttpRequest r, string q, string langpair) =>
+{
+    var words = glossary[langpair.Split('|')[^1]];
+    var text = Regex.Replace(q, @"\w+", m => (string)words?[m.Value.ToLowerInvariant()] ?? m.Value);
+    return Answer(r, new { responseData = new { translatedText = text } });
 });
 
 app.MapGet("/media/{file}", (string file) => Path.GetExtension(file).ToLowerInvariant() switch
