@@ -1,9 +1,12 @@
 // Stand-in for Plugin.MediaManager (CrossMediaManager.Current and the queue, item, state and event types it uses).
-// A player with no sound: each item lasts 30 seconds; while playing, the position advances once a second
-// (times Speed). At the end of the last item it pauses there, or starts again as RepeatMode says.
+// A player with no sound: an item lasts as long as its WAV file says (read from the file or the address);
+// while playing, the position advances once a second (times Speed). At the end of the last item it pauses there, or starts again as RepeatMode says.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net.Http;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using MediaManager.Library;
@@ -32,7 +35,7 @@ namespace MediaManager
 
     public class MediaManagerImplementation
     {
-        private static readonly TimeSpan ItemDuration = TimeSpan.FromSeconds(30);
+        private static readonly HttpClient client = new HttpClient();
         private readonly object gate = new object();
         private readonly Timer clock;
 
@@ -48,7 +51,7 @@ namespace MediaManager
         public RepeatMode RepeatMode { get; set; }
         public MediaPlayerState State { get; private set; } = MediaPlayerState.Stopped;
         public TimeSpan Position { get; private set; }
-        public TimeSpan Duration => Queue.Current == null ? TimeSpan.Zero : ItemDuration;
+        public TimeSpan Duration => Queue.Current?.Duration ?? TimeSpan.Zero;
         public MediaQueue Queue { get; } = new MediaQueue();
         public NotificationManager Notification { get; } = new NotificationManager();
 
@@ -56,13 +59,32 @@ namespace MediaManager
         public event EventHandler<StateChangedEventArgs> StateChanged;
         public event EventHandler<PositionChangedEventArgs> PositionChanged;
 
-        public Task<IMediaItem> Play(IEnumerable<string> items)
+        public async Task<IMediaItem> Play(IEnumerable<string> items)
         {
             Queue.Items.Clear();
-            Queue.Items.AddRange(items.Select(uri => (IMediaItem)new MediaItem { MediaUri = uri }));
             SetState(MediaPlayerState.Loading);
+            foreach (var uri in items)
+            {
+                Queue.Items.Add(new MediaItem { MediaUri = uri, Duration = await ReadDuration(uri) });
+            }
             Select(0, AutoPlay);
-            return Task.FromResult(Queue.Current);
+            return Queue.Current;
+        }
+
+        // A PCM WAV file lasts its data size over its bytes per second (header offset 28); an item that
+        // cannot be read lasts nothing.
+        private static async Task<TimeSpan> ReadDuration(string uri)
+        {
+            try
+            {
+                var wav = uri.StartsWith("http", StringComparison.OrdinalIgnoreCase) ? await client.GetByteArrayAsync(uri) : File.ReadAllBytes(uri);
+                var data = Encoding.ASCII.GetString(wav).IndexOf("data", 12, StringComparison.Ordinal);
+                return TimeSpan.FromSeconds((double)BitConverter.ToInt32(wav, data + 4) / BitConverter.ToInt32(wav, 28));
+            }
+            catch (Exception)
+            {
+                return TimeSpan.Zero;
+            }
         }
 
         public Task Play()
@@ -178,6 +200,7 @@ namespace MediaManager.Library
         string AlbumImageUri { get; set; }
         object Image { get; }
         bool IsMetadataExtracted { get; set; }
+        TimeSpan Duration { get; }
     }
 
     public class MediaItem : IMediaItem
@@ -189,6 +212,7 @@ namespace MediaManager.Library
         public string AlbumImageUri { get; set; }
         public object Image { get; set; }
         public bool IsMetadataExtracted { get; set; }
+        public TimeSpan Duration { get; set; }
     }
 }
 

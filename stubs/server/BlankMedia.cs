@@ -1,5 +1,5 @@
 // Stands in for the lesson media files (dialogue and word audio, covers, portraits, flags, images):
-// every audio file is half a second of silence and every image one white pixel.
+// every audio file is ten seconds of silence and every image one white pixel.
 using System.IO;
 using System.IO.Compression;
 using System.Text;
@@ -14,7 +14,7 @@ namespace Quaterio.LessonServer
         // 8 kHz, 8-bit mono PCM; the value 128 is silence.
         static byte[] MakeSilentWav()
         {
-            const int rate = 8000, samples = 4000;
+            const int rate = 8000, samples = 80000;
             var wav = new MemoryStream();
             var writer = new BinaryWriter(wav);
             writer.Write("RIFF"u8);
