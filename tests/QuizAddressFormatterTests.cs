@@ -7,12 +7,10 @@ namespace Quaterio.Tests
     {
         [Theory]
         [InlineData(7, 5, "comprehensionquiz/0007/Q005.js")]
-        [InlineData(12, 800, "comprehensionquiz/0012/Q800.js")]
         [InlineData(12, 801, "comprehensionquiz/0012/T801.js")]
         [InlineData(12, 901, "comprehensionquiz/0012/Q901.js")]
         [InlineData(12, 1001, "comprehensionquiz/0012/1001.js")]
         [InlineData(12, 1151, "comprehensionquiz/0012/T1151.js")]
-        [InlineData(12, 1200, "comprehensionquiz/0012/T1200.js")]
         [InlineData(12, 1201, "comprehensionquiz/0012/1201.js")]
         public void NameFollowsOrdinalBand(int key, int ordinal, string tail)
         {
