@@ -231,6 +231,8 @@ namespace Quaterio.Droid
             bindingRegistry["NegateConverter"] = new NegateConverter();
             bindingRegistry["BoolToDisabledImageAlpha"] = new BoolToDisabledImageAlpha();
             bindingRegistry["BoolToPlayPauseConverter"] = new BoolToPlayPauseConverter();
+            bindingRegistry["BitmapToImageConverter"] = new BitmapToImageConverter();
+            bindingRegistry["DifficultyToImageConverter"] = new DifficultyToImageConverter();
         }
 
         /// <summary>

@@ -1920,5 +1920,12 @@ namespace Quaterio.Shared.Strings
                 return QuaterioStrings.Report_Failed;
             }
         }
+        public string DialogueIncomplete
+        {
+            get
+            {
+                return QuaterioStrings.DialogueIncomplete;
+            }
+        }
     }
 }

@@ -1626,5 +1626,11 @@ namespace Quaterio.Shared.Strings
 				return QuaterioStrings.GetString("Report_Failed");
 			}
 		}
+		public static string DialogueIncomplete
+		{
+			get {
+				return QuaterioStrings.GetString("DialogueIncomplete");
+			}
+		}
 	}
 }

@@ -40,6 +40,9 @@ namespace Quaterio.Droid.Activities
             if(bottomToolbar != null)
             {
                 bottomToolbar.InflateMenu(Resource.Menu.phrasalverbpage);
+                bottomToolbar.Menu.FindItem(Resource.Id.abbreviate).SetTitle(Shared.Strings.QuaterioStrings.Menu_ReadAloud);
+                bottomToolbar.Menu.FindItem(Resource.Id.say).SetTitle(Shared.Strings.QuaterioStrings.Menu_Pronounce);
+                bottomToolbar.Menu.FindItem(Resource.Id.translate).SetTitle(Shared.Strings.QuaterioStrings.Menu_Translate);
                 // Abbreviate reads the verb aloud through the TTS service; say and translate go to
                 // the view model.
                 bottomToolbar.MenuItemClick += (sender, e) =>
