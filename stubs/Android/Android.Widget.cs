@@ -1,5 +1,6 @@
 // Stands in for Mono.Android's Android.Widget: text views, buttons, layouts, progress and seek bars,
-// list views and spinners whose adapters the host runs for every item, toasts and popup menus.
+// list views and spinners whose adapters the host runs for every item, a video view that reports the address
+// it plays, toasts and popup menus.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -209,6 +210,23 @@ namespace Android.Widget
             Drawable = drawable;
         }
 
+    }
+
+    /// <summary>A video view that reports the address it is asked to play.</summary>
+    public class VideoView : View
+    {
+        public VideoView(Context context) : base(context)
+        {
+        }
+
+        public VideoView(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+
+        public void SetVideoPath(string path)
+        {
+            AndroidHost.Instance.Report("video", path);
+        }
     }
 
     public class ImageButton : ImageView

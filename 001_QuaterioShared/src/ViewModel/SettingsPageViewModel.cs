@@ -30,6 +30,7 @@ namespace Quaterio.Shared.ViewModel
         private BubbleColor _SelectedMessageBubbleColor;
         private BubbleColor _SelectedMessageForegroundColor;
         private VideoQualitySetting _SelectedVideoQuality;
+        private bool _IsNativePlayerPreferred;
         private ICommand _ShowPurchaseCommand;
         private ICommand _OpenReminderCommand;
 
@@ -115,6 +116,16 @@ namespace Quaterio.Shared.ViewModel
             }
         }
 
+        public bool IsNativePlayerPreferred
+        {
+            get => _IsNativePlayerPreferred;
+            set
+            {
+                if (Set(ref _IsNativePlayerPreferred, value))
+                    _settings.SetIsNativePlayerPreferred(value).FireAndForgetSafeAsync();
+            }
+        }
+
         public ICommand ShowPurchaseCommand => _ShowPurchaseCommand ?? (_ShowPurchaseCommand = new RelayCommand(() =>
         {
             _gAnalyticsService.SendEvent(Analytics.Events.PurchaseOpenedFrom, Analytics.Actions.PurchaseOpenedFrom.SettingsButton, "", 0);
@@ -176,6 +187,8 @@ namespace Quaterio.Shared.ViewModel
             var foreground = await _settings.GetMessageForegroundColor();
             MessageForegroundColors = ToBubbleColors(Color.White, Color.Black, Color.LightYellow);
             _SelectedMessageForegroundColor = MessageForegroundColors.FirstOrDefault(x => x.Color.IsSame(foreground));
+
+            Set(ref _IsNativePlayerPreferred, await _settings.GetIsNativePlayerPreferred(), nameof(IsNativePlayerPreferred));
 
             var quality = await _settings.GetVideoQuality();
             VideoQualities = new List<VideoQualitySetting>

@@ -4,6 +4,7 @@ using Android.Content.PM;
 using Android.OS;
 using Android.Views;
 using Android.Webkit;
+using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using Quaterio.Droid.Adapters;
 using Quaterio.Droid.Tools;
@@ -61,8 +62,10 @@ namespace Quaterio.Droid.Activities
             {
                 SupportActionBar.Title = VM.FullTitle;
                 ShowMessages();
-                if (VM.IsVideoAvailable)
-                    FindViewById<WebView>(Resource.Id.video).LoadUrl(VM.VideoDirectUrl ?? VM.VideoEmbeddableUrl);
+                if (VM.IsNativePlayerVisible)
+                    FindViewById<VideoView>(Resource.Id.native_video).SetVideoPath(VM.VideoDirectUrl);
+                if (VM.IsWebPlayerVisible)
+                    FindViewById<WebView>(Resource.Id.video).LoadUrl(VM.VideoEmbeddableUrl);
             }
         }
 

@@ -1,0 +1,75 @@
+using Android.Host;
+using Quaterio.Droid.Activities;
+using Xunit;
+
+namespace Quaterio.Tests
+{
+    /// <summary>A lesson's video in the native player or the web player, as the Settings switch chooses.</summary>
+    [Collection(LessonServerCollection.Name)]
+    public class VideoPlayerTests
+    {
+        private readonly AndroidHost host;
+        private readonly string server;
+
+        public VideoPlayerTests(LessonServerFixture server)
+        {
+            host = BootedApp.OnMainScreen();
+            this.server = server.BaseAddress;
+        }
+
+        [Fact]
+        public void ADialoguePlaysTheStreamOfTheChosenQualityNativelyAndThePlayerPageWithTheSwitchOff()
+        {
+            InSettings(() => host.Item("settings_video_quality", 1));
+            var native = OpenTheDialogue();
+            Assert.Contains("> video: " + server + "/media/video-100012-540p.mp4", native);
+            Assert.Contains("[video_thumbnail] ImageView image", native);
+
+            InSettings(() => host.Check("settings_native_player"));
+            var web = OpenTheDialogue();
+            Assert.Contains("> web: " + server + "/vimeo/100012", web);
+            Assert.DoesNotContain("[native_video]", web);
+
+            InSettings(() =>
+            {
+                host.Check("settings_native_player");
+                host.Item("settings_video_quality", 0);
+            });
+            // Opening until the free user's offer comes, answered with Buy Pro, leaves two free opens for the tests after this one.
+            host.Item("pager", 1);
+            host.Item("interviews_list", 0);
+            host.Item("group_dialogues", 1);
+            for (var i = 0; i < 2 && host.CurrentActivity is DialogueActivity; i++)
+            {
+                host.Back();
+                host.Item("group_dialogues", 1);
+            }
+            host.PressDialogButton(2);
+        }
+
+        private void InSettings(System.Action change)
+        {
+            host.ChooseMenu("action_settings");
+            change();
+            host.Back();
+        }
+
+        /// <summary>The screen of "Asking for Directions", a dialogue with a video, opened from its group; an offer on the way is answered with Buy Pro and the lesson opened again.</summary>
+        private string OpenTheDialogue()
+        {
+            host.Item("pager", 1);
+            host.Item("interviews_list", 0);
+            host.Item("group_dialogues", 1);
+            if (!(host.CurrentActivity is DialogueActivity))
+            {
+                host.PressDialogButton(2);
+                host.Back();
+                host.Item("group_dialogues", 1);
+            }
+            var screen = host.ScreenText();
+            host.Back();
+            host.Back();
+            return screen;
+        }
+    }
+}
