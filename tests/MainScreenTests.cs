@@ -5,6 +5,7 @@ using Android.Widget;
 using GalaSoft.MvvmLight.Ioc;
 using Quaterio.Droid;
 using Quaterio.Droid.Activities;
+using Quaterio.Shared.Services;
 using Quaterio.Shared.Strings;
 using Xunit;
 
@@ -82,25 +83,32 @@ namespace Quaterio.Tests
         }
 
         [Fact]
-        public void FreeUserGetsTheAdOfferWithinThreeOpensAndDismissingItOpensNothing()
+        public void FreeUserGetsTheAdOfferOnTheThirdOpenAndDismissingItOpensNothing()
         {
             host.Item("pager", 1);
             host.Item("interviews_list", 0);
-            for (var i = 0; i < 3 && !host.ScreenText().Contains(QuaterioStrings.PleaseDonateDevelopmentByWatchingAds); i++)
-            {
-                host.Item("group_dialogues", 0);
-                if (host.CurrentActivity is DialogueActivity)
-                    host.Back();
-            }
-            Assert.Contains(QuaterioStrings.PleaseDonateDevelopmentByWatchingAds, host.ScreenText());
+            OpenUntilTheOffer("group_dialogues", FreeOpensLeft(), typeof(DialogueActivity));
 
+            // Dismissed, it opens nothing and the next open asks again; Buy Pro opens the purchase page instead of the lesson.
             host.Back();
             Assert.IsType<ViewGroupActivity>(host.CurrentActivity);
-
-            // Dismissed, the next open asks again; Buy Pro opens the purchase page instead of the lesson.
             host.Item("group_dialogues", 0);
             host.PressDialogButton(2);
             Assert.IsType<PurchaseActivity>(host.CurrentActivity);
+            host.Back();
+
+            OpenUntilTheOffer("group_dialogues", 2, typeof(DialogueActivity));
+            // Buy Pro leaves the two free opens for the tests after this one.
+            host.PressDialogButton(2);
+        }
+
+        [Fact]
+        public void AVideoFromTheVideosTabMeetsTheAdOfferOnTheThirdOpen()
+        {
+            host.Item("pager", 2);
+            host.Item("videos_list", 0);
+            OpenUntilTheOffer("videogroup_videos", FreeOpensLeft(), typeof(VideoActivity));
+            host.PressDialogButton(2);
         }
 
         [Fact]
@@ -116,6 +124,22 @@ namespace Quaterio.Tests
             host.Item("messages", 1, "translateItemJapaneseTranslate");
 
             Assert.EndsWith("| jó reggelt! What can I get for te?", host.ItemTexts("messages")[1]);
+        }
+
+        /// <summary>The free lesson opens left before the offer, as the app stored them (two before any open); earlier tests' opens count too.</summary>
+        private static int FreeOpensLeft() => SimpleIoc.Default.GetInstance<IStateService>().GetState("RemainingFreeOpensKey", 2);
+
+        /// <summary>Opens the first lesson of the list: the first `free` opens reach the lesson, the next shows the offer.</summary>
+        private void OpenUntilTheOffer(string list, int free, Type lesson)
+        {
+            for (var i = 0; i < free; i++)
+            {
+                host.Item(list, 0);
+                Assert.IsType(lesson, host.CurrentActivity);
+                host.Back();
+            }
+            host.Item(list, 0);
+            Assert.Contains(QuaterioStrings.PleaseDonateDevelopmentByWatchingAds, host.ScreenText());
         }
     }
 }

@@ -16,5 +16,21 @@ namespace Quaterio.Shared.Model
 
         public int QuizKey => Key;
         public bool IsVideo => true;
+
+        public Lesson ToLesson()
+        {
+            return new Lesson
+            {
+                Id = "v" + Ordinal,
+                Type = LessonType.Video,
+                Title = Title,
+                Url = Url,
+                Ordinal = Ordinal,
+                CoverUrl = CoverUrl,
+                Description = Description,
+                Difficulty = Difficulty,
+                Key = Key
+            };
+        }
     }
 }

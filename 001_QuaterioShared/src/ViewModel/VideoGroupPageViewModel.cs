@@ -5,16 +5,20 @@ using Quaterio.Shared.Model;
 using Quaterio.Shared.Mvvm;
 using Quaterio.Shared.Navigation;
 using Quaterio.Shared.Services;
+using Quaterio.Shared.Tools;
 
 namespace Quaterio.Shared.ViewModel
 {
     /// <summary>
-    /// Lists the videos of one video group; a tap opens the video page.
+    /// Lists the videos of one video group; a tap opens the video lesson as a recent one opens,
+    /// with the free-user offer.
     /// </summary>
     public class VideoGroupPageViewModel : VMBase
     {
-        private readonly INavigationServiceEx _navigationService;
         private readonly IQuaterioApiService _api;
+        private readonly IPurchaseService _purchaseService;
+
+        private bool _isPro;
 
         private string _Title;
         private IEnumerable<Video> _Videos;
@@ -23,17 +27,22 @@ namespace Quaterio.Shared.ViewModel
 
         public IEnumerable<Video> Videos { get => _Videos; set => Set(ref _Videos, value); }
 
-        public VideoGroupPageViewModel(INavigationServiceEx navigationService, IQuaterioApiService api)
+        public VideoGroupPageViewModel(IQuaterioApiService api, IPurchaseService purchaseService)
         {
             PageName = Pages.VideoGroup;
 
-            _navigationService = navigationService;
             _api = api;
+            _purchaseService = purchaseService;
         }
 
-        /// <summary>Takes the VideoGroup; the list is loaded on a new navigation only.</summary>
+        /// <summary>
+        /// Takes the VideoGroup; the licence is checked on every visit, the list is loaded on a new
+        /// navigation only.
+        /// </summary>
         public override async Task OnNavigatedTo(object parameter, NavigationModeShared mode)
         {
+            _isPro = await _purchaseService.CheckProduct(_purchaseService.UpgradeToProProductKey);
+
             if (mode != NavigationModeShared.New || !(parameter is VideoGroup group))
                 return;
 
@@ -49,7 +58,7 @@ namespace Quaterio.Shared.ViewModel
             int ix = e.Position;
             var video = Videos?.ElementAtOrDefault(ix);
             if (video != null)
-                _navigationService.Navigate(Pages.Video, video);
+                new LessonViewModel(video.ToLesson(), _isPro).Open().FireAndForgetSafeAsync();
         }
     }
 }

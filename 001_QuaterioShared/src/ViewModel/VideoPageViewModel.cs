@@ -40,18 +40,7 @@ namespace Quaterio.Shared.ViewModel
 
             IsBusy = true;
 
-            await _api.InsertToRecents(new Lesson
-            {
-                Id = "v" + summary.Ordinal,
-                Type = LessonType.Video,
-                Title = summary.Title,
-                Url = summary.Url,
-                Ordinal = summary.Ordinal,
-                CoverUrl = summary.CoverUrl,
-                Description = summary.Description,
-                Difficulty = summary.Difficulty,
-                Key = summary.Key
-            });
+            await _api.InsertToRecents(summary.ToLesson());
 
             Title = summary.Title;
             Ordinal = summary.Ordinal.ToString();

@@ -1,4 +1,3 @@
-using System;
 using System.ComponentModel;
 using Android.App;
 using Android.Content.PM;
@@ -13,6 +12,7 @@ using Quaterio.Droid.Tools;
 using Quaterio.Droid.Views;
 using Quaterio.Shared.Mvvm;
 using Quaterio.Shared.Navigation;
+using Quaterio.Shared.Services;
 using Quaterio.Shared.Strings;
 using Quaterio.Shared.Tools;
 using Quaterio.Shared.ViewModel;
@@ -87,7 +87,7 @@ namespace Quaterio.Droid.Activities
 
             description.TextFormatted = highlight.DescriptionHtml.GetHtml();
             description.MovementMethod = new BetterLinkMovementMethod().SetOnLinkClickListener(new GeneralLinkClickListener(url =>
-                highlight.OpenCommand.Execute(Tuple.Create(string.Empty, url))));
+                SimpleIoc.Default.GetInstance<IDialogueService>().OpenDialogueByNavigationParameter(url).FireAndForgetSafeAsync()));
         }
 
         /// <summary>

@@ -12,9 +12,8 @@ namespace Quaterio.Droid.Services
 {
     /// <summary>
     /// Interstitial and native ads, shown through the most recently created screen (Context).
-    /// RequestInterstitial completes when the ad has loaded or failed; ShowInterstitial completes
-    /// when the shown ad is closed, or at once when none is loaded, in which case the ad shows as
-    /// soon as a load finishes.
+    /// RequestInterstitial completes when the ad has loaded or failed; ShowInterstitial requests an
+    /// ad when none is loaded and completes when the shown ad is closed, or when none could load.
     /// </summary>
     public class AdService : IAdService
     {
@@ -48,17 +47,18 @@ namespace Quaterio.Droid.Services
             return InterstitialLoadedTaskCompletionSource.Task;
         }
 
-        public Task ShowInterstitial()
+        public async Task ShowInterstitial()
         {
             if (_interstitialAd?.IsLoaded != true)
             {
-                ShouldShowInterstitialAfterLoadedFinished = true;
-                return Task.CompletedTask;
+                await RequestInterstitial();
+                if (_interstitialAd?.IsLoaded != true)
+                    return;
             }
 
             InterstitialCompletedTaskCompletionSource = new TaskCompletionSource<bool>();
             _interstitialAd.Show();
-            return InterstitialCompletedTaskCompletionSource.Task;
+            await InterstitialCompletedTaskCompletionSource.Task;
         }
 
         /// <summary>
