@@ -12,9 +12,10 @@ namespace Quaterio.Shared.ViewModel
 {
     /// <summary>
     /// Base of the A–Z expression lists (vocabularies, phrasal verbs): the view pages the list
-    /// itself through Api; this model picks the start character and opens a tapped expression.
+    /// itself through GetExpressions; this model picks the start character or the typed query and
+    /// opens a tapped expression.
     /// </summary>
-    public class ExpressionsPageViewModel : VMBase
+    public abstract class ExpressionsPageViewModel : VMBase
     {
         public const string VocabularyLink = "quaterio-vocabulary://";
         public const string PhrasalVerbLink = "quaterio-phrasalverb://";
@@ -23,6 +24,7 @@ namespace Quaterio.Shared.ViewModel
         private readonly string _expressionPage;
         private readonly string _expressionLink;
         private string _startChar;
+        private string _query;
         private bool _IsNarrowMode;
 
         public IQuaterioApiService Api { get; }
@@ -57,13 +59,26 @@ namespace Quaterio.Shared.ViewModel
         }
 
         /// <summary>
-        /// The view lists what StartCharChangedMessage names: the expressions starting with the query,
-        /// or without one those of the chosen start character (none shows the character picker).
+        /// The view lists what StartCharChangedMessage names: the matches of the query, or without
+        /// one the expressions of the chosen start character (none shows the character picker).
         /// </summary>
         public void Search(string query)
         {
-            Messenger.Default.Send(new StartCharChangedMessage { StartChar = string.IsNullOrWhiteSpace(query) ? _startChar : query.Trim() });
+            _query = string.IsNullOrWhiteSpace(query) ? null : query.Trim();
+            Messenger.Default.Send(new StartCharChangedMessage { StartChar = _query ?? _startChar });
         }
+
+        /// <summary>A page of that list: a start character's expressions come in pages, a query's matches all in page 0.</summary>
+        public async Task<IEnumerable<string>> GetExpressions(string startChar, int pageNumber, int pageSize)
+        {
+            if (_query == null)
+                return await GetPage(startChar, pageNumber, pageSize);
+            return pageNumber == 0 ? await SearchExpressions(_query) : null;
+        }
+
+        protected abstract Task<IEnumerable<string>> GetPage(string startChar, int pageNumber, int pageSize);
+
+        protected abstract Task<IEnumerable<string>> SearchExpressions(string query);
 
         public void HandleStartCharacterItemClick(object sender, dynamic e)
         {

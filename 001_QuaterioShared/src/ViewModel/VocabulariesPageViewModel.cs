@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
 using Quaterio.Shared.Navigation;
 using Quaterio.Shared.Services;
 
@@ -9,5 +12,9 @@ namespace Quaterio.Shared.ViewModel
             : base(Pages.Vocabularies, Pages.Vocabulary, VocabularyLink, navigationService, api)
         {
         }
+
+        protected override Task<IEnumerable<string>> GetPage(string startChar, int pageNumber, int pageSize) => Api.GetVocabularies(startChar, pageNumber, pageSize);
+
+        protected override async Task<IEnumerable<string>> SearchExpressions(string query) => (await Api.SearchVocabulary(query))?.Select(x => x.Expression);
     }
 }

@@ -64,7 +64,7 @@ namespace Quaterio.Shared.ViewModel
                 VocabulariesVM = new VocabulariesViewModel
                 {
                     Vocabularies = list,
-                    SelectedVocabulary = list?.FirstOrDefault(x => x.Expression == selected)
+                    SelectedVocabulary = list?.FirstOrDefault(x => x.Expression == selected) ?? list?.FirstOrDefault()
                 };
             }
 

@@ -139,7 +139,7 @@ namespace Quaterio.Droid.Activities
                 // The page is recorded before the await so scroll events arriving during the
                 // request do not fetch it again.
                 _pageRequested = requestPage;
-                IEnumerable<string> result = await VM.Api.GetPhrasalVerbs(_startChar, requestPage, PAGESIZE);
+                IEnumerable<string> result = await VM.GetExpressions(_startChar, requestPage, PAGESIZE);
 
                 _adapter.AddItems(result);
                 VM.IsBusy = false;
@@ -162,7 +162,7 @@ namespace Quaterio.Droid.Activities
             // for the new letter, so the next load-more asks for page 1.
             _adapter.Clear();
             _pageRequested = 0;
-            IEnumerable<string> result = await VM.Api.GetPhrasalVerbs(startChar, 0, PAGESIZE);
+            IEnumerable<string> result = await VM.GetExpressions(startChar, 0, PAGESIZE);
 
             _adapter.AddItems(result);
             VM.IsBusy = false;

@@ -104,9 +104,9 @@ namespace Quaterio.Droid.Activities
 
 		protected override void OnNavigatedReady(NavigationModeShared navigationMode)
 		{
-			// A search runs on fresh and back navigation, with _query null when no search intent
-			// has been seen.
-			if (navigationMode == NavigationModeShared.New || navigationMode == NavigationModeShared.Back)
+			// A search runs on fresh and back navigation and after a new search intent (Reset),
+			// with _query null when no search intent has been seen.
+			if (navigationMode == NavigationModeShared.New || navigationMode == NavigationModeShared.Back || navigationMode == NavigationModeShared.Reset)
 			{
 				VM.Search(_query);
 			}
@@ -133,8 +133,8 @@ namespace Quaterio.Droid.Activities
 			return base.OnCreateOptionsMenu(menu);
 		}
 
-		// With SingleTop, a new search reaches the running instance here. The query is only
-		// stored; it is applied by VM.Search on the next New or Back navigation.
+		// With SingleTop, a new search reaches the running instance here; the Reset navigation
+		// that follows applies it.
 		protected override void OnNewIntent(Intent intent)
 		{
 			Intent = intent;
@@ -156,7 +156,7 @@ namespace Quaterio.Droid.Activities
 			// _pageRequested is set before the await so that events arriving during the fetch are
 			// rejected.
 			_pageRequested = nextPage;
-			var items = await VM.Api.GetVocabularies(_startChar, nextPage, PAGESIZE);
+			var items = await VM.GetExpressions(_startChar, nextPage, PAGESIZE);
 			_adapter.AddItems(items);
 			VM.IsBusy = false;
 		}
@@ -178,7 +178,7 @@ namespace Quaterio.Droid.Activities
 			// filter; scroll loads then continue from page 1.
 			_adapter.Clear();
 			_pageRequested = 0;
-			var items = await VM.Api.GetVocabularies(startChar, 0, PAGESIZE);
+			var items = await VM.GetExpressions(startChar, 0, PAGESIZE);
 			_adapter.AddItems(items);
 			VM.IsBusy = false;
 		}
