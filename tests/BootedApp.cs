@@ -7,10 +7,10 @@ using Quaterio.Droid.Activities;
 namespace Quaterio.Tests
 {
     /// <summary>
-    /// The app as the start program boots it (AndroidApp, the launcher, the main screen): one host per
-    /// process, shared by the booted-app test classes.
+    /// The app as the start program boots it (AndroidApp, the launcher, the main screen), once per process
+    /// and shared by the booted-app test classes; the server fixture has set QUATERIO_SERVER before the boot.
     /// </summary>
-    internal static class BootedApp
+    public static class BootedApp
     {
         private static readonly Lazy<AndroidHost> Booted = new Lazy<AndroidHost>(() =>
         {
@@ -21,8 +21,8 @@ namespace Quaterio.Tests
             return booted;
         });
 
-        /// <summary>The booted host, back on the main screen's first tab; the server fixture has set QUATERIO_SERVER before the first boot.</summary>
-        internal static AndroidHost OnMainScreen()
+        /// <summary>The booted app, brought back to the main screen's first tab.</summary>
+        public static AndroidHost OnMainScreen()
         {
             var host = Booted.Value;
             for (var i = 0; i < 5 && !(host.CurrentActivity is MainActivity); i++)
