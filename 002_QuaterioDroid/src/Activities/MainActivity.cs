@@ -13,6 +13,7 @@ using Quaterio.Droid.Tools;
 using Quaterio.Droid.Views;
 using Quaterio.Shared.Mvvm;
 using Quaterio.Shared.Navigation;
+using Quaterio.Shared.Services;
 using Quaterio.Shared.Strings;
 using Quaterio.Shared.Tools;
 using Quaterio.Shared.ViewModel;
@@ -30,6 +31,8 @@ namespace Quaterio.Droid.Activities
     {
         private RecentFragment _recentFragment;
         private RecentsAdapter _recentsAdapter;
+        private Tab[] _tabs;
+        private TabsAdapter _tabsAdapter;
 
         public MainPageViewModel VM => ViewModel as MainPageViewModel;
 
@@ -48,20 +51,45 @@ namespace Quaterio.Droid.Activities
             }
 
             _recentFragment = new RecentFragment();
-            var tabs = new[]
+            _tabs = new[]
             {
-                new Tab { Title = QuaterioStrings.MainTab_Highlight, Fragment = new HighlightFragment() },
-                new Tab { Title = QuaterioStrings.MainTab_Interviews, Fragment = new InterviewsFragment() },
-                new Tab { Title = QuaterioStrings.MainTab_Videos, Fragment = new VideosFragment() },
-                new Tab { Title = QuaterioStrings.MainTab_More, Fragment = new MoreFragment() },
-                new Tab { Title = QuaterioStrings.MainTab_Recent, Fragment = _recentFragment },
+                new Tab { Fragment = new HighlightFragment() },
+                new Tab { Fragment = new InterviewsFragment() },
+                new Tab { Fragment = new VideosFragment() },
+                new Tab { Fragment = new MoreFragment() },
+                new Tab { Fragment = _recentFragment },
             };
+            SetTabTitles();
             var pager = FindViewById<ViewPager>(Resource.Id.pager);
             // Every tab stays alive, so the Recent list exists before it is first shown.
-            pager.OffscreenPageLimit = tabs.Length - 1;
-            pager.Adapter = new TabsAdapter(this, SupportFragmentManager, tabs);
+            pager.OffscreenPageLimit = _tabs.Length - 1;
+            pager.Adapter = _tabsAdapter = new TabsAdapter(this, SupportFragmentManager, _tabs);
 
             VM.PropertyChanged += VM_PropertyChanged;
+            SimpleIoc.Default.GetInstance<ISettingsService>().LanguagesRefreshed += Settings_LanguagesRefreshed;
+        }
+
+        protected override void OnDestroy()
+        {
+            SimpleIoc.Default.GetInstance<ISettingsService>().LanguagesRefreshed -= Settings_LanguagesRefreshed;
+            base.OnDestroy();
+        }
+
+        private void SetTabTitles()
+        {
+            _tabs[0].Title = QuaterioStrings.MainTab_Highlight;
+            _tabs[1].Title = QuaterioStrings.MainTab_Interviews;
+            _tabs[2].Title = QuaterioStrings.MainTab_Videos;
+            _tabs[3].Title = QuaterioStrings.MainTab_More;
+            _tabs[4].Title = QuaterioStrings.MainTab_Recent;
+        }
+
+        /// <summary>The app language changed in Settings: the tabs and the menu take the new one.</summary>
+        private void Settings_LanguagesRefreshed(object sender, EventArgs e)
+        {
+            SetTabTitles();
+            _tabsAdapter.UpdateTitles();
+            InvalidateOptionsMenu();
         }
 
         private void VM_PropertyChanged(object sender, PropertyChangedEventArgs e)
