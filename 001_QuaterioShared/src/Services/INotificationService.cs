@@ -29,7 +29,7 @@ namespace Quaterio.Shared.Services
 
         void RemoveAllNotifications();
 
-        void RemoveAllScheduledNotifications();
+        Task RemoveAllScheduledNotifications();
 
         void TestSchedule();
         

@@ -49,9 +49,9 @@ namespace Quaterio.Droid.Services
         /// Replaces the whole reminder set and saves the new list that GetScheduledReminderCount
         /// counts; tag is not used.
         /// </summary>
-        public void ScheduleDaily(string title, string message, HashSet<DayOfWeek> onDays, TimeSpan timeOfDay, int daysInAdvance = 30, string launch = null, string tag = null)
+        public async void ScheduleDaily(string title, string message, HashSet<DayOfWeek> onDays, TimeSpan timeOfDay, int daysInAdvance = 30, string launch = null, string tag = null)
         {
-            RemoveAllScheduledNotifications();  // clear all scheduled notifications
+            await RemoveAllScheduledNotifications();  // clear all scheduled notifications
 
             var dates = TimeTools.GetDateTimes(onDays, timeOfDay, daysInAdvance);
 
@@ -91,8 +91,9 @@ namespace Quaterio.Droid.Services
 
         private async Task RemoveSavedReminder(int id)
         {
-            var ids = await _settingsService.Get<List<SavedReminder>>(SCHEDULED_REMINDER_IDS);
-            ids?.RemoveAll(x => x.MinutesSinceNewYear == id);
+            var ids = await _settingsService.Get<List<int>>(SCHEDULED_REMINDER_IDS);
+            if (ids != null && ids.Contains(id))
+                ids.Remove(id);
             await _settingsService.Save(SCHEDULED_REMINDER_IDS, ids);
         }
 
@@ -157,10 +158,12 @@ namespace Quaterio.Droid.Services
             notificationManager.CancelAll();
         }
 
-        public void RemoveAllScheduledNotifications()
+        public async Task RemoveAllScheduledNotifications()
         {
             RemoveAllNotifications();
-            _settingsService.Save<List<SavedReminder>>(SCHEDULED_REMINDER_IDS, null);  // clear previously scheduled notifications
+            var reminders = await _settingsService.Get<List<SavedReminder>>(SCHEDULED_REMINDER_IDS);
+            reminders?.ForEach(x => Cancel(x.MinutesSinceNewYear));
+            await _settingsService.Save<List<SavedReminder>>(SCHEDULED_REMINDER_IDS, null);
         }
 
         /// <summary>
