@@ -7,6 +7,7 @@ using System.Windows.Input;
 using Quaterio.Shared.Mvvm;
 using Quaterio.Shared.Navigation;
 using Quaterio.Shared.Services;
+using Quaterio.Shared.Strings;
 using Quaterio.Shared.Tools;
 using GalaSoft.MvvmLight.Command;
 
@@ -23,6 +24,8 @@ namespace Quaterio.Shared.ViewModel
         private readonly IPurchaseService _purchaseService;
         private readonly ITranslatorService _translator;
         private readonly IGAnalyticsService _gAnalyticsService;
+        private readonly IPopupService _popupService;
+        private readonly IContentService _contentService;
 
         private LanguageViewModel _SelectedTranslationLanguage;
         private SupportedLanguage _SelectedSupportedLanguage;
@@ -32,13 +35,32 @@ namespace Quaterio.Shared.ViewModel
         private VideoQualitySetting _SelectedVideoQuality;
         private ICommand _ShowPurchaseCommand;
         private ICommand _OpenReminderCommand;
+        private ICommand _DeleteOfflineContentCommand;
+        private bool _IsShowUpgrade;
+        private IEnumerable<LanguageViewModel> _TranslationLanguages;
+        private bool _IsTranslationLanguageDropDownOpen;
+        private IEnumerable<SupportedLanguage> _SupportedLanguages;
+        private bool _IsLanguageSelectorVisible;
+        private IEnumerable<FontSize> _FontSizes;
+        private IEnumerable<BubbleColor> _MessageBubbleColors;
+        private IEnumerable<BubbleColor> _MessageForegroundColors;
+        private IEnumerable<VideoQualitySetting> _VideoQualities;
+        private string _ReminderText;
 
         /// <summary>Raised after the app language changed and every list was rebuilt in it.</summary>
         public event EventHandler SupportedLanguagesChanged;
 
-        public bool IsShowUpgrade { get; private set; }
+        public bool IsShowUpgrade
+        {
+            get => _IsShowUpgrade;
+            private set => Set(ref _IsShowUpgrade, value);
+        }
 
-        public IEnumerable<LanguageViewModel> TranslationLanguages { get; private set; }
+        public IEnumerable<LanguageViewModel> TranslationLanguages
+        {
+            get => _TranslationLanguages;
+            private set => Set(ref _TranslationLanguages, value);
+        }
 
         public LanguageViewModel SelectedTranslationLanguage
         {
@@ -51,9 +73,17 @@ namespace Quaterio.Shared.ViewModel
         }
 
         /// <summary>True when the page was opened with "language", to pick a translation language.</summary>
-        public bool IsTranslationLanguageDropDownOpen { get; private set; }
+        public bool IsTranslationLanguageDropDownOpen
+        {
+            get => _IsTranslationLanguageDropDownOpen;
+            private set => Set(ref _IsTranslationLanguageDropDownOpen, value);
+        }
 
-        public IEnumerable<SupportedLanguage> SupportedLanguages { get; private set; }
+        public IEnumerable<SupportedLanguage> SupportedLanguages
+        {
+            get => _SupportedLanguages;
+            private set => Set(ref _SupportedLanguages, value);
+        }
 
         public SupportedLanguage SelectedSupportedLanguage
         {
@@ -65,9 +95,17 @@ namespace Quaterio.Shared.ViewModel
             }
         }
 
-        public bool IsLanguageSelectorVisible { get; private set; }
+        public bool IsLanguageSelectorVisible
+        {
+            get => _IsLanguageSelectorVisible;
+            private set => Set(ref _IsLanguageSelectorVisible, value);
+        }
 
-        public IEnumerable<FontSize> FontSizes { get; private set; }
+        public IEnumerable<FontSize> FontSizes
+        {
+            get => _FontSizes;
+            private set => Set(ref _FontSizes, value);
+        }
 
         public FontSize SelectedFontSize
         {
@@ -79,7 +117,11 @@ namespace Quaterio.Shared.ViewModel
             }
         }
 
-        public IEnumerable<BubbleColor> MessageBubbleColors { get; private set; }
+        public IEnumerable<BubbleColor> MessageBubbleColors
+        {
+            get => _MessageBubbleColors;
+            private set => Set(ref _MessageBubbleColors, value);
+        }
 
         public BubbleColor SelectedMessageBubbleColor
         {
@@ -91,7 +133,11 @@ namespace Quaterio.Shared.ViewModel
             }
         }
 
-        public IEnumerable<BubbleColor> MessageForegroundColors { get; private set; }
+        public IEnumerable<BubbleColor> MessageForegroundColors
+        {
+            get => _MessageForegroundColors;
+            private set => Set(ref _MessageForegroundColors, value);
+        }
 
         public BubbleColor SelectedMessageForegroundColor
         {
@@ -103,7 +149,11 @@ namespace Quaterio.Shared.ViewModel
             }
         }
 
-        public IEnumerable<VideoQualitySetting> VideoQualities { get; private set; }
+        public IEnumerable<VideoQualitySetting> VideoQualities
+        {
+            get => _VideoQualities;
+            private set => Set(ref _VideoQualities, value);
+        }
 
         public VideoQualitySetting SelectedVideoQuality
         {
@@ -123,7 +173,20 @@ namespace Quaterio.Shared.ViewModel
 
         public ICommand OpenReminderCommand => _OpenReminderCommand ?? (_OpenReminderCommand = new RelayCommand(() => _navigationService.Navigate(Pages.Reminder)));
 
-        public SettingsPageViewModel(INavigationServiceEx navigationService, ISettingsService settings, IPurchaseService purchaseService, ITranslatorService translator, IGAnalyticsService gAnalyticsService)
+        /// <summary>NoReminderSet, or ReminderIsSetTo with the saved days and time.</summary>
+        public string ReminderText
+        {
+            get => _ReminderText;
+            private set => Set(ref _ReminderText, value);
+        }
+
+        public ICommand DeleteOfflineContentCommand => _DeleteOfflineContentCommand ?? (_DeleteOfflineContentCommand = new RelayCommand(async () =>
+        {
+            if (await _popupService.ShowAsync(Strings.DeleteOfflineContentQuestion, Strings.DeleteOfflineContentTitle, Strings.Yes, Strings.No) == PopupResult.Primary)
+                await _contentService.DeleteAllContent();
+        }));
+
+        public SettingsPageViewModel(INavigationServiceEx navigationService, ISettingsService settings, IPurchaseService purchaseService, ITranslatorService translator, IGAnalyticsService gAnalyticsService, IPopupService popupService, IContentService contentService)
         {
             PageName = Pages.Settings;
 
@@ -132,12 +195,17 @@ namespace Quaterio.Shared.ViewModel
             _purchaseService = purchaseService;
             _translator = translator;
             _gAnalyticsService = gAnalyticsService;
+            _popupService = popupService;
+            _contentService = contentService;
         }
 
         public override async Task OnNavigatedTo(object parameter, NavigationModeShared mode)
         {
             if (mode != NavigationModeShared.New)
+            {
+                await LoadReminderText();
                 return;
+            }
 
             IsTranslationLanguageDropDownOpen = parameter as string == "language";
             await Load();
@@ -185,6 +253,15 @@ namespace Quaterio.Shared.ViewModel
                 new VideoQualitySetting { DisplayName = Strings.High_if_available, Quality = VideoQuality.High }
             };
             _SelectedVideoQuality = VideoQualities.FirstOrDefault(x => x.Quality == quality);
+
+            await LoadReminderText();
+        }
+
+        private async Task LoadReminderText()
+        {
+            var reminder = await _settings.GetReminderInUse();
+            ReminderText = reminder == null ? Strings.NoReminderSet
+                : $"{Strings.ReminderIsSetTo} {string.Join(", ", reminder.Days.Select(x => StringsBase.GetString(x.ToString())))} {reminder.TimeOfDay:hh\\:mm}";
         }
 
         private static List<BubbleColor> ToBubbleColors(params Color[] colors) => colors.Select(x => new BubbleColor { Color = x }).ToList();
