@@ -1,0 +1,96 @@
+using Android.Host;
+using Android.Widget;
+using Quaterio.Droid.Activities;
+using Xunit;
+
+namespace Quaterio.Tests
+{
+    /// <summary>The Settings page of the booted app (the host MainScreenTests boots), from the main screen.</summary>
+    [Collection(LessonServerCollection.Name)]
+    public class SettingsTests
+    {
+        private readonly AndroidHost host;
+
+        public SettingsTests(LessonServerFixture server)
+        {
+            host = MainScreenTests.Booted.Value;
+            BackToMain();
+            host.Item("pager", 0);
+        }
+
+        private void BackToMain()
+        {
+            for (var i = 0; i < 5 && !(host.CurrentActivity is MainActivity); i++)
+                host.Back();
+        }
+
+        /// <summary>A lesson of the first interview group; a free user may be offered an ad first.</summary>
+        private void OpenFirstLesson()
+        {
+            host.Item("pager", 1);
+            host.Item("interviews_list", 0);
+            host.Item("group_dialogues", 0);
+            if (!(host.CurrentActivity is DialogueActivity))
+                host.PressDialogButton(1);
+        }
+
+        [Fact]
+        public void ChoosingMagyarTurnsSettingsTheMainScreenAndADialoguesMenuHungarian()
+        {
+            host.ChooseMenu("action_settings");
+            host.Item("settings_source_language", 1);
+            try
+            {
+                Assert.Equal("Nyelv kiválasztása", host.Find<TextView>("settings_source_language_caption").Text);
+                host.Back();
+                Assert.Equal(new[] { "Kiemelt", "Interjúk", "Videók", "Továbbiak", "Legutóbbiak" }, host.ItemTexts("pager"));
+                Assert.Contains("action_settings \"Beállítások\"", host.ScreenText());
+                OpenFirstLesson();
+                Assert.Contains("action_Vocabulary \"Szókincs\"", host.ScreenText());
+            }
+            finally
+            {
+                BackToMain();
+                host.ChooseMenu("action_settings");
+                host.Item("settings_source_language", 0);
+            }
+        }
+
+        [Fact]
+        public void DeletingOfflineContentAsksThenRemovesADownloadedLessonsAudio()
+        {
+            OpenFirstLesson();
+            host.Tap("player_download");
+            Assert.True(host.WaitFor(() => !host.Find("player_download").Enabled));
+            BackToMain();
+
+            host.ChooseMenu("action_settings");
+            host.Tap("settings_delete_offline_content");
+            Assert.Contains("Do you really want to delete all offline content?", host.ScreenText());
+            host.PressDialogButton(1);
+            BackToMain();
+
+            OpenFirstLesson();
+            Assert.True(host.Find("player_download").Enabled);
+        }
+
+        [Fact]
+        public void UntickingEveryReminderDayLeavesNoAlarm()
+        {
+            host.ChooseMenu("action_settings");
+            host.Tap("settings_reminder");
+            host.Item("reminder_days", 0, "day_checked");
+            host.Item("reminder_days", 4, "day_checked");
+            host.Back();
+            Assert.Equal("Reminder is set to Monday, Friday 20:00", host.Find<Button>("settings_reminder").Text);
+
+            host.Tap("settings_reminder");
+            host.Item("reminder_days", 0, "day_checked");
+            host.Item("reminder_days", 4, "day_checked");
+            host.Back();
+
+            Assert.Equal("No reminder is set.", host.Find<Button>("settings_reminder").Text);
+            Assert.False(host.FireAlarm());
+        }
+    }
+}
