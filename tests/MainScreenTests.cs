@@ -20,7 +20,7 @@ namespace Quaterio.Tests
     [Collection(LessonServerCollection.Name)]
     public class MainScreenTests
     {
-        private static readonly Lazy<AndroidHost> Booted = new Lazy<AndroidHost>(() =>
+        internal static readonly Lazy<AndroidHost> Booted = new Lazy<AndroidHost>(() =>
         {
             // Other tests may have put stand-in services there; the app registers its own.
             SimpleIoc.Default.Reset();

@@ -296,6 +296,39 @@ namespace Android.App
 
         internal virtual bool SelectMenuItem(IMenuItem item) => OnOptionsItemSelected(item);
 
+        public void RegisterForContextMenu(View view)
+        {
+            view.ContextMenuOwner = this;
+        }
+
+        public virtual void OnCreateContextMenu(IContextMenu menu, View v, IContextMenuContextMenuInfo menuInfo)
+        {
+        }
+
+        public virtual bool OnContextItemSelected(IMenuItem item) => false;
+
+        /// <summary>Shows the context menu this activity fills for the view as a popup menu (the console's `menu ID` picks from it).</summary>
+        internal bool ShowContextMenu(View view)
+        {
+            var popup = new PopupMenu(this, view);
+            OnCreateContextMenu((IContextMenu)popup.Menu, view, null);
+            popup.SetOnMenuItemClickListener(new ContextItemListener(this));
+            popup.Show();
+            return true;
+        }
+
+        private sealed class ContextItemListener : Java.Lang.Object, PopupMenu.IOnMenuItemClickListener
+        {
+            private readonly Activity _activity;
+
+            internal ContextItemListener(Activity activity)
+            {
+                _activity = activity;
+            }
+
+            public bool OnMenuItemClick(IMenuItem item) => _activity.OnContextItemSelected(item);
+        }
+
         internal void PerformCreate() => OnCreate(null);
 
         internal void PerformStart()

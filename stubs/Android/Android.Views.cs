@@ -1,6 +1,6 @@
 // Stands in for Mono.Android's Android.Views: views and view groups that keep their state in memory
 // (nothing is drawn), the layout inflater reading the app's layout files, menus read from
-// Resources/menu, and the menu inflater.
+// Resources/menu, context menus, and the menu inflater.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -101,8 +101,14 @@ namespace Android.Views
                 return false;
             var args = new LongClickEventArgs(true);
             LongClick(this, args);
+            // Not handled, it opens the context menu of the nearest view registered for one, as on Android.
+            for (var view = this; !args.Handled && view != null; view = view.ParentGroup)
+                if (view.ContextMenuOwner != null)
+                    return view.ContextMenuOwner.ShowContextMenu(view);
             return args.Handled;
         }
+
+        internal Android.App.Activity ContextMenuOwner { get; set; }
 
         internal bool HasClick => Click != null;
 
@@ -263,6 +269,14 @@ namespace Android.Views
         IMenuItem Add(int groupId, int itemId, int order, string title);
     }
 
+    public interface IContextMenu : IMenu
+    {
+    }
+
+    public interface IContextMenuContextMenuInfo
+    {
+    }
+
     public interface IMenuItem
     {
         int ItemId { get; }
@@ -272,7 +286,7 @@ namespace Android.Views
         IMenuItem SetEnabled(bool enabled);
     }
 
-    internal sealed class Menu : IMenu
+    internal sealed class Menu : IContextMenu
     {
         internal List<MenuItem> Items { get; } = new List<MenuItem>();
 

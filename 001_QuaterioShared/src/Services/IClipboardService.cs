@@ -1,7 +1,8 @@
 namespace Quaterio.Shared.Services
 {
-    /// <summary>Registered by the platform; no member is called yet.</summary>
+    /// <summary>Registered by the platform.</summary>
     public interface IClipboardService
     {
+        void CopyText(string text);
     }
 }

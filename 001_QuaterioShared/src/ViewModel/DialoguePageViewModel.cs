@@ -15,6 +15,8 @@ using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Ioc;
 using GalaSoft.MvvmLight.Messaging;
 using I18NPortable;
+using MediaManager;
+using MediaManager.Playback;
 using Splat;
 
 namespace Quaterio.Shared.ViewModel
@@ -302,6 +304,7 @@ namespace Quaterio.Shared.ViewModel
             {
                 bool a = await _settings.GetIsAudioLoop();
                 AudioLoopText = a ? Strings.AudioLoopOn : Strings.AudioLoopOff;
+                CrossMediaManager.Current.RepeatMode = a ? RepeatMode.One : RepeatMode.Off;
 
                 a = await _settings.GetIsAutoScrollEnabled();
                 EnableAutoScroll = a;
@@ -492,6 +495,7 @@ namespace Quaterio.Shared.ViewModel
             b = !b;
             await _settings.SetIsAudioLoop(b);
             AudioLoopText = b ? Strings.AudioLoopOn : Strings.AudioLoopOff;
+            CrossMediaManager.Current.RepeatMode = b ? RepeatMode.One : RepeatMode.Off;
         }
 
         /// <summary>

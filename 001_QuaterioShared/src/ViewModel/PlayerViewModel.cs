@@ -408,6 +408,12 @@ namespace Quaterio.Shared.ViewModel
 
         public async Task Download()
         {
+            if (IsDownloaded)
+            {
+                Downloaded();
+                return;
+            }
+
             var mediaItemSource = GetMediaItemSource(NowPlaying);
 
             if (mediaItemSource == null)

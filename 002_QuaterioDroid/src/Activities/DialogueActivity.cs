@@ -9,6 +9,7 @@ using Quaterio.Droid.Adapters;
 using Quaterio.Droid.Tools;
 using Quaterio.Droid.Views;
 using Quaterio.Shared.Mvvm;
+using Quaterio.Shared.Services;
 using Quaterio.Shared.Strings;
 using Quaterio.Shared.Tools;
 using Quaterio.Shared.ViewModel;
@@ -22,9 +23,10 @@ namespace Quaterio.Droid.Activities
     /// users, an ad row.
     /// </summary>
     [Activity(Label = "Dialogue", Theme = "@style/ActivityStandardLight", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize)]
-    public class DialogueActivity : BaseActivity
+    public class DialogueActivity : TextToSpeechBaseActivity
     {
         RecyclerView _messages;
+        MessagesAdapter _adapter;
 
         public DialoguePageViewModel VM => ViewModel as DialoguePageViewModel;
 
@@ -41,6 +43,7 @@ namespace Quaterio.Droid.Activities
 
             _messages = FindViewById<RecyclerView>(Resource.Id.messages);
             _messages.SetLayoutManager(new SafeLinearLayoutManager(this));
+            RegisterForContextMenu(_messages);
 
             BindingApplicator.ApplyBindings(this, nameof(VM), Resource.Layout.DialoguePage);
             VM.PropertyChanged += VM_PropertyChanged;
@@ -74,6 +77,33 @@ namespace Quaterio.Droid.Activities
             if (!VM.IsPro)
                 adapter.InsertAd(adapter.ItemCount);
             _messages.SetAdapter(adapter);
+            _adapter = adapter;
+        }
+
+        public override void OnCreateContextMenu(IContextMenu menu, View v, IContextMenuContextMenuInfo menuInfo)
+        {
+            base.OnCreateContextMenu(menu, v, menuInfo);
+            MenuInflater.Inflate(Resource.Menu.message_context_menu, menu);
+            menu.FindItem(Resource.Id.action_CopyText).SetTitle(QuaterioStrings.CopyText);
+            menu.FindItem(Resource.Id.action_ReadAloud).SetTitle(QuaterioStrings.Menu_ReadAloud);
+        }
+
+        public override bool OnContextItemSelected(IMenuItem item)
+        {
+            var text = (_adapter.LastLongClicked as MessageViewModel)?.Message;
+            if (item.ItemId == Resource.Id.action_CopyText)
+            {
+                SimpleIoc.Default.GetInstance<IClipboardService>().CopyText(text);
+                SimpleIoc.Default.GetInstance<IPopupService>().ShowNotification(QuaterioStrings.TextSuccessfullyCopied);
+            }
+            else if (item.ItemId == Resource.Id.action_ReadAloud)
+            {
+                var readAloud = SimpleIoc.Default.GetInstance<TextToSpeechViewModel>();
+                readAloud.Text = text;
+                SimpleIoc.Default.GetInstance<IPopupService>().ShowAsync(readAloud, QuaterioStrings.Menu_ReadAloud, QuaterioStrings.Close).FireAndForgetSafeAsync();
+            }
+
+            return base.OnContextItemSelected(item);
         }
 
         public override bool OnCreateOptionsMenu(IMenu menu)

@@ -1,11 +1,18 @@
+using Android.App;
+using Android.Content;
 using Quaterio.Shared.Services;
 
 namespace Quaterio.Droid.Services
 {
     /// <summary>
-    /// Registered for the platform; IClipboardService has no member yet.
+    /// Puts plain text on the system clipboard.
     /// </summary>
     public class ClipboardService : IClipboardService
     {
+        public void CopyText(string text)
+        {
+            var clipboard = (ClipboardManager)Application.Context.GetSystemService(Context.ClipboardService);
+            clipboard.PrimaryClip = ClipData.NewPlainText("text", text);
+        }
     }
 }

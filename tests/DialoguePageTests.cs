@@ -1,0 +1,52 @@
+using Android.Host;
+using Android.Widget;
+using Quaterio.Droid.Activities;
+using Xunit;
+
+namespace Quaterio.Tests
+{
+    /// <summary>The dialogue page of the booted app: the long-press menu on a line and the audio loop.</summary>
+    [Collection(LessonServerCollection.Name)]
+    public class DialoguePageTests
+    {
+        private readonly AndroidHost host;
+
+        public DialoguePageTests(LessonServerFixture server)
+        {
+            host = MainScreenTests.Booted.Value;
+            for (var i = 0; i < 5 && !(host.CurrentActivity is MainActivity); i++)
+                host.Back();
+            host.Item("pager", 1);
+            host.Item("interviews_list", 0);
+            host.Item("group_dialogues", 0);
+            // A free user's every third open offers an ad first; watching it opens the lesson.
+            if (!(host.CurrentActivity is DialogueActivity))
+                host.PressDialogButton(1);
+        }
+
+        [Fact]
+        public void LongPressingALineAndChoosingCopyPutsItOnTheClipboard()
+        {
+            host.LongTap("messages", 1);
+            host.ChooseMenu("action_CopyText");
+
+            Assert.Contains("> clipboard: Good morning! What can I get for you?", host.ScreenText());
+            Assert.Contains("> toast: Text copied.", host.ScreenText());
+        }
+
+        [Fact]
+        public void WithTheLoopOnADialoguePlayedToItsEndPlaysAgain()
+        {
+            host.ChooseMenu("Audio loop off");
+            var seekBar = host.Find<SeekBar>("seekBarSingle");
+            host.Tap("player_playpause_single");
+            Assert.True(host.WaitFor(() => seekBar.Max > 0));
+
+            host.TypeText("seekBarSingle", "9000");
+            Assert.True(host.WaitFor(() => seekBar.Progress < 9000, 5000));
+
+            Assert.Contains("[player_playpause_single] ImageButton image ic_pause_circle_fill_24dp", host.ScreenText());
+            host.ChooseMenu("Audio loop on");
+        }
+    }
+}
