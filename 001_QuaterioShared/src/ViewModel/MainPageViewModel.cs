@@ -42,6 +42,7 @@ namespace Quaterio.Shared.ViewModel
         private ICommand _OpenAboutCommand;
         private ICommand _OpenPurchaseCommand;
         private ICommand _OpenPlaylistCommand;
+        private ICommand _OpenTranslateCommand;
 
         public HighlightViewModel Highlight { get => _Highlight; set => Set(ref _Highlight, value); }
 
@@ -75,6 +76,8 @@ namespace Quaterio.Shared.ViewModel
         }));
 
         public ICommand OpenPlaylistCommand => _OpenPlaylistCommand ?? (_OpenPlaylistCommand = new RelayCommand(() => _navigationService.Navigate(Pages.Playlist)));
+
+        public ICommand OpenTranslateCommand => _OpenTranslateCommand ?? (_OpenTranslateCommand = new RelayCommand(() => _navigationService.Navigate(Pages.Translate)));
 
         public MainPageViewModel(INavigationServiceEx navigationService, IQuaterioApiService api, IPurchaseService purchaseService, IDialogueService dialogueService, IGAnalyticsService gAnalyticsService)
         {

@@ -133,6 +133,7 @@ namespace Quaterio.Droid.Activities
             MenuInflater.Inflate(Resource.Menu.main_menu, menu);
             menu.FindItem(Resource.Id.action_search).SetTitle(QuaterioStrings.Menu_Search);
             menu.FindItem(Resource.Id.action_playlist).SetTitle(QuaterioStrings.Playlist);
+            menu.FindItem(Resource.Id.action_Translate).SetTitle(QuaterioStrings.Translate);
             menu.FindItem(Resource.Id.action_settings).SetTitle(QuaterioStrings.Menu_Settings);
             menu.FindItem(Resource.Id.action_about).SetTitle(QuaterioStrings.Menu_About);
             menu.FindItem(Resource.Id.action_purchase).SetTitle(QuaterioStrings.Menu_Purchase);
@@ -149,6 +150,10 @@ namespace Quaterio.Droid.Activities
             else if (item.ItemId == Resource.Id.action_playlist)
             {
                 VM.OpenPlaylistCommand.Execute(null);
+            }
+            else if (item.ItemId == Resource.Id.action_Translate)
+            {
+                VM.OpenTranslateCommand.Execute(null);
             }
             else if (item.ItemId == Resource.Id.action_settings)
             {

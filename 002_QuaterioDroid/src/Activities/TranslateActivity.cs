@@ -1,7 +1,12 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using Android.App;
 using Android.Content.PM;
 using Android.OS;
+using Android.Widget;
 using Quaterio.Droid.Tools;
+using Quaterio.Shared.Mvvm;
 using Quaterio.Shared.Tools;
 using Quaterio.Shared.ViewModel;
 using GalaSoft.MvvmLight.Ioc;
@@ -9,7 +14,7 @@ using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
 
 namespace Quaterio.Droid.Activities
 {
-    /// <summary>The translate page; its view model holds nothing to show yet.</summary>
+    /// <summary>The translate page: the text, the two language spinners, the result and its buttons.</summary>
     [Activity(Label = "Translate", Theme = "@style/ActivityStandardLight", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize)]
     public class TranslateActivity : BaseActivity
     {
@@ -24,6 +29,28 @@ namespace Quaterio.Droid.Activities
             var toolbar = FindViewById<Toolbar>(Resource.Id.toolbar);
             if (toolbar != null)
                 SetSupportActionBar(toolbar);
+
+            BindingApplicator.ApplyBindings(this, nameof(VM), Resource.Layout.TranslatePage);
+        }
+
+        protected override void OnNavigatedReady(NavigationModeShared navigationMode)
+        {
+            if (navigationMode == NavigationModeShared.New)
+            {
+                InitLanguageSpinner(Resource.Id.translate_source_language, VM.SourceLanguages, VM.SelectedSourceLanguage, x => VM.SelectedSourceLanguage = x);
+                InitLanguageSpinner(Resource.Id.translate_target_language, VM.TargetLanguages, VM.SelectedTargetLanguage, x => VM.SelectedTargetLanguage = x);
+            }
+        }
+
+        /// <summary>The spinner lists the languages in order, so a position maps straight back with ElementAt.</summary>
+        private void InitLanguageSpinner(int id, IEnumerable<LanguageViewModel> languages, LanguageViewModel selected, Action<LanguageViewModel> select)
+        {
+            var spinner = FindViewById<Spinner>(id);
+            var adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, languages.Select(x => x.DisplayName).ToArray());
+            adapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
+            spinner.Adapter = adapter;
+            spinner.SetSelection(languages.ToList().IndexOf(selected), true);
+            spinner.ItemSelected += (sender, e) => select(languages.ElementAt(e.Position));
         }
     }
 }
