@@ -1,6 +1,7 @@
 using Android.Host;
 using Android.Widget;
 using Quaterio.Droid.Activities;
+using Quaterio.Shared.Strings;
 using Xunit;
 
 namespace Quaterio.Tests
@@ -13,15 +14,20 @@ namespace Quaterio.Tests
 
         public DialoguePageTests(LessonServerFixture server)
         {
-            host = MainScreenTests.Booted.Value;
-            for (var i = 0; i < 5 && !(host.CurrentActivity is MainActivity); i++)
-                host.Back();
+            host = BootedApp.OnMainScreen();
             host.Item("pager", 1);
             host.Item("interviews_list", 0);
             host.Item("group_dialogues", 0);
-            // A free user's every third open offers an ad first; watching it opens the lesson.
+            // A free user's third open offers an ad first; Buy Pro and back leaves the next opens free.
             if (!(host.CurrentActivity is DialogueActivity))
-                host.PressDialogButton(1);
+            {
+                host.PressDialogButton(2);
+                host.Back();
+                host.Item("group_dialogues", 0);
+            }
+            // From the eighth open the app asks for a rating first; Not now lets the page load.
+            if (host.ScreenText().Contains(QuaterioStrings.RateQuaterioTitle))
+                host.PressDialogButton(2);
         }
 
         [Fact]

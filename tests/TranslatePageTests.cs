@@ -1,6 +1,5 @@
 using Android.Host;
 using Android.Widget;
-using Quaterio.Droid.Activities;
 using Xunit;
 
 namespace Quaterio.Tests
@@ -13,9 +12,7 @@ namespace Quaterio.Tests
 
         public TranslatePageTests(LessonServerFixture server)
         {
-            host = MainScreenTests.Booted.Value;
-            for (var i = 0; i < 5 && !(host.CurrentActivity is MainActivity); i++)
-                host.Back();
+            host = BootedApp.OnMainScreen();
         }
 
         [Fact]
