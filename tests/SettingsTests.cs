@@ -68,7 +68,7 @@ namespace Quaterio.Tests
         {
             OpenFirstLesson();
             host.Tap("player_download");
-            Assert.True(host.WaitFor(() => !host.Find("player_download").Enabled));
+            Assert.True(host.WaitFor(() => host.Find<ImageButton>("player_download").ImageAlpha < 255));
             BackToMain();
 
             host.ChooseMenu("action_settings");
@@ -78,7 +78,7 @@ namespace Quaterio.Tests
             BackToMain();
 
             OpenFirstLesson();
-            Assert.True(host.Find("player_download").Enabled);
+            Assert.Equal(255, host.Find<ImageButton>("player_download").ImageAlpha);
         }
 
         [Fact]
