@@ -112,7 +112,7 @@ namespace Quaterio.Tests
         }
 
         /// <summary>The free lesson opens left before the offer, as the app stored them (two before any open); earlier tests' opens count too.</summary>
-        private static int FreeOpensLeft() => SimpleIoc.Default.GetInstance<IStateService>().GetState("RemainingFreeOpensKey", 2);
+        internal static int FreeOpensLeft() => SimpleIoc.Default.GetInstance<IStateService>().GetState("RemainingFreeOpensKey", 2);
 
         /// <summary>Opens the first lesson of the list: the first `free` opens reach the lesson, the next shows the offer.</summary>
         private void OpenUntilTheOffer(string list, int free, Type lesson)

@@ -1,5 +1,6 @@
 using Android.Host;
 using Quaterio.Droid.Activities;
+using Quaterio.Shared.Strings;
 using Xunit;
 
 namespace Quaterio.Tests
@@ -35,15 +36,12 @@ namespace Quaterio.Tests
                 host.Check("settings_native_player");
                 host.Item("settings_video_quality", 0);
             });
-            // Opening until the free user's offer comes, answered with Buy Pro, leaves two free opens for the tests after this one.
+            // The free opens left are used and the offer answered with Buy Pro, which leaves two free opens for the tests after this one.
+            for (var left = MainScreenTests.FreeOpensLeft(); left > 0; left--)
+                OpenTheDialogue();
             host.Item("pager", 1);
             host.Item("interviews_list", 0);
             host.Item("group_dialogues", 1);
-            for (var i = 0; i < 2 && host.CurrentActivity is DialogueActivity; i++)
-            {
-                host.Back();
-                host.Item("group_dialogues", 1);
-            }
             host.PressDialogButton(2);
         }
 
@@ -54,7 +52,8 @@ namespace Quaterio.Tests
             host.Back();
         }
 
-        /// <summary>The screen of "Asking for Directions", a dialogue with a video, opened from its group; an offer on the way is answered with Buy Pro and the lesson opened again.</summary>
+        /// <summary>The screen of "Asking for Directions", a dialogue with a video, opened from its group; an offer on the
+        /// way is answered with Buy Pro and the lesson opened again, a rating prompt with Not now.</summary>
         private string OpenTheDialogue()
         {
             host.Item("pager", 1);
@@ -66,6 +65,8 @@ namespace Quaterio.Tests
                 host.Back();
                 host.Item("group_dialogues", 1);
             }
+            if (host.ScreenText().Contains(QuaterioStrings.RateQuaterioTitle))
+                host.PressDialogButton(2);
             var screen = host.ScreenText();
             host.Back();
             host.Back();
