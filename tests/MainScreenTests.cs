@@ -1,9 +1,6 @@
-using System;
 using System.Linq;
 using Android.Host;
 using Android.Widget;
-using GalaSoft.MvvmLight.Ioc;
-using Quaterio.Droid;
 using Quaterio.Droid.Activities;
 using Quaterio.Shared.Strings;
 using Xunit;
@@ -13,31 +10,16 @@ using Xunit;
 
 namespace Quaterio.Tests
 {
-    /// <summary>
-    /// The app as the start program boots it (AndroidApp, the launcher, the main screen), against the
-    /// lesson server replacement; one host per process, shared by every test, each starting on the main screen.
-    /// </summary>
+    /// <summary>The main screen and what it opens, in the booted app (<see cref="BootedApp"/>), each test starting on the main screen.</summary>
     [Collection(LessonServerCollection.Name)]
     public class MainScreenTests
     {
-        private static readonly Lazy<AndroidHost> Booted = new Lazy<AndroidHost>(() =>
-        {
-            // Other tests may have put stand-in services there; the app registers its own.
-            SimpleIoc.Default.Reset();
-            var booted = AndroidHost.Boot(typeof(AndroidApp).Assembly);
-            booted.WaitFor(() => booted.CurrentActivity is MainActivity);
-            return booted;
-        });
-
         private readonly AndroidHost host;
 
         /// <summary>The server fixture has set QUATERIO_SERVER before the first boot.</summary>
         public MainScreenTests(LessonServerFixture server)
         {
-            host = Booted.Value;
-            for (var i = 0; i < 5 && !(host.CurrentActivity is MainActivity); i++)
-                host.Back();
-            host.Item("pager", 0);
+            host = BootedApp.OnMainScreen();
         }
 
         [Fact]

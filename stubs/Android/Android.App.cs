@@ -221,11 +221,6 @@ namespace Android.App
             Finish();
         }
 
-        public void RunOnUiThread(Action action)
-        {
-            AndroidHost.Instance.RunOnMain(action);
-        }
-
         public void InvalidateOptionsMenu()
         {
             AndroidHost.Instance.Post(() => AndroidHost.Instance.CreateOptionsMenu(this));

@@ -76,7 +76,6 @@ namespace Android.Content
         public const string ActionSendto = "android.intent.action.SENDTO";
         public const string CategoryDefault = "android.intent.category.DEFAULT";
         public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
-        public const string CategoryLauncher = "android.intent.category.LAUNCHER";
         public const string ExtraEmail = "android.intent.extra.EMAIL";
         public const string ExtraSubject = "android.intent.extra.SUBJECT";
         public const string ExtraText = "android.intent.extra.TEXT";
@@ -233,8 +232,9 @@ namespace Android.Content.PM
 
         public string VersionName { get; }
 
-        /// <summary>Milliseconds since 1970. The host installs the app afresh and never updates it, so both times are equal.</summary>
-        public long FirstInstallTime => LastUpdateTime;
+        /// <summary>Milliseconds since 1970. The host installs the app afresh, so both times are equal, unless it
+        /// stands for an update over an install of thirty days before (<see cref="AndroidHost.UpdatedInstall"/>).</summary>
+        public long FirstInstallTime => AndroidHost.Instance.UpdatedInstall ? LastUpdateTime - (long)TimeSpan.FromDays(30).TotalMilliseconds : LastUpdateTime;
 
         public long LastUpdateTime { get; } = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
     }

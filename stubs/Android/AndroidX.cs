@@ -566,7 +566,6 @@ namespace AndroidX.RecyclerView.Widget
         private readonly List<ViewHolder> _holders = new List<ViewHolder>();
         private readonly HashSet<int> _dirty = new HashSet<int>();
         private readonly List<OnScrollListener> _scrollListeners = new List<OnScrollListener>();
-        private readonly List<IOnItemTouchListener> _touchListeners = new List<IOnItemTouchListener>();
         private Adapter _adapter;
         private LayoutManager _layout;
         private bool _allDirty;
@@ -618,31 +617,12 @@ namespace AndroidX.RecyclerView.Widget
             _scrollListeners.Add(listener);
         }
 
-        public void AddOnItemTouchListener(IOnItemTouchListener listener)
-        {
-            _touchListeners.Add(listener);
-        }
-
         public void ScrollToPosition(int position)
         {
             var old = FirstVisible;
             FirstVisible = Math.Max(0, Math.Min(position, Math.Max(0, _holders.Count - VisibleRows)));
             foreach (var listener in _scrollListeners.ToArray())
                 listener.OnScrolled(this, 0, FirstVisible - old);
-        }
-
-        internal bool TouchIntercepted()
-        {
-            var motion = new MotionEvent();
-            foreach (var listener in _touchListeners)
-            {
-                if (listener.OnInterceptTouchEvent(this, motion))
-                {
-                    listener.OnTouchEvent(this, motion);
-                    return true;
-                }
-            }
-            return false;
         }
 
         /// <summary>Keeps the holders in step with the adapter's notices: count -1 means "all changed".</summary>
@@ -781,14 +761,7 @@ namespace AndroidX.RecyclerView.Widget
             }
         }
 
-        public interface IOnItemTouchListener
-        {
-            bool OnInterceptTouchEvent(RecyclerView rv, MotionEvent e);
-            void OnTouchEvent(RecyclerView rv, MotionEvent e);
-            void OnRequestDisallowInterceptTouchEvent(bool disallowIntercept);
-        }
-
-        public class SimpleOnItemTouchListener : Java.Lang.Object, IOnItemTouchListener
+        public class SimpleOnItemTouchListener : Java.Lang.Object
         {
             public virtual bool OnInterceptTouchEvent(RecyclerView rv, MotionEvent e) => false;
 

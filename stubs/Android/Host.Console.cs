@@ -1,5 +1,6 @@
 // The Android host stand-in's console and test API: what a user does on the screen (tap, pick a list
-// item, type, open a menu, go back, press a dialog button, fire an alarm, speak), each step followed by
+// item, type, open a menu, go back, press a dialog button, fire an alarm, speak, leave the app and come
+// back, open a link from outside; a shown dialog takes the input), each step followed by
 // running the app's queued work, and the screen as text (activity, visible views with ids and texts,
 // list items with their index, dialogs with numbered buttons, and what went to the outside meanwhile).
 using System;
@@ -25,12 +26,14 @@ namespace Android.Host
     public sealed partial class AndroidHost
     {
         private const string Help =
-            "commands: tap ID | item ID N [CHILD_ID] | longtap ID [N] | scroll ID N | type ID TEXT | check ID | menu ID | link ID N"
-            + " | back | dialog N [TEXT] | alarm | notification N | say TEXT | screen | quit";
+            "commands: tap ID | item ID N [CHILD_ID | CHILD_LIST M ...] | longtap ID [N] | scroll ID N | type ID TEXT | check ID | menu ID"
+            + " | link ID N [M] | back | dialog N [TEXT] | alarm | notification N | say TEXT | leave | return | open URL | screen | quit";
 
-        /// <summary>Boots the app and reads commands until `quit` or the end of input, printing the screen after each.</summary>
-        public static int RunConsole(Assembly app, TextReader input, TextWriter output)
+        /// <summary>Boots the app (installed as an update over an earlier install when asked) and reads commands
+        /// until `quit` or the end of input, printing the screen after each.</summary>
+        public static int RunConsole(Assembly app, TextReader input, TextWriter output, bool updatedInstall = false)
         {
+            Instance.UpdatedInstall = updatedInstall;
             AndroidHost host;
             try
             {
@@ -71,19 +74,22 @@ namespace Android.Host
                 switch (words[0].ToLowerInvariant())
                 {
                     case "tap": Tap(Arg(1)); break;
-                    case "item": Item(Arg(1), Number(2), words.Length > 3 ? words[3] : null); break;
+                    case "item": Item(Arg(1), Number(2), words.Skip(3).ToArray()); break;
                     case "longtap": LongTap(Arg(1), words.Length > 2 ? Number(2) : -1); break;
                     case "scroll": Scroll(Arg(1), Number(2)); break;
                     case "type": TypeText(Arg(1), Rest(2)); break;
                     case "check": Check(Arg(1)); break;
                     case "menu": ChooseMenu(Rest(1)); break;
-                    case "link": TapLink(Arg(1), Number(2)); break;
+                    case "link": TapLink(Arg(1), Number(2), words.Length > 3 ? Number(3) : 0); break;
                     case "back": Back(); break;
                     case "dialog": PressDialogButton(Number(1), words.Length > 2 ? Rest(2) : null); break;
                     case "alarm": if (!FireAlarm()) return "no alarm is set\n" + ScreenText(); break;
                     case "notification": TapNotification(Number(1)); break;
                     case "say": Say(Rest(1)); break;
-                    case "screen": break;
+                    case "leave": Leave(); break;
+                    case "return": Return(); break;
+                    case "open": Open(Arg(1)); break;
+                    case "screen": Settle(); break;
                     case "help": return Help;
                     default: return "?? unknown command. " + Help;
                 }
@@ -107,24 +113,36 @@ namespace Android.Host
             Do(() => view.PerformClick());
         }
 
-        /// <summary>Taps item N of a list (scrolled into view first), or the view CHILD_ID inside it; picks
-        /// entry N of a spinner; shows page N of a pager.</summary>
-        public void Item(string id, int n, string childId = null)
+        /// <summary>Taps item N of a list (scrolled into view first), or the view CHILD_ID inside it, or item M of
+        /// the list CHILD_LIST inside it (and so on: `item LIST N CHILD_LIST M CHILD_ID`); picks entry N of a
+        /// spinner; shows page N of a pager.</summary>
+        public void Item(string id, int n, params string[] inRow) => ItemOf(Require<View>(id), id, n, inRow);
+
+        private void ItemOf(View list, string id, int n, string[] inRow)
         {
-            var list = Require<View>(id);
-            View Child(View item) => childId == null ? item
-                : FindIn(item, childId) ?? throw new ArgumentException("item " + n + " of " + id + " has no " + childId);
+            var childId = inRow.FirstOrDefault();
+            void TapIn(View item)
+            {
+                if (childId == null)
+                {
+                    Do(() => item.PerformClick());
+                    return;
+                }
+                var child = FindIn(item, childId) ?? throw new ArgumentException("item " + n + " of " + id + " has no " + childId);
+                if (inRow.Length == 1)
+                    Do(() => child.PerformClick());
+                else if (int.TryParse(inRow[1], out var m))
+                    ItemOf(child, childId, m, inRow.Skip(2).ToArray());
+                else
+                    throw new ArgumentException(inRow[1] + " is not a number");
+            }
             switch (list)
             {
                 case RecyclerView recycler:
                     var holder = recycler.Holders.ElementAtOrDefault(n) ?? throw new ArgumentException(id + " has no item " + n);
-                    Do(() =>
-                    {
-                        if (n < recycler.FirstVisible || n >= recycler.FirstVisible + RecyclerView.VisibleRows)
-                            recycler.ScrollToPosition(n);
-                        if (!recycler.TouchIntercepted())
-                            Child(holder.ItemView).PerformClick();
-                    });
+                    if (n < recycler.FirstVisible || n >= recycler.FirstVisible + RecyclerView.VisibleRows)
+                        Do(() => recycler.ScrollToPosition(n));
+                    TapIn(holder.ItemView);
                     break;
                 case Spinner spinner:
                     RequireIndex(spinner.ChildCount, n, id);
@@ -136,8 +154,7 @@ namespace Android.Host
                     break;
                 case AdapterView adapterView:
                     RequireIndex(adapterView.ChildCount, n, id);
-                    var child = Child(adapterView.GetChildAt(n));
-                    Do(() => child.PerformClick());
+                    TapIn(adapterView.GetChildAt(n));
                     break;
                 case ViewPager pager:
                     RequireIndex(pager.Adapter?.Count ?? 0, n, id);
@@ -236,6 +253,8 @@ namespace Android.Host
                 return;
             }
             var activity = CurrentActivity ?? throw new ArgumentException("no activity");
+            if (TopDialog != null)
+                throw DialogShown();
             var item = Match(activity.MenuForOptions.Items, id);
             if (item == null && id == "home")
                 item = new MenuItem(Android.Resource.Id.Home);
@@ -331,11 +350,59 @@ namespace Android.Host
             Do(() => DeliverSpeech(Result.Ok, data));
         }
 
-        /// <summary>Taps link N of a text view (its movement method handles it).</summary>
-        public void TapLink(string id, int n)
+        /// <summary>Sends the app to the background, as the home button does: the activity on top pauses and stops.</summary>
+        public void Leave()
         {
-            var text = Require<TextView>(id);
-            var url = Linkify.Find(text).ElementAtOrDefault(n) ?? throw new ArgumentException(id + " has no link " + n);
+            var activity = CurrentActivity;
+            if (activity?.Started != true)
+                throw new ArgumentException("the app is not in the foreground");
+            Do(() =>
+            {
+                if (activity.Resumed)
+                    activity.PerformPause();
+                activity.PerformStop();
+            });
+        }
+
+        /// <summary>Brings the app back from the background: the activity on top restarts, starts and resumes.</summary>
+        public void Return()
+        {
+            var activity = CurrentActivity;
+            if (activity == null || activity.Started)
+                throw new ArgumentException("the app is not in the background");
+            Do(() =>
+            {
+                activity.PerformRestart();
+                activity.PerformStart();
+                activity.PerformResume();
+            });
+        }
+
+        /// <summary>Opens a link from outside the app: a view intent with the address goes to the app's
+        /// activity whose intent filter names its scheme.</summary>
+        public void Open(string url)
+        {
+            var intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse(url));
+            if (ResolveActivity(intent) == null)
+                throw new ArgumentException("no activity of the app opens " + url);
+            Do(() => StartActivity(Application, intent, -1));
+        }
+
+        /// <summary>Taps link N of a text view, or link M (the first by default) of row N of a list (its movement method handles it).</summary>
+        public void TapLink(string id, int n, int m = 0)
+        {
+            var view = Require<View>(id);
+            var row = view switch
+            {
+                RecyclerView recycler => recycler.Holders.ElementAtOrDefault(n)?.ItemView ?? throw new ArgumentException(id + " has no item " + n),
+                AdapterView list when !(list is Spinner) => n >= 0 && n < list.ChildCount ? list.GetChildAt(n) : throw new ArgumentException(id + " has no item " + n),
+                _ => null,
+            };
+            var links = (row == null ? new[] { view as TextView ?? throw new ArgumentException(id + " is not a text view or a list") }
+                : Visible(row).OfType<TextView>()).SelectMany(t => Linkify.Find(t).Select(url => (Text: t, Url: url))).ToList();
+            var index = row == null ? n : m;
+            var (text, url) = index >= 0 && index < links.Count ? links[index]
+                : throw new ArgumentException(id + (row == null ? "" : " item " + n) + " has no link " + index);
             var method = text.MovementMethod as LinkMovementMethod ?? throw new ArgumentException(id + " has no clickable links");
             Do(() => method.OnLinkClicked(text, url));
         }
@@ -375,12 +442,16 @@ namespace Android.Host
         private T Require<T>(string id) where T : View
         {
             var view = Find(id) ?? throw new ArgumentException("no visible view " + id);
+            if (TopDialog != null && !Visible(TopDialog.ContentView).Contains(view))
+                throw DialogShown();
             if (!(view is T typed))
                 throw new ArgumentException(id + " is a " + view.GetType().Name + ", not a " + typeof(T).Name);
             if (!view.Enabled)
                 throw new ArgumentException(id + " is disabled");
             return typed;
         }
+
+        private Exception DialogShown() => new ArgumentException("a dialog is shown: press one of its buttons (dialog N) or close it (back) first");
 
         private static void RequireIndex(int count, int n, string id)
         {
@@ -526,14 +597,26 @@ namespace Android.Host
             return line.ToString();
         }
 
-        /// <summary>The visible texts of a list item, or its colours when it has none.</summary>
+        /// <summary>What a list item shows (texts, check boxes' states, marks and images), or its colours when nothing else.</summary>
         private string Summary(View item)
         {
             var views = Visible(item).ToList();
-            var texts = views.OfType<TextView>().Select(t => t.Text).Where(t => t.Length > 0).ToList();
+            var texts = views.Select(Shown).Where(t => !string.IsNullOrEmpty(t)).ToList();
             if (texts.Count == 0)
                 texts = views.Where(v => v.BackgroundColor != null).Select(v => "#" + v.BackgroundColor.Value.ToString("X8")).ToList();
             return texts.Count == 0 ? "(no text)" : string.Join(" | ", texts).Replace("\n", "\\n");
         }
+
+        /// <summary>A view in a list item: its text, "[x]"/"[ ]" before a check box's, and "[id]" for a
+        /// mark (an image view no tap goes to) with " image NAME" when it shows one.</summary>
+        private string Shown(View view) => view switch
+        {
+            CompoundButton box => ((box.Checked ? "[x] " : "[ ] ") + box.Text).TrimEnd(),
+            CheckedTextView box => ((box.Checked ? "[x] " : "[ ] ") + box.Text).TrimEnd(),
+            TextView text => text.Text,
+            ImageView image when !image.HasClick => ((Resources.IdName(image.Id) is string id ? "[" + id + "]" : "")
+                + (image.Drawable == null ? "" : " image " + image.Drawable)).Trim(),
+            _ => null,
+        };
     }
 }

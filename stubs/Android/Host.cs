@@ -80,6 +80,9 @@ namespace Android.Host
 
         public bool Killed { get; private set; }
 
+        /// <summary>The installed app is an update over an earlier install (its first-install time comes before its last update).</summary>
+        public bool UpdatedInstall { get; set; }
+
         internal ResourceTable Resources { get; private set; } = new ResourceTable(null, null);
 
         internal Resources AppResources { get; private set; }
@@ -112,6 +115,15 @@ namespace Android.Host
             if (host.Application != null)
                 return host._app == app ? host : throw new InvalidOperationException("Another app is already running in this process.");
             host._app = app;
+            var data = Environment.GetEnvironmentVariable("QUATERIO_DATA");
+            if (data != null)
+            {
+                // The app's own folders lie in the data folder: .NET takes the personal folder as
+                // $HOME/Documents (when it exists) and the music folder as $HOME/Music.
+                Environment.SetEnvironmentVariable("HOME", data);
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(data, ".config"));
+                Directory.CreateDirectory(Path.Combine(data, "Documents"));
+            }
             host.Resources = new ResourceTable(app, resourcesDirectory);
             host.AppResources = new Resources(host.Resources);
             host.Inflater = new LayoutInflation(host.Resources);

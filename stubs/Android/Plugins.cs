@@ -2,7 +2,7 @@
 // nothing is owned and a purchase does not complete; only a test's own call may mark a product owned),
 // Plugin.CurrentActivity, Microsoft.AppCenter (Start, Analytics, Crashes: nothing is sent),
 // ZhangHai MaterialProgressBar, the C2apppass SDK (does nothing), Xamarin.Essentials Platform, and the
-// Android colour conversions of Splat's drawing part.
+// Android colour and bitmap conversions of Splat's drawing part.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -112,7 +112,7 @@ namespace Plugin.InAppBilling
                 {
                     ProductId = id,
                     Name = id,
-                    LocalizedPrice = "",
+                    LocalizedPrice = "$4.99",
                 }).ToList().AsEnumerable());
             }
 
@@ -245,5 +245,11 @@ namespace Splat
         public static Android.Graphics.Color ToNative(this System.Drawing.Color color) => new Android.Graphics.Color(color.ToArgb());
 
         public static System.Drawing.Color FromNative(this Android.Graphics.Color color) => System.Drawing.Color.FromArgb(color.ToArgb());
+    }
+
+    /// <summary>Splat's Android bitmap conversion: the drawable an image view shows, named as the loaded bitmap.</summary>
+    public static class BitmapMixins
+    {
+        public static Android.Graphics.Drawables.Drawable ToNative(this IBitmap bitmap) => new Android.Graphics.Drawables.Drawable(bitmap.ToString());
     }
 }

@@ -2,7 +2,8 @@
 // (stubs/server) as a child process on 127.0.0.1, points the app at it (QUATERIO_SERVER) with a fresh data
 // folder (QUATERIO_DATA), boots the app (002) under the Android stand-in and hands it the console: each
 // screen is printed and typed commands (tap, item, menu, back, ...) drive it. The server stops on exit.
-// Usage: dotnet run --project stubs/Host [-- PORT]   (a free port when none is given)
+// Usage: dotnet run --project stubs/Host [-- [PORT] [--updated]]   (a free port when none is given; --updated:
+// the app looks updated over an earlier install instead of freshly installed)
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -22,7 +23,8 @@ namespace Quaterio.Host
     {
         public static int Main(string[] args)
         {
-            var address = "http://127.0.0.1:" + (args.Length > 0 ? int.Parse(args[0]) : FreePort());
+            var port = args.FirstOrDefault(a => a != "--updated");
+            var address = "http://127.0.0.1:" + (port != null ? int.Parse(port) : FreePort());
             var dll = typeof(Program).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>().First(a => a.Key == "LessonServer").Value;
             var start = new ProcessStartInfo("dotnet") { ArgumentList = { dll, "--urls", address }, RedirectStandardInput = true };
             start.Environment["Logging__LogLevel__Default"] = "Warning";
@@ -44,7 +46,7 @@ namespace Quaterio.Host
                     Environment.SetEnvironmentVariable("QUATERIO_SERVER", address);
                     Environment.SetEnvironmentVariable("QUATERIO_DATA", data);
                     Console.WriteLine("lesson server replacement on " + address + ", app data in " + data);
-                    return AndroidHost.RunConsole(typeof(AndroidApp).Assembly, Console.In, Console.Out);
+                    return AndroidHost.RunConsole(typeof(AndroidApp).Assembly, Console.In, Console.Out, args.Contains("--updated"));
                 }
                 finally
                 {

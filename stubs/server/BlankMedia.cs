@@ -1,5 +1,5 @@
 // Stands in for the lesson media files (dialogue and word audio, covers, portraits, flags, images):
-// every audio file is ten seconds of silence and every image one white pixel.
+// every audio file is ten seconds of silence and every image one white pixel, titled with its file name.
 using System.IO;
 using System.IO.Compression;
 using System.Text;
@@ -9,7 +9,6 @@ namespace Quaterio.LessonServer
     public static class BlankMedia
     {
         public static readonly byte[] SilentWav = MakeSilentWav();
-        public static readonly byte[] BlankPng = MakeBlankPng();
 
         // 8 kHz, 8-bit mono PCM; the value 128 is silence.
         static byte[] MakeSilentWav()
@@ -36,8 +35,8 @@ namespace Quaterio.LessonServer
             return wav.ToArray();
         }
 
-        // 1x1, 8-bit greyscale; the one row is filter byte 0 and the white pixel 255.
-        static byte[] MakeBlankPng()
+        // 1x1, 8-bit greyscale; the one row is filter byte 0 and the white pixel 255; a tEXt chunk holds the title.
+        public static byte[] BlankPng(string title)
         {
             var pixels = new MemoryStream();
             using (var zlib = new ZLibStream(pixels, CompressionLevel.Optimal, true))
@@ -48,6 +47,7 @@ namespace Quaterio.LessonServer
             png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 });
             WriteChunk(png, "IHDR", new byte[] { 0, 0, 0, 1, 0, 0, 0, 1, 8, 0, 0, 0, 0 });
             WriteChunk(png, "IDAT", pixels.ToArray());
+            WriteChunk(png, "tEXt", Encoding.Latin1.GetBytes("Title\0" + title));
             WriteChunk(png, "IEND", new byte[0]);
             return png.ToArray();
         }

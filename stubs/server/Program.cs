@@ -160,7 +160,7 @@ app.MapGet("/translate/get", (HttpRequest r, string q, string langpair) =>
 app.MapGet("/media/{file}", (string file) => Path.GetExtension(file).ToLowerInvariant() switch
 {
     ".wav" => Results.File(BlankMedia.SilentWav, "audio/wav"),
-    ".png" => Results.File(BlankMedia.BlankPng, "image/png"),
+    ".png" => Results.File(BlankMedia.BlankPng(file), "image/png"),
     _ => Results.NotFound()
 });
 

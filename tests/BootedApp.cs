@@ -1,0 +1,34 @@
+using System;
+using Android.Host;
+using GalaSoft.MvvmLight.Ioc;
+using Quaterio.Droid;
+using Quaterio.Droid.Activities;
+
+namespace Quaterio.Tests
+{
+    /// <summary>
+    /// The app as the start program boots it (AndroidApp, the launcher, the main screen), against the
+    /// lesson server replacement; one host per process, shared by every booted-app test class.
+    /// </summary>
+    internal static class BootedApp
+    {
+        private static readonly Lazy<AndroidHost> Booted = new Lazy<AndroidHost>(() =>
+        {
+            // Other tests may have put stand-in services there; the app registers its own.
+            SimpleIoc.Default.Reset();
+            var booted = AndroidHost.Boot(typeof(AndroidApp).Assembly);
+            booted.WaitFor(() => booted.CurrentActivity is MainActivity);
+            return booted;
+        });
+
+        /// <summary>The host on the main screen's first page (the server fixture has set QUATERIO_SERVER before the first boot).</summary>
+        public static AndroidHost OnMainScreen()
+        {
+            var host = Booted.Value;
+            for (var i = 0; i < 5 && !(host.CurrentActivity is MainActivity); i++)
+                host.Back();
+            host.Item("pager", 0);
+            return host;
+        }
+    }
+}

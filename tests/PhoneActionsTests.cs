@@ -1,0 +1,55 @@
+using System;
+using Android.Host;
+using Quaterio.Droid.Activities;
+using Quaterio.Shared.Strings;
+using Xunit;
+
+namespace Quaterio.Tests
+{
+    /// <summary>What a phone user does besides tapping, in the booted app: leaving it and coming back,
+    /// opening its links from outside, and meeting a dialog that takes the input.</summary>
+    [Collection(LessonServerCollection.Name)]
+    public class PhoneActionsTests
+    {
+        private readonly AndroidHost host;
+
+        public PhoneActionsTests(LessonServerFixture server)
+        {
+            host = BootedApp.OnMainScreen();
+        }
+
+        [Fact]
+        public void AVocabularyLinkFromOutsideOpensTheVocabularyPageOnItsWord()
+        {
+            host.Open("quaterio-vocabulary://latte");
+
+            Assert.IsType<VocabularyActivity>(host.CurrentActivity);
+            Assert.Equal(new[] { "latte" }, host.ItemTexts("pager"));
+        }
+
+        [Fact]
+        public void AFreeUserComingBackToAPlayingDialogueIsAskedToUpgradeForBackgroundPlayback()
+        {
+            host.Open("quaterio-dialogue://quaterio.example/1301/dialogue-11");
+            host.Tap("player_playpause_single");
+
+            host.Leave();
+            host.Return();
+
+            Assert.Contains(QuaterioStrings.DoYouWantToEnablePlaybackInTheBackgroundContent, host.ScreenText());
+            host.PressDialogButton(1);
+            Assert.IsType<PurchaseActivity>(host.CurrentActivity);
+        }
+
+        [Fact]
+        public void ASearchResultCannotBeOpenedUnderTheProFeaturePopup()
+        {
+            host.ChooseMenu("action_search");
+            host.TypeText("action_search", "coffee");
+            Assert.Contains(QuaterioStrings.ProFeatureMessage, host.ScreenText());
+
+            Assert.Throws<ArgumentException>(() => host.Item("search_results", 0));
+            Assert.IsType<SearchActivity>(host.CurrentActivity);
+        }
+    }
+}
