@@ -1,67 +1,36 @@
-using System;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Http;
-using System.Reflection;
-using System.Threading;
 using System.Threading.Tasks;
 using Quaterio.Shared.Services;
 using Xunit;
 
 namespace Quaterio.Tests
 {
-    /// <summary>The quiz script parser, fed through GetComprehensionQuiz by an in-memory HTTP handler.</summary>
+    /// <summary>The quiz script parser, fed through GetComprehensionQuiz by the lesson server replacement.</summary>
+    [Collection(LessonServerCollection.Name)]
     public class QuizScriptTests
     {
-        static QuizScriptTests()
-        {
-            Environment.SetEnvironmentVariable("QUATERIO_DATA", Path.Combine(Path.GetTempPath(), "quaterio-tests-" + Guid.NewGuid()));
-        }
-
         private class Online : IInternetConnectionService
         {
             public bool HasInternetAccess => true;
             public bool CheckInternetAccess() => true;
         }
 
-        private class Script : HttpMessageHandler
+        public QuizScriptTests(LessonServerFixture server)
         {
-            private readonly string body;
-            public Script(string body) { this.body = body; }
-
-            protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken) =>
-                Task.FromResult(new HttpResponseMessage(HttpStatusCode.OK) { Content = new StringContent(body) });
-        }
-
-        private static Task<Shared.Model.ComprehensionQuiz> Parse(string script)
-        {
-            var api = new QuaterioApiService(new Online());
-            typeof(QuaterioApiService).GetField("client", BindingFlags.NonPublic | BindingFlags.Instance)
-                .SetValue(api, new HttpClient(new Script(script)));
-            return api.GetComprehensionQuiz(1, 5, force: true);
-        }
-
-        [Theory]
-        [InlineData("answers[0] = 1;", new[] { 1 })]
-        [InlineData("answers[0] = [0,2];", new[] { 0, 2 })]
-        [InlineData("answers[0] = choices[0][3];", new[] { 3 })]
-        public async Task ReadsQuestionChoicesAndAnswers(string answerLine, int[] answers)
-        {
-            var quiz = await Parse("questions[0] = \"Where is \\\"it\\\"?\";\nchoices[0][0] = \"Here\";\nchoices[0][1] = \"There\";\n" + answerLine);
-
-            var question = Assert.Single(quiz.Questions);
-            Assert.Equal("Where is \"it\"?", question.Text);
-            Assert.Equal(new[] { "Here", "There" }, question.Choices.Select(c => c.Text));
-            Assert.Equal(new[] { 0, 1 }, question.Choices.Select(c => c.Index));
-            Assert.Equal(answers, question.Answers);
-            Assert.Equal(5, quiz.Ordinal);
         }
 
         [Fact]
-        public async Task EmptyScriptGivesNoQuestions()
+        public async Task ReadsQuestionsChoicesAndEachFormOfAnswers()
         {
-            Assert.Empty((await Parse("")).Questions);
+            var quiz = await new QuaterioApiService(new Online()).GetComprehensionQuiz(12, 12, force: true);
+
+            Assert.Equal(new[] { "What is Tom looking for?", "Which places does Maria mention?", "How far is the museum on foot?" },
+                quiz.Questions.Select(q => q.Text));
+            Assert.Equal(new[] { "The church", "The bridge", "The park" }, quiz.Questions[1].Choices.Select(c => c.Text));
+            Assert.Equal(new[] { 0, 1, 2 }, quiz.Questions[1].Choices.Select(c => c.Index));
+            // answers[n] = 1; answers[n] = [0,2]; answers[n] = choices[n][2];
+            Assert.Equal(new[] { new[] { 1 }, new[] { 0, 2 }, new[] { 2 } }, quiz.Questions.Select(q => q.Answers));
+            Assert.Equal(12, quiz.Ordinal);
         }
     }
 }

@@ -1,10 +1,12 @@
 using System.Linq;
 using System.Threading.Tasks;
+using System.Windows.Input;
 using Quaterio.Shared.Messages;
 using Quaterio.Shared.Model;
 using Quaterio.Shared.Mvvm;
 using Quaterio.Shared.Navigation;
 using Quaterio.Shared.Services;
+using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
 
 namespace Quaterio.Shared.ViewModel
@@ -16,6 +18,14 @@ namespace Quaterio.Shared.ViewModel
     public class VideoPageViewModel : LessonBasePageViewModel
     {
         readonly IQuaterioApiService _api;
+        readonly INavigationServiceEx _navigationService;
+
+        Video _video;
+
+        ICommand _OpenComprehensionQuizCommand;
+        public ICommand OpenComprehensionQuizCommand
+            => _OpenComprehensionQuizCommand ?? (_OpenComprehensionQuizCommand = new RelayCommand(() =>
+                    _navigationService.Navigate(Pages.ComprehensionQuiz, _video)));
 
         public VideoPageViewModel(
             IVimeoService vimeoService,
@@ -23,11 +33,13 @@ namespace Quaterio.Shared.ViewModel
             IGAnalyticsService gAnalyticsService,
             ISettingsService settings,
             IContentService contentService,
-            IQuaterioApiService api) : base(vimeoService, deviceTypeService, gAnalyticsService, settings, contentService)
+            IQuaterioApiService api,
+            INavigationServiceEx navigationService) : base(vimeoService, deviceTypeService, gAnalyticsService, settings, contentService)
         {
             PageName = Pages.Video;
 
             _api = api;
+            _navigationService = navigationService;
         }
 
         /// <summary>Takes a Video (a summary is enough: the full video is read by its ordinal).</summary>
@@ -58,6 +70,7 @@ namespace Quaterio.Shared.ViewModel
             FullTitle = Ordinal + " - " + Title;
 
             var video = await _api.GetVideo(summary.Ordinal);
+            _video = video ?? summary;
             if (video != null)
             {
                 if (video.Speakers?.Length > 0)
