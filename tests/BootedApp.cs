@@ -7,10 +7,10 @@ using Quaterio.Droid.Activities;
 namespace Quaterio.Tests
 {
     /// <summary>
-    /// The app as the start program boots it (AndroidApp, the launcher, the main screen), against the
-    /// lesson server replacement; one host per process, shared by every booted-app test class.
+    /// The app as the start program boots it (AndroidApp, the launcher, the main screen), once per process
+    /// and shared by the booted-app test classes; the server fixture has set QUATERIO_SERVER before the boot.
     /// </summary>
-    internal static class BootedApp
+    public static class BootedApp
     {
         private static readonly Lazy<AndroidHost> Booted = new Lazy<AndroidHost>(() =>
         {
@@ -21,7 +21,7 @@ namespace Quaterio.Tests
             return booted;
         });
 
-        /// <summary>The host on the main screen's first page (the server fixture has set QUATERIO_SERVER before the first boot).</summary>
+        /// <summary>The booted app, brought back to the main screen's first tab.</summary>
         public static AndroidHost OnMainScreen()
         {
             var host = Booted.Value;

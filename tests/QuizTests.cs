@@ -1,5 +1,7 @@
 using Android.Host;
+using GalaSoft.MvvmLight.Ioc;
 using Quaterio.Droid.Activities;
+using Quaterio.Shared.Services;
 using Xunit;
 
 namespace Quaterio.Tests
@@ -36,9 +38,14 @@ namespace Quaterio.Tests
         [Fact]
         public void AVideoLessonsMenuOpensItsQuiz()
         {
+            // The video opens as the first of a fresh start's free opens; the opens left are given back after.
+            var state = SimpleIoc.Default.GetInstance<IStateService>();
+            var freeOpensLeft = state.GetState("RemainingFreeOpensKey", 2);
+            state.RemoveState("RemainingFreeOpensKey");
             host.Item("pager", 2);
             host.Item("videos_list", 0);
             host.Item("videogroup_videos", 0);
+            state.SetState("RemainingFreeOpensKey", freeOpensLeft);
 
             host.ChooseMenu("action_ComprehensionQuiz");
 
