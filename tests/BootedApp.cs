@@ -3,6 +3,7 @@ using Android.Host;
 using GalaSoft.MvvmLight.Ioc;
 using Quaterio.Droid;
 using Quaterio.Droid.Activities;
+using Quaterio.Shared.Services;
 
 namespace Quaterio.Tests
 {
@@ -28,6 +29,10 @@ namespace Quaterio.Tests
             for (var i = 0; i < 5 && !(host.CurrentActivity is MainActivity); i++)
                 host.Back();
             host.Item("pager", 0);
+            // The rating prompt of the eighth lesson open would come up in the middle of whichever test
+            // opens it: the user has answered it "Not now" (RatingService); set again as deleting all
+            // offline content clears every setting.
+            SimpleIoc.Default.GetInstance<ISettingsService>().Save("reviewDisabled", true, TimeSpan.FromDays(14)).Wait();
             return host;
         }
     }
