@@ -112,7 +112,7 @@ namespace Plugin.InAppBilling
                 {
                     ProductId = id,
                     Name = id,
-                    LocalizedPrice = "",
+                    LocalizedPrice = "$4.99",
                 }).ToList().AsEnumerable());
             }
 
