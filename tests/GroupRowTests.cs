@@ -19,12 +19,13 @@ namespace Quaterio.Tests
         {
             host.Item("pager", 1);
             host.Item("interviews_list", 1);
+            Assert.DoesNotContain("[item_offline]", host.ItemTexts("group_dialogues")[2]);
             host.ChooseMenu("nav_select");
             host.Item("group_dialogues", 2);
             host.ChooseMenu("nav_download");
             host.PressDialogButton(1);
 
-            host.WaitFor(() => host.ItemTexts("group_dialogues")[2].Contains("[item_offline]"));
+            host.WaitFor(() => host.ScreenText().Contains("[item_offline]"));
             Assert.Contains("[item_offline]", host.ItemTexts("group_dialogues")[2]);
         }
     }

@@ -42,7 +42,7 @@ namespace Quaterio.Tests
             host.Item("interviews_list", 1);
 
             Assert.IsType<ViewGroupActivity>(host.CurrentActivity);
-            Assert.Equal(new[] { "The Job Interview", "The Team Meeting", "Calling a Client" }, host.ItemTexts("group_dialogues"));
+            Assert.Equal(new[] { "The Job Interview", "The Team Meeting", "Calling a Client" }, host.ItemTexts("group_dialogues").Select(Title));
         }
 
         [Fact]
@@ -64,7 +64,7 @@ namespace Quaterio.Tests
         {
             Assert.Equal("Getting Down to Business", host.Find<TextView>("highlight_title").Text);
             Assert.Equal("New business lessons: The Job Interview and The Team Meeting.", host.Find<TextView>("highlight_description").Text);
-            Assert.Equal(new[] { "The Job Interview", "The Team Meeting" }, host.ItemTexts("HighGoodList").Skip(1).Take(2));
+            Assert.Equal(new[] { "The Job Interview", "The Team Meeting" }, host.ItemTexts("HighGoodList").Skip(1).Take(2).Select(Title));
         }
 
         [Fact]
@@ -110,6 +110,9 @@ namespace Quaterio.Tests
 
             Assert.EndsWith("| jó reggelt! What can I get for te?", host.ItemTexts("messages")[1]);
         }
+
+        /// <summary>The title of a dialogue row, after its cover.</summary>
+        private static string Title(string row) => row.Split(" | ")[1];
 
         /// <summary>The free lesson opens left before the offer, as the app stored them (two before any open); earlier tests' opens count too.</summary>
         internal static int FreeOpensLeft() => SimpleIoc.Default.GetInstance<IStateService>().GetState("RemainingFreeOpensKey", 2);

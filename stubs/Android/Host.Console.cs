@@ -607,12 +607,13 @@ namespace Android.Host
             return texts.Count == 0 ? "(no text)" : string.Join(" | ", texts).Replace("\n", "\\n");
         }
 
-        /// <summary>A view in a list item: its text, "[x]"/"[ ]" before a check box's, and "[id]" for a
-        /// mark (an image view no tap goes to) with " image NAME" when it shows one.</summary>
+        /// <summary>A view in a list item: its text (with its size when not the default 14sp), "[x]"/"[ ]" before a
+        /// check box's, and "[id]" for a mark (an image view no tap goes to) with " image NAME" when it shows one.</summary>
         private string Shown(View view) => view switch
         {
             CompoundButton box => ((box.Checked ? "[x] " : "[ ] ") + box.Text).TrimEnd(),
             CheckedTextView box => ((box.Checked ? "[x] " : "[ ] ") + box.Text).TrimEnd(),
+            TextView text when text.TextSize != 14 && text.Text.Length > 0 => text.Text + " (" + text.TextSize.ToString(CultureInfo.InvariantCulture) + "sp)",
             TextView text => text.Text,
             ImageView image when !image.HasClick => ((Resources.IdName(image.Id) is string id ? "[" + id + "]" : "")
                 + (image.Drawable == null ? "" : " image " + image.Drawable)).Trim(),
