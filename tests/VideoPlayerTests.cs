@@ -1,6 +1,5 @@
 using Android.Host;
 using Quaterio.Droid.Activities;
-using Quaterio.Shared.Strings;
 using Xunit;
 
 namespace Quaterio.Tests
@@ -53,7 +52,7 @@ namespace Quaterio.Tests
         }
 
         /// <summary>The screen of "Asking for Directions", a dialogue with a video, opened from its group; an offer on the
-        /// way is answered with Buy Pro and the lesson opened again, a rating prompt with Not now.</summary>
+        /// way is answered with Buy Pro and the lesson opened again.</summary>
         private string OpenTheDialogue()
         {
             host.Item("pager", 1);
@@ -65,8 +64,6 @@ namespace Quaterio.Tests
                 host.Back();
                 host.Item("group_dialogues", 1);
             }
-            if (host.ScreenText().Contains(QuaterioStrings.RateQuaterioTitle))
-                host.PressDialogButton(2);
             var screen = host.ScreenText();
             host.Back();
             host.Back();
