@@ -35,5 +35,17 @@ namespace Quaterio.Tests
             SimpleIoc.Default.GetInstance<ISettingsService>().Save("reviewDisabled", true, TimeSpan.FromDays(14)).Wait();
             return host;
         }
+    
+        /// <summary>Opens a lesson as a free user does: the third open offers an ad first; Buy Pro and back leave the next opens free.</summary>
+        public static void OpenLesson(this AndroidHost host, Type page, Action open)
+        {
+            open();
+            if (host.CurrentActivity.GetType() != page)
+            {
+                host.PressDialogButton(2);
+                host.Back();
+                open();
+            }
+        }
     }
 }

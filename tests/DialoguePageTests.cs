@@ -17,17 +17,7 @@ namespace Quaterio.Tests
             host = BootedApp.OnMainScreen();
             host.Item("pager", 1);
             host.Item("interviews_list", 0);
-            host.Item("group_dialogues", 0);
-            // A free user's third open offers an ad first; Buy Pro and back leaves the next opens free.
-            if (!(host.CurrentActivity is DialogueActivity))
-            {
-                host.PressDialogButton(2);
-                host.Back();
-                host.Item("group_dialogues", 0);
-            }
-            // From the eighth open the app asks for a rating first; Not now lets the page load.
-            if (host.ScreenText().Contains(QuaterioStrings.RateQuaterioTitle))
-                host.PressDialogButton(2);
+            host.OpenLesson(typeof(DialogueActivity), () => host.Item("group_dialogues", 0));
         }
 
         [Fact]

@@ -30,7 +30,7 @@ namespace Quaterio.Tests
         [Fact]
         public void AFreeUserComingBackToAPlayingDialogueIsAskedToUpgradeForBackgroundPlayback()
         {
-            host.Open("quaterio-dialogue://quaterio.example/1301/dialogue-11");
+            host.OpenLesson(typeof(DialogueActivity), () => host.Open("quaterio-dialogue://quaterio.example/1301/dialogue-11"));
             host.Tap("player_playpause_single");
 
             host.Leave();

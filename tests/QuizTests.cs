@@ -1,7 +1,5 @@
 using Android.Host;
-using GalaSoft.MvvmLight.Ioc;
 using Quaterio.Droid.Activities;
-using Quaterio.Shared.Services;
 using Xunit;
 
 namespace Quaterio.Tests
@@ -20,7 +18,7 @@ namespace Quaterio.Tests
         [Fact]
         public void AVocabularyQuizAnsweredIsScoredWithRightAndWrongMarks()
         {
-            host.Open("quaterio-dialogue://quaterio.example/1301/dialogue-12");
+            host.OpenLesson(typeof(DialogueActivity), () => host.Open("quaterio-dialogue://quaterio.example/1301/dialogue-12"));
             host.ChooseMenu("action_VocabularyQuiz");
 
             host.Item("vocquiz_sentences", 0);
@@ -38,14 +36,9 @@ namespace Quaterio.Tests
         [Fact]
         public void AVideoLessonsMenuOpensItsQuiz()
         {
-            // The video opens as the first of a fresh start's free opens; the opens left are given back after.
-            var state = SimpleIoc.Default.GetInstance<IStateService>();
-            var freeOpensLeft = state.GetState("RemainingFreeOpensKey", 2);
-            state.RemoveState("RemainingFreeOpensKey");
             host.Item("pager", 2);
             host.Item("videos_list", 0);
-            host.Item("videogroup_videos", 0);
-            state.SetState("RemainingFreeOpensKey", freeOpensLeft);
+            host.OpenLesson(typeof(VideoActivity), () => host.Item("videogroup_videos", 0));
 
             host.ChooseMenu("action_ComprehensionQuiz");
 
