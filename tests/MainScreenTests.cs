@@ -50,7 +50,7 @@ namespace Quaterio.Tests
         {
             host.Item("pager", 1);
             host.Item("interviews_list", 0);
-            host.Item("group_dialogues", 2);
+            host.OpenLesson(typeof(DialogueActivity), () => host.Item("group_dialogues", 2));
             Assert.IsType<DialogueActivity>(host.CurrentActivity);
             host.Back();
             host.Back();
@@ -83,8 +83,6 @@ namespace Quaterio.Tests
             host.Back();
 
             OpenUntilTheOffer("group_dialogues", 2, typeof(DialogueActivity));
-            // Buy Pro leaves the two free opens for the tests after this one.
-            host.PressDialogButton(2);
         }
 
         [Fact]
@@ -93,7 +91,6 @@ namespace Quaterio.Tests
             host.Item("pager", 2);
             host.Item("videos_list", 0);
             OpenUntilTheOffer("videogroup_videos", FreeOpensLeft(), typeof(VideoActivity));
-            host.PressDialogButton(2);
         }
 
         [Fact]
@@ -104,7 +101,7 @@ namespace Quaterio.Tests
             host.Back();
             host.Item("pager", 1);
             host.Item("interviews_list", 0);
-            host.Item("group_dialogues", 0);
+            host.OpenLesson(typeof(DialogueActivity), () => host.Item("group_dialogues", 0));
 
             host.Item("messages", 1, "translateItemJapaneseTranslate");
 
@@ -115,7 +112,7 @@ namespace Quaterio.Tests
         private static string Title(string row) => row.Split(" | ")[1];
 
         /// <summary>The free lesson opens left before the offer, as the app stored them (two before any open); earlier tests' opens count too.</summary>
-        internal static int FreeOpensLeft() => SimpleIoc.Default.GetInstance<IStateService>().GetState("RemainingFreeOpensKey", 2);
+        private static int FreeOpensLeft() => SimpleIoc.Default.GetInstance<IStateService>().GetState("RemainingFreeOpensKey", 2);
 
         /// <summary>Opens the first lesson of the list: the first `free` opens reach the lesson, the next shows the offer.</summary>
         private void OpenUntilTheOffer(string list, int free, Type lesson)

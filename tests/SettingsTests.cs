@@ -1,8 +1,6 @@
 using Android.Host;
 using Android.Widget;
-using GalaSoft.MvvmLight.Ioc;
 using Quaterio.Droid.Activities;
-using Quaterio.Shared.Services;
 using Xunit;
 
 namespace Quaterio.Tests
@@ -24,21 +22,11 @@ namespace Quaterio.Tests
                 host.Back();
         }
 
-        /// <summary>
-        /// A lesson of the first interview group. A free user may be offered an ad first: watching it
-        /// opens the lesson and snoozes the offer, and the snooze is dropped so later opens offer it again.
-        /// </summary>
         private void OpenFirstLesson()
         {
             host.Item("pager", 1);
             host.Item("interviews_list", 0);
-            host.Item("group_dialogues", 0);
-            if (!(host.CurrentActivity is DialogueActivity))
-            {
-                host.PressDialogButton(1);
-                var settings = SimpleIoc.Default.GetInstance<ISettingsService>();
-                settings.Invalidate(settings.SnoozeAdMessageKey).Wait();
-            }
+            host.OpenLesson(typeof(DialogueActivity), () => host.Item("group_dialogues", 0));
         }
 
         [Fact]

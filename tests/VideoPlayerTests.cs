@@ -35,13 +35,6 @@ namespace Quaterio.Tests
                 host.Check("settings_native_player");
                 host.Item("settings_video_quality", 0);
             });
-            // The free opens left are used and the offer answered with Buy Pro, which leaves two free opens for the tests after this one.
-            for (var left = MainScreenTests.FreeOpensLeft(); left > 0; left--)
-                OpenTheDialogue();
-            host.Item("pager", 1);
-            host.Item("interviews_list", 0);
-            host.Item("group_dialogues", 1);
-            host.PressDialogButton(2);
         }
 
         private void InSettings(System.Action change)
@@ -51,19 +44,12 @@ namespace Quaterio.Tests
             host.Back();
         }
 
-        /// <summary>The screen of "Asking for Directions", a dialogue with a video, opened from its group; an offer on the
-        /// way is answered with Buy Pro and the lesson opened again.</summary>
+        /// <summary>The screen of "Asking for Directions", a dialogue with a video, opened from its group.</summary>
         private string OpenTheDialogue()
         {
             host.Item("pager", 1);
             host.Item("interviews_list", 0);
-            host.Item("group_dialogues", 1);
-            if (!(host.CurrentActivity is DialogueActivity))
-            {
-                host.PressDialogButton(2);
-                host.Back();
-                host.Item("group_dialogues", 1);
-            }
+            host.OpenLesson(typeof(DialogueActivity), () => host.Item("group_dialogues", 1));
             var screen = host.ScreenText();
             host.Back();
             host.Back();
