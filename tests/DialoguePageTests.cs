@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using Android.Host;
 using Android.Widget;
 using Quaterio.Droid.Activities;
@@ -43,6 +45,19 @@ namespace Quaterio.Tests
 
             Assert.Contains("[player_playpause_single] ImageButton image ic_pause_circle_fill_24dp", host.ScreenText());
             host.ChooseMenu("Audio loop on");
+        }
+
+        [Fact]
+        public void AReportFilledInItsLabelledFieldsReachesTheServer()
+        {
+            var details = "The audio stops " + Guid.NewGuid();
+            host.ChooseMenu("action_Report");
+            Assert.Equal(QuaterioStrings.Details, host.Find<TextView>("report_details_label").Text);
+            host.TypeText("report_details", details);
+            host.PressDialogButton(1);
+
+            Assert.Contains("> toast: " + QuaterioStrings.Report_Sent, host.ScreenText());
+            Assert.Contains(details, File.ReadAllText(Path.Combine(Path.GetTempPath(), "quaterio-problemreports.txt")));
         }
     }
 }

@@ -108,6 +108,21 @@ namespace Quaterio.Tests
             Assert.EndsWith("| jó reggelt! What can I get for te?", host.ItemTexts("messages")[1]);
         }
 
+        [Fact]
+        public void AGrammarTopicsTranslateEntryTranslatesItsDescription()
+        {
+            host.ChooseMenu("action_settings");
+            host.Item("settings_target_language", 0);
+            host.Back();
+            host.Item("pager", 3);
+            host.Tap("more_grammar");
+            host.Item("Recents", 1);
+
+            host.ChooseMenu("Translate");
+
+            Assert.True(host.WaitFor(() => host.Find<TextView>("grammar_translated").Text?.StartsWith("Adjectives are words that describe nouns és pronouns") == true));
+        }
+
         /// <summary>The title of a dialogue row, after its cover.</summary>
         private static string Title(string row) => row.Split(" | ")[1];
 

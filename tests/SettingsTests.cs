@@ -1,3 +1,4 @@
+using System.Linq;
 using Android.Host;
 using Android.Widget;
 using Quaterio.Droid.Activities;
@@ -30,7 +31,7 @@ namespace Quaterio.Tests
         }
 
         [Fact]
-        public void ChoosingMagyarTurnsSettingsTheMainScreenAndADialoguesMenuHungarian()
+        public void ChoosingMagyarTurnsSettingsTheMainScreenPageTitlesAndADialoguesMenuHungarian()
         {
             host.ChooseMenu("action_settings");
             host.Item("settings_source_language", 1);
@@ -40,6 +41,11 @@ namespace Quaterio.Tests
                 host.Back();
                 Assert.Equal(new[] { "Kiemelt", "Interjúk", "Videók", "Továbbiak", "Legutóbbiak" }, host.ItemTexts("pager"));
                 Assert.Contains("action_settings \"Beállítások\"", host.ScreenText());
+                host.Item("pager", 3);
+                Assert.Equal("Továbbiak...", host.ItemTexts("more_phrasalverbs").Last());
+                host.ChooseMenu("action_search");
+                Assert.Contains("[toolbar] Toolbar \"Keresés\"", host.ScreenText());
+                host.Back();
                 OpenFirstLesson();
                 Assert.Contains("action_Vocabulary \"Szókincs\"", host.ScreenText());
             }

@@ -37,6 +37,17 @@ namespace Quaterio.Tests
             });
         }
 
+        [Fact]
+        public void AVideoLessonsHeaderShowsItsSpeakers()
+        {
+            host.Item("pager", 2);
+            host.Item("videos_list", 0);
+            host.OpenLesson(typeof(VideoActivity), () => host.Item("videogroup_videos", 0));
+
+            Assert.Equal("501 - Weekend Plans | [header_portrait_one] image portrait-jess.png | [header_flag_one] image flag-gb.png"
+                + " | [header_portrait_two] image portrait-mark.png | [header_flag_two] image flag-ie.png", host.ItemTexts("messages")[0]);
+        }
+
         private void InSettings(System.Action change)
         {
             host.ChooseMenu("action_settings");

@@ -134,6 +134,13 @@ namespace Quaterio.Shared.ViewModel
             return list;
         }
 
+        /// <summary>The app language changed: the More rows read the new one.</summary>
+        public void RefreshMoreRows()
+        {
+            foreach (var more in new[] { RandomVocabularies, RandomPhrasalVerbs }.Where(x => x != null).SelectMany(x => x).OfType<MoreExpressionViewModel>())
+                more.Expression = Strings.MoreDotDotDot;
+        }
+
         public void HandleDialogueGroupItemClick(object sender, dynamic e)
         {
             int ix = e.Position;

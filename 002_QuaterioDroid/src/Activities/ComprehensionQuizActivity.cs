@@ -3,6 +3,7 @@ using Android.Content.PM;
 using Android.OS;
 using Quaterio.Droid.Tools;
 using Quaterio.Shared.Mvvm;
+using Quaterio.Shared.Strings;
 using Quaterio.Shared.Tools;
 using Quaterio.Shared.ViewModel;
 using GalaSoft.MvvmLight.Ioc;
@@ -14,7 +15,7 @@ namespace Quaterio.Droid.Activities
     /// The questions with their choices to check; the buttons run the view model's check, clear
     /// and show-answers commands, and the check reports the result itself.
     /// </summary>
-    [Activity(Label = "Comprehension quiz", Theme = "@style/ActivityStandardLight", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize)]
+    [Activity(Theme = "@style/ActivityStandardLight", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize)]
     public class ComprehensionQuizActivity : BaseActivity
     {
         public ComprehensionQuizPageViewModel VM => ViewModel as ComprehensionQuizPageViewModel;
@@ -23,6 +24,7 @@ namespace Quaterio.Droid.Activities
         {
             ViewModel = SimpleIoc.Default.GetNewInstance<ComprehensionQuizPageViewModel>();
             base.OnCreate(savedInstanceState);
+            Title = QuaterioStrings.PageName_ComprehensionQuiz;
             SetContentView(Resource.Layout.ComprehensionQuizPage);
 
             var toolbar = FindViewById<Toolbar>(Resource.Id.toolbar);

@@ -57,6 +57,7 @@ namespace Quaterio.Droid.Activities
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
             MenuInflater.Inflate(Resource.Menu.grammardictionary, menu);
+            menu.FindItem(Resource.Id.translate).SetTitle(Shared.Strings.QuaterioStrings.Menu_Translate);
             return base.OnCreateOptionsMenu(menu);
         }
 

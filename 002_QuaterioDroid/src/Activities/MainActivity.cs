@@ -84,10 +84,11 @@ namespace Quaterio.Droid.Activities
             _tabs[4].Title = QuaterioStrings.MainTab_Recent;
         }
 
-        /// <summary>The app language changed in Settings: the tabs and the menu take the new one.</summary>
+        /// <summary>The app language changed in Settings: the tabs, the menu and the More rows take the new one.</summary>
         private void Settings_LanguagesRefreshed(object sender, EventArgs e)
         {
             SetTabTitles();
+            VM.RefreshMoreRows();
             _tabsAdapter.UpdateTitles();
             InvalidateOptionsMenu();
         }

@@ -12,7 +12,7 @@ using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
 namespace Quaterio.Droid.Activities
 {
     /// <summary>The playlist: the player over the bound lesson list, with new and clear in the menu.</summary>
-    [Activity(Label = "Playlist", Theme = "@style/ActivityStandardLight", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize)]
+    [Activity(Theme = "@style/ActivityStandardLight", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize)]
     public class PlaylistActivity : BaseActivity
     {
         public PlaylistPageViewModel VM => ViewModel as PlaylistPageViewModel;
@@ -22,6 +22,7 @@ namespace Quaterio.Droid.Activities
             // Set before the layout, whose PlayerView reads VM.PlayerVM.
             ViewModel = SimpleIoc.Default.GetNewInstance<PlaylistPageViewModel>();
             base.OnCreate(savedInstanceState);
+            Title = QuaterioStrings.PageName_Playlist;
             SetContentView(Resource.Layout.PlaylistPage);
 
             var toolbar = FindViewById<Toolbar>(Resource.Id.toolbar);

@@ -2,6 +2,7 @@ using Android.App;
 using Android.Content.PM;
 using Android.OS;
 using Quaterio.Droid.Tools;
+using Quaterio.Shared.Strings;
 using Quaterio.Shared.Tools;
 using Quaterio.Shared.ViewModel;
 using GalaSoft.MvvmLight.Ioc;
@@ -10,7 +11,7 @@ using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
 namespace Quaterio.Droid.Activities
 {
     /// <summary>The pro upgrade: description and price, with buy and close bound to the view model's commands.</summary>
-    [Activity(Label = "Upgrade", Theme = "@style/ActivityStandardLight", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize)]
+    [Activity(Theme = "@style/ActivityStandardLight", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize)]
     public class PurchaseActivity : BaseActivity
     {
         public PurchasePageViewModel VM => ViewModel as PurchasePageViewModel;
@@ -19,6 +20,7 @@ namespace Quaterio.Droid.Activities
         {
             ViewModel = SimpleIoc.Default.GetNewInstance<PurchasePageViewModel>();
             base.OnCreate(savedInstanceState);
+            Title = QuaterioStrings.PageName_Purchase;
             SetContentView(Resource.Layout.PurchasePage);
 
             var toolbar = FindViewById<Toolbar>(Resource.Id.toolbar);

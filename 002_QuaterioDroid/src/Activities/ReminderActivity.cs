@@ -4,6 +4,7 @@ using Android.OS;
 using Android.Widget;
 using Quaterio.Droid.Fragments;
 using Quaterio.Droid.Tools;
+using Quaterio.Shared.Strings;
 using Quaterio.Shared.Tools;
 using Quaterio.Shared.ViewModel;
 using GalaSoft.MvvmLight.Ioc;
@@ -15,7 +16,7 @@ namespace Quaterio.Droid.Activities
     /// The reminder days (bound check boxes) and time (a time picker); the view model saves and
     /// schedules them when the page is left.
     /// </summary>
-    [Activity(Label = "Reminder", Theme = "@style/ActivityStandardLight", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize)]
+    [Activity(Theme = "@style/ActivityStandardLight", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize)]
     public class ReminderActivity : BaseActivity
     {
         public ReminderPageViewModel VM => ViewModel as ReminderPageViewModel;
@@ -24,6 +25,7 @@ namespace Quaterio.Droid.Activities
         {
             ViewModel = SimpleIoc.Default.GetNewInstance<ReminderPageViewModel>();
             base.OnCreate(savedInstanceState);
+            Title = QuaterioStrings.PageName_Reminder;
             SetContentView(Resource.Layout.ReminderPage);
 
             var toolbar = FindViewById<Toolbar>(Resource.Id.toolbar);

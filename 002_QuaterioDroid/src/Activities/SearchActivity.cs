@@ -13,7 +13,7 @@ using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
 namespace Quaterio.Droid.Activities
 {
     /// <summary>Lesson search: a query submitted in the toolbar's search view fills the bound result list.</summary>
-    [Activity(Label = "Search", Theme = "@style/ActivityStandardLight", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize)]
+    [Activity(Theme = "@style/ActivityStandardLight", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize)]
     public class SearchActivity : BaseActivity
     {
         public SearchPageViewModel VM => ViewModel as SearchPageViewModel;
@@ -22,6 +22,7 @@ namespace Quaterio.Droid.Activities
         {
             ViewModel = SimpleIoc.Default.GetNewInstance<SearchPageViewModel>();
             base.OnCreate(savedInstanceState);
+            Title = QuaterioStrings.PageName_Search;
             SetContentView(Resource.Layout.SearchPage);
 
             var toolbar = FindViewById<Toolbar>(Resource.Id.toolbar);

@@ -7,6 +7,7 @@ using Android.OS;
 using Android.Widget;
 using Quaterio.Droid.Tools;
 using Quaterio.Shared.Mvvm;
+using Quaterio.Shared.Strings;
 using Quaterio.Shared.Tools;
 using Quaterio.Shared.ViewModel;
 using GalaSoft.MvvmLight.Ioc;
@@ -15,7 +16,7 @@ using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
 namespace Quaterio.Droid.Activities
 {
     /// <summary>The translate page: the text, the two language spinners, the result and its buttons.</summary>
-    [Activity(Label = "Translate", Theme = "@style/ActivityStandardLight", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize)]
+    [Activity(Theme = "@style/ActivityStandardLight", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize)]
     public class TranslateActivity : BaseActivity
     {
         public TranslatePageViewModel VM => ViewModel as TranslatePageViewModel;
@@ -24,6 +25,7 @@ namespace Quaterio.Droid.Activities
         {
             ViewModel = SimpleIoc.Default.GetNewInstance<TranslatePageViewModel>();
             base.OnCreate(savedInstanceState);
+            Title = QuaterioStrings.PageName_Translate;
             SetContentView(Resource.Layout.TranslatePage);
 
             var toolbar = FindViewById<Toolbar>(Resource.Id.toolbar);
