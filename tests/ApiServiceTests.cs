@@ -52,7 +52,7 @@ namespace Quaterio.Tests
             try
             {
                 var offline = await api.GetDialoguesByGroup(1301);
-                Assert.Equal(new[] { "At the Coffee Shop", "Asking for Directions", "Booking a Table" }, online);
+                Assert.Equal(new[] { "At the Coffee Shop", "Asking for Directions", "Booking a Table", "Checking In at a Hotel" }, online);
                 Assert.Equal(online, offline.Select(d => d.Title));
             }
             finally

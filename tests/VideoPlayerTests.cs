@@ -18,17 +18,23 @@ namespace Quaterio.Tests
         }
 
         [Fact]
-        public void ADialoguePlaysTheStreamOfTheChosenQualityNativelyAndThePlayerPageWithTheSwitchOff()
+        public void ADialoguePlaysTheStreamOfTheChosenQualityNativelyOnATapAndThePlayerPageWithTheSwitchOff()
         {
             InSettings(() => host.Item("settings_video_quality", 1));
-            var native = OpenTheDialogue();
-            Assert.Contains("> video: " + server + "/media/video-100012-540p.mp4", native);
-            Assert.Contains("[video_thumbnail] ImageView image", native);
+            OpenTheDialogue();
+            Assert.Contains("[video_thumbnail] ImageView image", host.ScreenText());
+            Assert.DoesNotContain("> video:", host.ScreenText());
+            host.Tap("video_thumbnail");
+            Assert.Contains("> video: " + server + "/media/video-100012-540p.mp4", host.ScreenText());
+            Assert.DoesNotContain("[video_thumbnail]", host.ScreenText());
+            BackToMain();
 
             InSettings(() => host.Check("settings_native_player"));
-            var web = OpenTheDialogue();
+            OpenTheDialogue();
+            var web = host.ScreenText();
             Assert.Contains("> web: " + server + "/vimeo/100012", web);
             Assert.DoesNotContain("[native_video]", web);
+            BackToMain();
 
             InSettings(() =>
             {
@@ -55,16 +61,18 @@ namespace Quaterio.Tests
             host.Back();
         }
 
-        /// <summary>The screen of "Asking for Directions", a dialogue with a video, opened from its group.</summary>
-        private string OpenTheDialogue()
+        /// <summary>"Asking for Directions", a dialogue with a video, opened from its group.</summary>
+        private void OpenTheDialogue()
         {
             host.Item("pager", 1);
             host.Item("interviews_list", 0);
             host.OpenLesson(typeof(DialogueActivity), () => host.Item("group_dialogues", 1));
-            var screen = host.ScreenText();
+        }
+
+        private void BackToMain()
+        {
             host.Back();
             host.Back();
-            return screen;
         }
     }
 }

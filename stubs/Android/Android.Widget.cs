@@ -215,9 +215,7 @@ namespace Android.Widget
     /// <summary>A video view that reports the address it is asked to play.</summary>
     public class VideoView : View
     {
-        public VideoView(Context context) : base(context)
-        {
-        }
+        private string _path;
 
         public VideoView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
@@ -225,7 +223,12 @@ namespace Android.Widget
 
         public void SetVideoPath(string path)
         {
-            AndroidHost.Instance.Report("video", path);
+            _path = path;
+        }
+
+        public void Start()
+        {
+            AndroidHost.Instance.Report("video", _path);
         }
     }
 

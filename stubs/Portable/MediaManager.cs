@@ -1,5 +1,5 @@
 // Stand-in for Plugin.MediaManager (CrossMediaManager.Current and the queue, item, state and event types it uses).
-// A player with no sound: an item lasts as long as its WAV file says (read from the file or the address);
+// A player with no sound that gets a queue ready a moment after Play(items) returns: an item lasts as long as its WAV file says (read from the file or the address);
 // while playing, the position advances once a second (times Speed). At the end of the last item it pauses there, or starts again as RepeatMode says.
 using System;
 using System.Collections.Generic;
@@ -38,6 +38,7 @@ namespace MediaManager
         private static readonly HttpClient client = new HttpClient();
         private readonly object gate = new object();
         private readonly Timer clock;
+        private int loads;
 
         public MediaManagerImplementation()
         {
@@ -67,7 +68,20 @@ namespace MediaManager
             {
                 Queue.Items.Add(new MediaItem { MediaUri = uri, Duration = await ReadDuration(uri) });
             }
-            Select(0, AutoPlay);
+            Queue.CurrentIndex = 0;
+            // As a phone's player does, the queue gets ready after Play has returned, reported from the player's own
+            // thread; a Play tapped before that keeps playing.
+            var load = ++loads;
+            Task.Delay(200).ContinueWith(_ =>
+            {
+                lock (gate)
+                {
+                    if (load == loads)
+                    {
+                        Select(Queue.CurrentIndex, AutoPlay || State == MediaPlayerState.Playing);
+                    }
+                }
+            });
             return Queue.Current;
         }
 

@@ -66,7 +66,7 @@ namespace Quaterio.Droid.Activities
                 SupportActionBar.Title = VM.FullTitle;
                 ShowMessages();
                 if (VM.IsNativePlayerVisible)
-                    FindViewById<VideoView>(Resource.Id.native_video).SetVideoPath(VM.VideoDirectUrl);
+                    this.PrepareNativeVideo(VM.VideoDirectUrl);
                 if (VM.IsWebPlayerVisible)
                     FindViewById<WebView>(Resource.Id.video).LoadUrl(VM.VideoEmbeddableUrl);
             }

@@ -1,5 +1,6 @@
 using Android.Text;
 using Android.Views;
+using Android.Widget;
 using Codon.UI.Data;
 using Plugin.InAppBilling;
 using Quaterio.Shared.Model;
@@ -22,6 +23,22 @@ namespace Quaterio.Droid.Tools
         public static void ApplyBindings(this View view, object dataContext, int layoutId)
         {
             new XmlBindingApplicator().ApplyBindings(view, dataContext, layoutId);
+        }
+
+        /// <summary>
+        /// Prepares the native player on the video's address; a tap on the thumbnail over it hides the
+        /// thumbnail and starts the video.
+        /// </summary>
+        public static void PrepareNativeVideo(this BaseActivity activity, string path)
+        {
+            var video = activity.FindViewById<VideoView>(Resource.Id.native_video);
+            var thumbnail = activity.FindViewById<ImageView>(Resource.Id.video_thumbnail);
+            video.SetVideoPath(path);
+            thumbnail.Click += (sender, e) =>
+            {
+                thumbnail.Visibility = ViewStates.Gone;
+                video.Start();
+            };
         }
 
         public static ISpanned GetHtml(this string html)
