@@ -35,7 +35,7 @@ namespace Quaterio.Tests
             SimpleIoc.Default.GetInstance<ISettingsService>().Save("reviewDisabled", true, TimeSpan.FromDays(14)).Wait();
             return host;
         }
-    
+
         /// <summary>Opens a lesson as a free user does: the third open offers an ad first; Buy Pro and back leave the next opens free.</summary>
         public static void OpenLesson(this AndroidHost host, Type page, Action open)
         {
@@ -46,6 +46,14 @@ namespace Quaterio.Tests
                 host.Back();
                 open();
             }
+        }
+
+        /// <summary>Opens the first dialogue of the first group, "At the Coffee Shop", from the main screen.</summary>
+        public static void OpenFirstLesson(this AndroidHost host)
+        {
+            host.Item("pager", 1);
+            host.Item("interviews_list", 0);
+            host.OpenLesson(typeof(DialogueActivity), () => host.Item("group_dialogues", 0));
         }
     }
 }

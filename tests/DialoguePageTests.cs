@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using Android.Host;
 using Android.Widget;
-using Quaterio.Droid.Activities;
 using Quaterio.Shared.Strings;
 using Xunit;
 
@@ -17,9 +16,7 @@ namespace Quaterio.Tests
         public DialoguePageTests(LessonServerFixture server)
         {
             host = BootedApp.OnMainScreen();
-            host.Item("pager", 1);
-            host.Item("interviews_list", 0);
-            host.OpenLesson(typeof(DialogueActivity), () => host.Item("group_dialogues", 0));
+            host.OpenFirstLesson();
         }
 
         [Fact]

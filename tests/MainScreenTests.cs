@@ -72,7 +72,8 @@ namespace Quaterio.Tests
         {
             host.Item("pager", 1);
             host.Item("interviews_list", 0);
-            OpenUntilTheOffer("group_dialogues", FreeOpensLeft(), typeof(DialogueActivity));
+            MeetTheOffer("group_dialogues");
+            OpenUntilTheOffer("group_dialogues", typeof(DialogueActivity));
 
             // Dismissed, it opens nothing and the next open asks again; Buy Pro opens the purchase page instead of the lesson.
             host.Back();
@@ -82,7 +83,8 @@ namespace Quaterio.Tests
             Assert.IsType<PurchaseActivity>(host.CurrentActivity);
             host.Back();
 
-            OpenUntilTheOffer("group_dialogues", 2, typeof(DialogueActivity));
+            OpenUntilTheOffer("group_dialogues", typeof(DialogueActivity));
+            WatchTheAd(typeof(DialogueActivity));
         }
 
         [Fact]
@@ -90,7 +92,22 @@ namespace Quaterio.Tests
         {
             host.Item("pager", 2);
             host.Item("videos_list", 0);
-            OpenUntilTheOffer("videogroup_videos", FreeOpensLeft(), typeof(VideoActivity));
+            MeetTheOffer("videogroup_videos");
+            OpenUntilTheOffer("videogroup_videos", typeof(VideoActivity));
+            WatchTheAd(typeof(VideoActivity));
+        }
+
+        [Fact]
+        public void AFreeUsersSearchShowsItsResultsAndTheProPopupWhoseBuyOpensThePurchasePage()
+        {
+            host.ChooseMenu("action_search");
+            host.TypeText("action_search", "coffee");
+
+            var screen = host.ScreenText();
+            Assert.Contains("    #0 [item_cover] image cover-11.png | At the Coffee Shop |", screen);
+            Assert.Contains(QuaterioStrings.ProFeatureMessage, screen);
+            host.PressDialogButton(1);
+            Assert.IsType<PurchaseActivity>(host.CurrentActivity);
         }
 
         [Fact]
@@ -99,9 +116,7 @@ namespace Quaterio.Tests
             host.ChooseMenu("action_settings");
             host.Item("settings_target_language", 0);
             host.Back();
-            host.Item("pager", 1);
-            host.Item("interviews_list", 0);
-            host.OpenLesson(typeof(DialogueActivity), () => host.Item("group_dialogues", 0));
+            host.OpenFirstLesson();
 
             host.Item("messages", 1, "translateItemJapaneseTranslate");
 
@@ -126,13 +141,27 @@ namespace Quaterio.Tests
         /// <summary>The title of a dialogue row, after its cover.</summary>
         private static string Title(string row) => row.Split(" | ")[1];
 
-        /// <summary>The free lesson opens left before the offer, as the app stored them (two before any open); earlier tests' opens count too.</summary>
-        private static int FreeOpensLeft() => SimpleIoc.Default.GetInstance<IStateService>().GetState("RemainingFreeOpensKey", 2);
-
-        /// <summary>Opens the first lesson of the list: the first `free` opens reach the lesson, the next shows the offer.</summary>
-        private void OpenUntilTheOffer(string list, int free, Type lesson)
+        /// <summary>
+        /// Opens the list's first lesson until the offer comes and meets it with Buy Pro and back, as
+        /// BootedApp.OpenLesson does, so that the next two opens are free whatever earlier tests opened.
+        /// </summary>
+        private void MeetTheOffer(string list)
         {
-            for (var i = 0; i < free; i++)
+            for (var i = 0; i < 3; i++)
+            {
+                host.Item(list, 0);
+                if (host.ScreenText().Contains(QuaterioStrings.PleaseDonateDevelopmentByWatchingAds))
+                    break;
+                host.Back();
+            }
+            host.PressDialogButton(2);
+            host.Back();
+        }
+
+        /// <summary>Opens the first lesson of the list: two opens reach the lesson, the third shows the offer.</summary>
+        private void OpenUntilTheOffer(string list, Type lesson)
+        {
+            for (var i = 0; i < 2; i++)
             {
                 host.Item(list, 0);
                 Assert.IsType(lesson, host.CurrentActivity);
@@ -140,6 +169,25 @@ namespace Quaterio.Tests
             }
             host.Item(list, 0);
             Assert.Contains(QuaterioStrings.PleaseDonateDevelopmentByWatchingAds, host.ScreenText());
+        }
+
+        /// <summary>
+        /// Watch ad on the offer shows an ad and opens the lesson. The seven days without the offer that
+        /// it starts are ended again, so the other tests still meet the offer.
+        /// </summary>
+        private void WatchTheAd(Type lesson)
+        {
+            var settings = SimpleIoc.Default.GetInstance<ISettingsService>();
+            try
+            {
+                host.PressDialogButton(1);
+                Assert.Contains("> ad: interstitial shown", host.ScreenText());
+                Assert.IsType(lesson, host.CurrentActivity);
+            }
+            finally
+            {
+                settings.Invalidate(settings.SnoozeAdMessageKey).Wait();
+            }
         }
     }
 }

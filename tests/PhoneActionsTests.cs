@@ -1,4 +1,3 @@
-using System;
 using Android.Host;
 using Quaterio.Droid.Activities;
 using Quaterio.Shared.Strings;
@@ -7,7 +6,7 @@ using Xunit;
 namespace Quaterio.Tests
 {
     /// <summary>What a phone user does besides tapping, in the booted app: leaving it and coming back,
-    /// opening its links from outside, and meeting a dialog that takes the input.</summary>
+    /// and opening its links from outside.</summary>
     [Collection(LessonServerCollection.Name)]
     public class PhoneActionsTests
     {
@@ -39,17 +38,6 @@ namespace Quaterio.Tests
             Assert.Contains(QuaterioStrings.DoYouWantToEnablePlaybackInTheBackgroundContent, host.ScreenText());
             host.PressDialogButton(1);
             Assert.IsType<PurchaseActivity>(host.CurrentActivity);
-        }
-
-        [Fact]
-        public void ASearchResultCannotBeOpenedUnderTheProFeaturePopup()
-        {
-            host.ChooseMenu("action_search");
-            host.TypeText("action_search", "coffee");
-            Assert.Contains(QuaterioStrings.ProFeatureMessage, host.ScreenText());
-
-            Assert.Throws<ArgumentException>(() => host.Item("search_results", 0));
-            Assert.IsType<SearchActivity>(host.CurrentActivity);
         }
     }
 }

@@ -1,7 +1,6 @@
 using System.Linq;
 using Android.Host;
 using Android.Widget;
-using Quaterio.Droid.Activities;
 using Xunit;
 
 namespace Quaterio.Tests
@@ -15,19 +14,6 @@ namespace Quaterio.Tests
         public SettingsTests(LessonServerFixture server)
         {
             host = BootedApp.OnMainScreen();
-        }
-
-        private void BackToMain()
-        {
-            for (var i = 0; i < 5 && !(host.CurrentActivity is MainActivity); i++)
-                host.Back();
-        }
-
-        private void OpenFirstLesson()
-        {
-            host.Item("pager", 1);
-            host.Item("interviews_list", 0);
-            host.OpenLesson(typeof(DialogueActivity), () => host.Item("group_dialogues", 0));
         }
 
         [Fact]
@@ -46,12 +32,12 @@ namespace Quaterio.Tests
                 host.ChooseMenu("action_search");
                 Assert.Contains("[toolbar] Toolbar \"Keresés\"", host.ScreenText());
                 host.Back();
-                OpenFirstLesson();
+                host.OpenFirstLesson();
                 Assert.Contains("action_Vocabulary \"Szókincs\"", host.ScreenText());
             }
             finally
             {
-                BackToMain();
+                BootedApp.OnMainScreen();
                 host.ChooseMenu("action_settings");
                 host.Item("settings_source_language", 0);
             }
@@ -60,18 +46,18 @@ namespace Quaterio.Tests
         [Fact]
         public void DeletingOfflineContentAsksThenRemovesADownloadedLessonsAudio()
         {
-            OpenFirstLesson();
+            host.OpenFirstLesson();
             host.Tap("player_download");
             Assert.True(host.WaitFor(() => host.Find<ImageButton>("player_download").ImageAlpha < 255));
-            BackToMain();
+            BootedApp.OnMainScreen();
 
             host.ChooseMenu("action_settings");
             host.Tap("settings_delete_offline_content");
             Assert.Contains("Do you really want to delete all offline content?", host.ScreenText());
             host.PressDialogButton(1);
-            BackToMain();
+            BootedApp.OnMainScreen();
 
-            OpenFirstLesson();
+            host.OpenFirstLesson();
             Assert.Equal(255, host.Find<ImageButton>("player_download").ImageAlpha);
         }
 

@@ -79,31 +79,16 @@ namespace Plugin.InAppBilling
 
         public static IInAppBilling Current => Store;
 
-        /// <summary>For tests only: the store then lists the product as purchased and acknowledged.</summary>
-        public static void MarkOwnedForTests(string productId)
-        {
-            Store.Owned.Add(productId);
-        }
-
         /// <summary>The store as an unpaid user sees it: products can be listed, none is owned, no purchase completes.</summary>
         private sealed class StoreStandIn : IInAppBilling
         {
-            internal readonly HashSet<string> Owned = new HashSet<string>();
-
             public Task<bool> ConnectAsync(bool enablePendingPurchases = true) => Task.FromResult(true);
 
             public Task DisconnectAsync() => Task.CompletedTask;
 
             public Task<IEnumerable<InAppBillingPurchase>> GetPurchasesAsync(ItemType itemType)
             {
-                return Task.FromResult(Owned.Select(id => new InAppBillingPurchase
-                {
-                    Id = "test-" + id,
-                    ProductId = id,
-                    State = PurchaseState.Purchased,
-                    IsAcknowledged = true,
-                    PurchaseToken = "test-" + id,
-                }).ToList().AsEnumerable());
+                return Task.FromResult(Enumerable.Empty<InAppBillingPurchase>());
             }
 
             public Task<IEnumerable<InAppBillingProduct>> GetProductInfoAsync(ItemType itemType, params string[] productIds)

@@ -7,13 +7,14 @@ using Quaterio.Droid.Services.AdListeners;
 using Quaterio.Droid.Tools;
 using Quaterio.Droid.Views;
 using Quaterio.Shared.Services;
+using Quaterio.Shared.Tools;
 
 namespace Quaterio.Droid.Services
 {
     /// <summary>
     /// Interstitial and native ads, shown through the most recently created screen (Context).
-    /// RequestInterstitial completes when the ad has loaded or failed; ShowInterstitial requests an
-    /// ad when none is loaded and completes when the shown ad is closed, or when none could load.
+    /// RequestInterstitial completes when the ad has loaded or failed; ShowInterstitial shows a loaded
+    /// ad and completes when it is closed, or asks the listener to show one once it has loaded.
     /// </summary>
     public class AdService : IAdService
     {
@@ -51,9 +52,11 @@ namespace Quaterio.Droid.Services
         {
             if (_interstitialAd?.IsLoaded != true)
             {
-                await RequestInterstitial();
-                if (_interstitialAd?.IsLoaded != true)
-                    return;
+                // The listener shows the ad once it has loaded; an ad still loading is not requested again.
+                ShouldShowInterstitialAfterLoadedFinished = true;
+                if (InterstitialLoadedTaskCompletionSource?.Task.IsCompleted != false)
+                    RequestInterstitial().FireAndForgetSafeAsync();
+                return;
             }
 
             InterstitialCompletedTaskCompletionSource = new TaskCompletionSource<bool>();

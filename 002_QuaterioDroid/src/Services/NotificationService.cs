@@ -163,7 +163,7 @@ namespace Quaterio.Droid.Services
             RemoveAllNotifications();
             var reminders = await _settingsService.Get<List<SavedReminder>>(SCHEDULED_REMINDER_IDS);
             reminders?.ForEach(x => Cancel(x.MinutesSinceNewYear));
-            await _settingsService.Save<List<SavedReminder>>(SCHEDULED_REMINDER_IDS, null);
+            await _settingsService.Save<List<SavedReminder>>(SCHEDULED_REMINDER_IDS, null);  // clear previously scheduled notifications
         }
 
         /// <summary>
