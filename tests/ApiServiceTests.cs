@@ -43,6 +43,14 @@ namespace Quaterio.Tests
         }
 
         [Fact]
+        public async Task OfflineSetupIsTheCopyDownloadedOnline()
+        {
+            Assert.NotNull(await new QuaterioApiService(new Online()).GetSetup());
+
+            Assert.NotNull(await new QuaterioApiService(Fake.Of<IInternetConnectionService>()).GetSetup());
+        }
+
+        [Fact]
         public async Task ServerDownGivesTheCachedCopy()
         {
             var api = new QuaterioApiService(new Online());

@@ -27,6 +27,18 @@ namespace Quaterio.Tests
         }
 
         [Fact]
+        public void ALinkToAnUnknownDialogueOpensAPageWhoseBrowserAndReportEntriesDoNotFail()
+        {
+            host.OpenLesson(typeof(DialogueActivity), () => host.Open("quaterio-dialogue://quaterio.example/1301/dialogue-99"));
+
+            host.ChooseMenu("action_OpenInBrowser");
+            host.ChooseMenu("action_Report");
+            host.PressDialogButton(1);
+
+            Assert.Contains("> toast: " + QuaterioStrings.Report_Sent, host.ScreenText());
+        }
+
+        [Fact]
         public void AFreeUserComingBackToAPlayingDialogueIsAskedToUpgradeForBackgroundPlayback()
         {
             host.OpenLesson(typeof(DialogueActivity), () => host.Open("quaterio-dialogue://quaterio.example/1301/dialogue-11"));

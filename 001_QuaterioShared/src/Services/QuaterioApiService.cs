@@ -6,6 +6,7 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Reactive.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using Akavache;
@@ -188,12 +189,13 @@ namespace Quaterio.Shared.Services
         }
 
         /// <summary>
-        /// Always invalidated first, so setup is downloaded on every call while online; the cache
+        /// Invalidated first while online, so setup is downloaded on every such call; the cache
         /// is only a fallback when offline.
         /// </summary>
         public async Task<Setup> GetSetup()
         {
-            await cache.Invalidate(SetupUrl);
+            if (_internetConnection.CheckInternetAccess())
+                await cache.Invalidate(SetupUrl);
             return
                 await
                     GetCachedOrDownload(SetupUrl, () => _getSetup(),true);
@@ -659,9 +661,11 @@ namespace Quaterio.Shared.Services
                 return null;
             }
 
-            // Splitting on semicolons puts each assignment on its own line, so a quiz script
-            // written as one line is still read statement by statement by the line loop below.
-            var result = stringContends.Replace(";", ";\n");
+            // Splitting on the semicolons that end a statement (those followed by the next
+            // statement or the line end) puts each assignment on its own line, so a quiz script
+            // written as one line is still read statement by statement by the line loop below,
+            // and a semicolon inside quoted text stays in it.
+            var result = Regex.Replace(stringContends, @";(?=\s*(\w+\[|//|$))", ";\n", RegexOptions.Multiline);
             var questionList = new List<string>();
             var choicesByQuestions = new List<List<string>>();
             var answersByQuestions = new List<int[]>();

@@ -25,9 +25,9 @@ namespace Quaterio.Shared.Tools
                 return uri.Substring(qsi.Value + 1).Split('&')
                     .Select(x =>
                     {
-                        var s = x.Split('=');
+                        var s = x.Split(new[] { '=' }, 2);
                         // A part with no '=' gets an empty value, e.g. "a&b=2" gives ("a",""),
-                        // ("b","2").
+                        // ("b","2"); a value keeps any '=' after the first, e.g. "c=YQ==".
                         return new KeyValuePair<string, string>(s[0], s.Length > 1 ? s[1] : string.Empty);
                     })
                     .ToList();

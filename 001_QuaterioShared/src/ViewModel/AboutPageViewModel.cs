@@ -89,9 +89,8 @@ namespace Quaterio.Shared.ViewModel
             await CheckProVersion();
 
             var version = _versionService.GetAppVersion();
-            // Stays null on any platform other than iOS and Android, so the text then reads
-            // "Quaterio v" with no number.
-            string visibileVersion = null;
+            // The full version on any platform other than iOS and Android.
+            string visibileVersion = version.ToString();
             if (_deviceTypeService.DevicePlatform == Platform.iOS)
             {
                 visibileVersion = version.ToString(3);

@@ -415,10 +415,8 @@ namespace Quaterio.Shared.ViewModel
                 }
                 Messages = list;
 
-                // IsAudioAvailable is only ever set to true here, so a refresh that loses the
-                // audio URL leaves it true.
-                if (fullDialogue.AudioUrl != null)
-                    IsAudioAvailable = true;
+                // Set on every load, so a refresh that loses the audio URL clears it.
+                IsAudioAvailable = fullDialogue.AudioUrl != null;
 
                 AudioUrl = fullDialogue.AudioUrl.SafeToUri();
 
@@ -520,6 +518,9 @@ namespace Quaterio.Shared.ViewModel
 
         public async Task OpenInBrowser()
         {
+            if (dialogue == null)
+                return;
+
             await _systemService.Launch(dialogue.Url, true);
         }
 
@@ -568,7 +569,7 @@ namespace Quaterio.Shared.ViewModel
                     ProblemReport = new Dto.ProblemReportDto
                     {
                         SubjectNumber = Ordinal,
-                        SubjectUrl = dialogue.Url,
+                        SubjectUrl = dialogue?.Url,
                         SubjectType = Dto.ProblemReportSubjectType.Lesson,
                         ContactEmail = reportVm.ContactEmail,
                         ContactName = reportVm.ContactName,

@@ -43,20 +43,24 @@ namespace Quaterio.Shared.ViewModel
         public async Task Translate()
         {
             IsBusy = true;
-            var lang = await _settings.GetTranslateTargetLanguageCode();
-            if (lang == null)
+            try
             {
-                _navigationService.Navigate(Pages.Settings, "language");
+                var lang = await _settings.GetTranslateTargetLanguageCode();
+                if (lang == null)
+                {
+                    _navigationService.Navigate(Pages.Settings, "language");
+                }
+                else
+                {
+                    var trans = await _translatorService.TranslateString(lang, Description.StripHTML(), null);
+                    Translated = trans;
+                }
             }
-            else
+            finally
             {
-                var trans = await _translatorService.TranslateString(lang, Description.StripHTML(), null);
-                Translated = trans;
+                // Reset also when settings or the translator throw.
+                IsBusy = false;
             }
-
-            // IsBusy is reset only on normal completion, so an exception from settings or the
-            // translator leaves it true.
-            IsBusy = false;
         }
     }
 

@@ -155,7 +155,7 @@ namespace Quaterio.Shared.ViewModel
             if (selectedGroup == null)
                 return;
             // Not awaited: the view switches to the lesson list at once and Lessons is filled
-            // later. Until then, Lessons may be null or still hold the previous group.
+            // later; until then it is null and SelectLesson ignores taps.
             GetLessons(selectedGroup.Model.GroupKey).FireAndForgetSafeAsync();
 
             AreGroupsVisible = false;
@@ -164,6 +164,10 @@ namespace Quaterio.Shared.ViewModel
 
         public async Task SelectLesson(dynamic myViewModel, dynamic e)
         {
+            // Lessons is null until the group's lessons have loaded.
+            if (Lessons == null)
+                return;
+
             int selctedIndex = e.Position;
             // The count is taken before the toggle, so CanChangeSelection sees the state the user
             // is acting on.
@@ -230,8 +234,7 @@ namespace Quaterio.Shared.ViewModel
         }
 
         /// <summary>
-        /// Throws if Lessons is null, which can happen when SelectLesson runs before the lesson
-        /// load finishes.
+        /// Called by SelectLesson once Lessons is loaded.
         /// </summary>
         private int GetSelectedLessonCount()
         {
