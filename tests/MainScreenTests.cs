@@ -138,6 +138,17 @@ namespace Quaterio.Tests
             Assert.True(host.WaitFor(() => host.Find<TextView>("grammar_translated").Text?.StartsWith("Adjectives are words that describe nouns és pronouns") == true));
         }
 
+        [Fact]
+        public void AboutShowsTheVersionAndTheDescriptionFormattedWithItsLink()
+        {
+            host.ChooseMenu("action_about");
+
+            Assert.Equal("Quaterio v1.0", host.Find<TextView>("about_version").Text);
+            Assert.StartsWith("Quaterio helps you learn English", host.Find<TextView>("AboutDescription").Text);
+            Assert.EndsWith("quizzes.\nNew lessons every week: http://quaterio.example", host.Find<TextView>("AboutDescription").Text);
+            Assert.Contains("links: 0=http://quaterio.example", host.ScreenText());
+        }
+
         /// <summary>The title of a dialogue row, after its cover.</summary>
         private static string Title(string row) => row.Split(" | ")[1];
 

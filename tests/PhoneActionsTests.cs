@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using Android.Host;
 using Quaterio.Droid.Activities;
 using Quaterio.Shared.Strings;
@@ -36,6 +37,25 @@ namespace Quaterio.Tests
             host.PressDialogButton(1);
 
             Assert.Contains("> toast: " + QuaterioStrings.Report_Sent, host.ScreenText());
+        }
+
+        [Fact]
+        public void PronouncingAWordAgainStillEndsTheFirstCheck()
+        {
+            host.Open("quaterio-vocabulary://latte");
+            Task check = null;
+            // Started as the Pronounce entry starts it, on the app's main thread, to watch its end.
+            host.WaitFor(() => (check = ((VocabularyActivity)host.CurrentActivity).VM.VocabulariesVM.SelectedVocabulary.Say()) != null);
+            host.Settle();
+
+            host.Say("latte");
+            Assert.Contains("-- dialog: Exact match! --", host.ScreenText());
+            host.PressDialogButton(2);
+            host.Say("late");
+            Assert.Contains("-- dialog: Almost! --", host.ScreenText());
+            host.PressDialogButton(1);
+
+            Assert.True(host.WaitFor(() => check.IsCompleted, 2000));
         }
 
         [Fact]

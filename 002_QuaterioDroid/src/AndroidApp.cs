@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Android.App;
 using Android.OS;
 using Codon;
@@ -113,14 +114,16 @@ namespace Quaterio.Droid
                 var nav = SimpleIoc.Default.GetInstance<INavigationServiceEx>() as NavigationServiceEx;
                 var stack = nav.BackStack;
 
-                // Pops without checking which activity is being destroyed, so this holds only
-                // while screens close in reverse order of creation. The count check keeps an empty
-                // stack from throwing when a destroy arrives with no matching push.
-                if (stack.Count > 0)
+                // Removes the destroyed activity wherever it stands, so a screen that closes
+                // before newer ones leaves them on the stack. A destroy with no matching push
+                // (one already removed) leaves the stack as it is.
+                if (stack.Contains(activity))
                 {
-                    stack.Pop();
+                    var others = stack.Where(x => x != activity).Reverse().ToList();
+                    stack.Clear();
+                    others.ForEach(stack.Push);
 
-                    // After the pop, the screen now on top becomes the ad context. With nothing
+                    // After the removal, the screen now on top becomes the ad context. With nothing
                     // left, the ad service keeps pointing at the destroyed activity.
                     if (stack.Count > 0)
                     {

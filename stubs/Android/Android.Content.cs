@@ -255,6 +255,9 @@ namespace Android.Content.PM
             return launcher == null ? null : new Intent(Android.App.Application.Context, launcher).SetAction(Intent.ActionMain);
         }
 
+        /// <summary>The stand-in phone has a microphone.</summary>
+        public bool HasSystemFeature(string name) => name == FeatureMicrophone;
+
         public PackageInfo GetPackageInfo(string packageName, int flags)
         {
             return new PackageInfo(AndroidHost.Instance.VersionName);

@@ -188,6 +188,11 @@ namespace Android.Speech.Tts
             return Speak(text, queueMode, null, null);
         }
 
+        /// <summary>Releases the engine; this stand-in holds nothing to release.</summary>
+        public void Shutdown()
+        {
+        }
+
         public static class Engine
         {
             public const string ActionInstallTtsData = "android.speech.tts.engine.INSTALL_TTS_DATA";

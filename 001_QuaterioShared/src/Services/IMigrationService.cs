@@ -9,7 +9,7 @@ namespace Quaterio.Shared.Services
     /// </summary>
     public interface IMigrationForPlatform
     {
-        Dictionary<Version, Action> ActionsForVersions { get; }
+        Dictionary<Version, Func<Task>> ActionsForVersions { get; }
     }
 
     public interface IMigrationService

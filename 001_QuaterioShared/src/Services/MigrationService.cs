@@ -49,7 +49,7 @@ namespace Quaterio.Shared.Services
                     // skipped.
                     if (savedVersion < versionAction.Key)
                     {
-                        versionAction.Value.Invoke();
+                        await versionAction.Value.Invoke();
                     }
                 }
             }

@@ -48,7 +48,7 @@ namespace Quaterio.Droid.Activities
             if (aboutdescription != null)
             {
                 var html = QuaterioStrings.About_DescriptionHtml;
-                aboutdescription.Text = html;
+                aboutdescription.TextFormatted = html.GetHtml();
                 // Links in the description open through the system service instead of the default
                 // handler.
                 BetterLinkMovementMethod.Linkify(MatchOptions.All, new List<Android.Widget.TextView>() { aboutdescription }).SetOnLinkClickListener(new GeneralLinkClickListener((url) =>
@@ -93,7 +93,7 @@ namespace Quaterio.Droid.Activities
             var privacypolicy = FindViewById<Android.Widget.TextView>(Resource.Id.privacypolicy);
             if (privacypolicy != null)
             {
-                privacypolicy.Text = QuaterioStrings.PrivacyPolicyLink;
+                privacypolicy.TextFormatted = QuaterioStrings.PrivacyPolicyLink.GetHtml();
                 // Any link in this text opens the privacy policy page; the URL itself is ignored.
                 BetterLinkMovementMethod.Linkify(MatchOptions.All, new List<Android.Widget.TextView>() { privacypolicy }).SetOnLinkClickListener(new GeneralLinkClickListener((_) =>
                 {

@@ -139,9 +139,12 @@ namespace Quaterio.Droid.Activities
                 // The page is recorded before the await so scroll events arriving during the
                 // request do not fetch it again.
                 _pageRequested = requestPage;
-                IEnumerable<string> result = await VM.GetExpressions(_startChar, requestPage, PAGESIZE);
+                var startChar = _startChar;
+                IEnumerable<string> result = await VM.GetExpressions(startChar, requestPage, PAGESIZE);
 
-                _adapter.AddItems(result);
+                // A letter picked meanwhile has cleared the list; this page belongs to the old one.
+                if (startChar == _startChar)
+                    _adapter.AddItems(result);
                 VM.IsBusy = false;
             }
          
@@ -164,7 +167,8 @@ namespace Quaterio.Droid.Activities
             _pageRequested = 0;
             IEnumerable<string> result = await VM.GetExpressions(startChar, 0, PAGESIZE);
 
-            _adapter.AddItems(result);
+            if (startChar == _startChar)
+                _adapter.AddItems(result);
             VM.IsBusy = false;
         }
 

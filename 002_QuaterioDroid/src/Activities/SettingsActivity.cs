@@ -99,6 +99,7 @@ namespace Quaterio.Droid.Activities
         private void InitTranslationLanguageSpinner()
         {
             var spinner = FindViewById<global::Android.Widget.Spinner>(Resource.Id.settings_target_language);
+            spinner.ItemSelected -= TranslationLanguage_ItemSelected;
             spinner.ItemSelected += TranslationLanguage_ItemSelected;
 
             // Create an ArrayAdapter using the string array and a default spinner layout
@@ -191,6 +192,7 @@ namespace Quaterio.Droid.Activities
         private void InitMessageTextSizeSpinner()
         {
             var spinner = FindViewById<global::Android.Widget.Spinner>(Resource.Id.settings_text_size);
+            spinner.ItemSelected -= MessageTextSize_ItemSelected;
             spinner.ItemSelected += MessageTextSize_ItemSelected;
 
             // Create an ArrayAdapter using the string array and a default spinner layout
@@ -218,6 +220,7 @@ namespace Quaterio.Droid.Activities
         private void InitMessageBubbleColorSpinner()
         {
             var spinner = FindViewById<global::Android.Widget.Spinner>(Resource.Id.settings_background_color);
+            spinner.ItemSelected -= MessageBubbleColor_ItemSelected;
             spinner.ItemSelected += MessageBubbleColor_ItemSelected;
 
             // The array is kept so the selected index is found in the same sequence the adapter
@@ -248,6 +251,7 @@ namespace Quaterio.Droid.Activities
         private void InitMessageTextColorSpinner()
         {
             var spinner = FindViewById<global::Android.Widget.Spinner>(Resource.Id.settings_text_color);
+            spinner.ItemSelected -= MessageTextColor_ItemSelected;
             spinner.ItemSelected += MessageTextColor_ItemSelected;
 
             var items = VM.MessageForegroundColors.ToArray();
@@ -274,6 +278,7 @@ namespace Quaterio.Droid.Activities
         private void InitVideoQualitySpinner()
         {
             var spinner = FindViewById<global::Android.Widget.Spinner>(Resource.Id.settings_video_quality);
+            spinner.ItemSelected -= VideoQuality_ItemSelected;
             spinner.ItemSelected += VideoQuality_ItemSelected;
 
             // Create an ArrayAdapter using the string array and a default spinner layout

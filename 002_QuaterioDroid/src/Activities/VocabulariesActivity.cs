@@ -156,8 +156,11 @@ namespace Quaterio.Droid.Activities
 			// _pageRequested is set before the await so that events arriving during the fetch are
 			// rejected.
 			_pageRequested = nextPage;
-			var items = await VM.GetExpressions(_startChar, nextPage, PAGESIZE);
-			_adapter.AddItems(items);
+			var startChar = _startChar;
+			var items = await VM.GetExpressions(startChar, nextPage, PAGESIZE);
+			// A letter picked meanwhile has cleared the list; this page belongs to the old one.
+			if (startChar == _startChar)
+				_adapter.AddItems(items);
 			VM.IsBusy = false;
 		}
 
@@ -179,7 +182,8 @@ namespace Quaterio.Droid.Activities
 			_adapter.Clear();
 			_pageRequested = 0;
 			var items = await VM.GetExpressions(startChar, 0, PAGESIZE);
-			_adapter.AddItems(items);
+			if (startChar == _startChar)
+				_adapter.AddItems(items);
 			VM.IsBusy = false;
 		}
 

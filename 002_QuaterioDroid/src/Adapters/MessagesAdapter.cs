@@ -43,14 +43,14 @@ namespace Quaterio.Droid.Adapters
 
         /// <summary>
         /// Inserts an ad placeholder; a position at or past the end is pulled back to the last
-        /// index, so the ad lands before the final row, not after it. Position 0 on an empty list
-        /// inserts at 0.
+        /// index, so the ad lands before the final row, not after it. On an empty list any
+        /// position inserts at 0.
         /// </summary>
         public void InsertAd(int position = 0)
         {
             if (position >= _messages.Count && position > 0)
             {
-                position = _messages.Count - 1;
+                position = Math.Max(_messages.Count - 1, 0);
             }
             _messages.Insert(position, new AdViewModel());
             NotifyItemInserted(position);

@@ -77,8 +77,8 @@ namespace Quaterio.Droid.Services
         }
 
         /// <summary>
-        /// Returns the existing file when present; otherwise downloads it. Any failure returns
-        /// null.
+        /// Returns the existing file when present, unless force asks for it again; otherwise
+        /// downloads it. Any failure returns null and leaves no partly written file.
         /// </summary>
         public async Task<string> GetContent(Uri remoteUri, string folder, bool force = false)
         {
@@ -90,7 +90,7 @@ namespace Quaterio.Droid.Services
 
             var exists = CheckFile(path);
 
-            if (exists)
+            if (exists && !force)
                 return path;
 
             string downloadedPath = null;
@@ -109,7 +109,11 @@ namespace Quaterio.Droid.Services
 
                 downloadedPath = path;
 			}
-            catch { }
+            catch
+            {
+                if (File.Exists(path))
+                    File.Delete(path);
+            }
 
             return downloadedPath;
 		}

@@ -13,7 +13,7 @@ namespace Quaterio.Droid.Services
     /// </summary>
     public class MigrationForAndroid : IMigrationForPlatform
     {
-        public Dictionary<Version, Action> ActionsForVersions { get; private set; }
+        public Dictionary<Version, Func<Task>> ActionsForVersions { get; private set; }
 
         private readonly ISettingsService _settingsService;
         private readonly IRatingService _ratingService;
@@ -28,12 +28,12 @@ namespace Quaterio.Droid.Services
             _ratingService = ratingService;
             _quaterioApiService = quaterioApiService;
 
-            ActionsForVersions = new Dictionary<Version, Action>();
+            ActionsForVersions = new Dictionary<Version, Func<Task>>();
 
-            // Each entry wraps an async step in an Action, so the step runs as fire-and-forget;
-            // whoever invokes it cannot await completion or observe its exceptions.
-            ActionsForVersions.Add(new Version(1, 15), async () => await MigrateTo_1_15());
-            ActionsForVersions.Add(new Version(1, 23), async () => await MigrateTo_1_23());
+            // Each entry hands back the step's task, so the migration runner awaits it and sees
+            // its exceptions.
+            ActionsForVersions.Add(new Version(1, 15), () => MigrateTo_1_15());
+            ActionsForVersions.Add(new Version(1, 23), () => MigrateTo_1_23());
         }
 
         private async Task MigrateTo_1_23()

@@ -68,8 +68,8 @@ namespace Quaterio.Droid.Services
         }
 
         /// <summary>
-        /// Drops reminders earlier in the current year and saves the trimmed list before counting;
-        /// reminders from any other year are kept and counted. tag is not used.
+        /// Drops reminders already passed, earlier this year or in an earlier year, and saves the
+        /// trimmed list before counting. tag is not used.
         /// </summary>
         public async Task<int> GetScheduledReminderCount(string tag)
         {
@@ -78,7 +78,7 @@ namespace Quaterio.Droid.Services
             {
                 var currentMinutesSinceNewYear = TimeTools.GetMinutesSinceNewYear(DateTime.Now);
                 var currentYear = DateTime.Now.Year;
-                var remindersToRemove = reminders.Where(x => x.MinutesSinceNewYear < currentMinutesSinceNewYear && x.Year == currentYear).ToArray();
+                var remindersToRemove = reminders.Where(x => x.Year < currentYear || x.MinutesSinceNewYear < currentMinutesSinceNewYear && x.Year == currentYear).ToArray();
                 foreach (var reminderToRemove in remindersToRemove)
                 {
                     reminders.Remove(reminderToRemove);

@@ -166,7 +166,8 @@ namespace Quaterio.Droid.Services
         private async Task OnActivityResult(ActivityResultMessage msg)
         {
             Messenger.Default.Unregister<ActivityResultMessage>(this);
-
+            // "Again" below replaces _taskCompletionSource; this result completes the caller's.
+            var taskCompletionSource = _taskCompletionSource;
 
             string resultText = null;
 
@@ -240,7 +241,7 @@ namespace Quaterio.Droid.Services
 
             // TrySetResult is used because the source may already be completed; a null result
             // means cancelled, failed or empty.
-            _taskCompletionSource.TrySetResult(resultText);
+            taskCompletionSource.TrySetResult(resultText);
         }
 
         /// <summary>
@@ -261,7 +262,7 @@ namespace Quaterio.Droid.Services
         {
             const string microphoneSystemFeature = Android.Content.PM.PackageManager.FeatureMicrophone;
 
-            if (microphoneSystemFeature != "android.hardware.microphone")
+            if (!Application.Context.PackageManager.HasSystemFeature(microphoneSystemFeature))
             {
                 _dialogService.ShowAsync(QuaterioStrings.YouDontSeemToHaveAMicrophoneToRecordWith,
                     QuaterioStrings.MicrophoneError, QuaterioStrings.Ok);

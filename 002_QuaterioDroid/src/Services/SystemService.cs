@@ -67,7 +67,7 @@ namespace Quaterio.Droid.Services
             {
                 // Falls back to the web store page when no app handles market links.
                 Application.Context.StartActivity(new Intent(Intent.ActionView,
-                        Android.Net.Uri.Parse("http://play.google.com/store/apps/details?id=" + Application.Context.PackageName)));
+                        Android.Net.Uri.Parse("http://play.google.com/store/apps/details?id=" + Application.Context.PackageName)).AddFlags(ActivityFlags.NewTask));
             }
         }
 
@@ -110,7 +110,7 @@ namespace Quaterio.Droid.Services
 
         public System.Drawing.Color GetSystemAccentColor()
         {
-            var nativeColor = new Android.Graphics.Color(ContextCompat.GetColor(Application.Context, 2131099872));
+            var nativeColor = new Android.Graphics.Color(ContextCompat.GetColor(Application.Context, Resource.Color.colorAccent));
             return nativeColor.FromNative();
         }
 

@@ -87,6 +87,8 @@ namespace Quaterio.Droid.Services
 
         private void Init()
         {
+            // The previous call's engine is released before a new one is made.
+            textToSpeech?.Shutdown();
             var onInitListener = AndroidApp.Instance.CurrentActivity as TextToSpeech.IOnInitListener;
             textToSpeech = new TextToSpeech(AndroidApp.Instance.CurrentActivity, onInitListener, "com.google.android.tts");
             textToSpeech.SetPitch(1);
@@ -107,7 +109,8 @@ namespace Quaterio.Droid.Services
 
             _text = text;
 
-            // Creates a new engine on each call; _text must be set first because OnInit reads it.
+            // Creates a new engine on each call (Init shuts the previous one down); _text must be set
+            // first because OnInit reads it.
             Init();
 
             return Task.CompletedTask;

@@ -49,7 +49,7 @@ namespace Quaterio.Droid.Tools
             _title = Arguments.GetString(TITLE_KEY);
             _templateKey = Arguments.GetString(TEMPLATE_KEY);
 
-            SetStyle(DialogFragmentStyle.Normal, 2131820552);
+            SetStyle(DialogFragmentStyle.Normal, Resource.Style.AppDialogTheme);
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

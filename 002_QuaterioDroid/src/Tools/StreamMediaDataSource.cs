@@ -22,6 +22,10 @@ namespace Quaterio.Droid.Tools
         /// </summary>
         public override int ReadAt(long position, byte[] buffer, int offset, int size)
         {
+            // -1 tells the player that the stream has ended.
+            if (position >= data.Length)
+                return -1;
+
             // Seek and read from our stream into the buffer directly
             data.Seek(position, SeekOrigin.Begin);
             return data.Read(buffer, offset, size);

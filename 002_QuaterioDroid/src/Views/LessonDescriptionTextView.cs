@@ -84,10 +84,12 @@ namespace Quaterio.Droid.Views
                 }
             }
 
+            // The icon replaces a leading space, so its span covers one character.
             var ssb = new SpannableStringBuilder();
+            ssb.Append(" ");
             var imageSpan = new ImageSpan(Context, resId);
             ssb.SetSpan(imageSpan, 0, ssb.Length(), 0);
-            ssb.Append(source.Description, ssb.Length(), ssb.Length() + source.Description.Length);
+            ssb.Append(source.Description);
 
             // A Spannable buffer keeps the spans attached to the shown text.
             SetText(ssb, TextView.BufferType.Spannable);
