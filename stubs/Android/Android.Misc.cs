@@ -142,6 +142,7 @@ namespace Android.Speech.Tts
     public enum OperationResult
     {
         Success = 0,
+        Error = -1,
     }
 
     public enum LanguageAvailableResult
@@ -179,6 +180,8 @@ namespace Android.Speech.Tts
 
         public OperationResult Speak(string text, QueueMode queueMode, Bundle parameters, string utteranceId)
         {
+            if (_shutDown)
+                return OperationResult.Error;
             AndroidHost.Instance.Report("speak", text);
             return OperationResult.Success;
         }
@@ -188,9 +191,12 @@ namespace Android.Speech.Tts
             return Speak(text, queueMode, null, null);
         }
 
-        /// <summary>Releases the engine; this stand-in holds nothing to release.</summary>
+        private bool _shutDown;
+
+        /// <summary>Releases the engine: it says nothing more.</summary>
         public void Shutdown()
         {
+            _shutDown = true;
         }
 
         public static class Engine
