@@ -36,7 +36,10 @@ namespace Quaterio.Tests
             return host;
         }
 
-        /// <summary>Opens a lesson as a free user does: the third open offers an ad first; Buy Pro and back leave the next opens free.</summary>
+        /// <summary>
+        /// Opens a lesson as a free user does: the third open offers an ad first; Buy Pro and back leave the next opens free.
+        /// Then waits for the page to finish loading, as its cache reads may pause longer than a settled step.
+        /// </summary>
         public static void OpenLesson(this AndroidHost host, Type page, Action open)
         {
             open();
@@ -46,6 +49,8 @@ namespace Quaterio.Tests
                 host.Back();
                 open();
             }
+            host.WaitFor(() => !host.ScreenText().Contains("(busy)"));
+            host.Settle();
         }
 
         /// <summary>Opens the first dialogue of the first group, "At the Coffee Shop", from the main screen.</summary>

@@ -181,7 +181,10 @@ namespace Android.Host
                 Post(action);
         }
 
-        /// <summary>Runs the queued work (and what it queues) until nothing is left and no web request is open.</summary>
+        /// <summary>
+        /// Runs the queued work (and what it queues) until nothing is left, no web request is open and the
+        /// thread pool has no work waiting (an answer's continuation may queue there before it comes back).
+        /// </summary>
         public void Settle()
         {
             Pump(null, SettleTimeoutMilliseconds);
@@ -209,7 +212,7 @@ namespace Android.Host
                         Execute(work);
                         lastWork = watch.ElapsedMilliseconds;
                     }
-                    if (HttpWatch.Open > 0)
+                    if (HttpWatch.Open > 0 || ThreadPool.PendingWorkItemCount > 0)
                         lastWork = watch.ElapsedMilliseconds;
                     if (condition != null ? condition() : watch.ElapsedMilliseconds - lastWork >= QuietMilliseconds)
                         return true;
