@@ -3,7 +3,7 @@
 # with Debian's aapt (apt-get install aapt android-framework-res). aapt takes file names of
 # [a-z0-9_.] only, so Resources/ is copied with lower-cased file names and references; aapt writes
 # R.java, which is turned into C# with the resource names as written in Resources/. The ids in
-# values/public.xml keep their values. Run: sh 002_QuaterioDroid/make-resource-designer.sh
+# values/public.xml keep their values. Run: sh Quaterio.Droid/make-resource-designer.sh
 set -e
 cd "$(dirname "$0")/Resources"
 tmp=$(mktemp -d)
