@@ -60,7 +60,7 @@ namespace Quaterio.Droid
         /// Called by the Android runtime through JNI when the process starts, before OnCreate, so
         /// Instance is set before any activity or service can read it.
         /// </summary>
-        public AndroidApp(IntPtr handle, Android.Runtime.JniHandleOwnership transer) : base(handle, transer)
+        public AndroidApp(IntPtr handle, Android.Runtime.JniHandleOwnership transfer) : base(handle, transfer)
         {
             Instance = this;
         }

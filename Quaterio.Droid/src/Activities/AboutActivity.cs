@@ -61,13 +61,13 @@ namespace Quaterio.Droid.Activities
 
         void InitializeLayoutForPeltaDor()
         {
-            var norma1 = FindViewById<Android.Widget.LinearLayout>(Resource.Id.famousauthorgroup);
-            if (norma1 != null)
-                norma1.Visibility = Android.Views.ViewStates.Gone;
+            var famousAuthorGroup = FindViewById<Android.Widget.LinearLayout>(Resource.Id.famousauthorgroup);
+            if (famousAuthorGroup != null)
+                famousAuthorGroup.Visibility = Android.Views.ViewStates.Gone;
 
-            var norma2 = FindViewById<Android.Widget.LinearLayout>(Resource.Id.youtubegroup);
-            if (norma2 != null)
-                norma2.Visibility = Android.Views.ViewStates.Gone;
+            var youtubeGroup = FindViewById<Android.Widget.LinearLayout>(Resource.Id.youtubegroup);
+            if (youtubeGroup != null)
+                youtubeGroup.Visibility = Android.Views.ViewStates.Gone;
 
             var peltador = FindViewById<Android.Widget.LinearLayout>(Resource.Id.PeltaDor);
             if (peltador != null)

@@ -43,14 +43,14 @@ namespace Quaterio.Droid.Activities
 			if(bottomToolbar != null)
 			{
 				bottomToolbar.InflateMenu(Resource.Menu.view_group_bottom_menu);
-				var item1 = bottomToolbar.Menu.FindItem(Resource.Id.nav_download);
-				item1.SetTitle(Shared.Strings.QuaterioStrings.Menu_Download);
+				var downloadItem = bottomToolbar.Menu.FindItem(Resource.Id.nav_download);
+				downloadItem.SetTitle(Shared.Strings.QuaterioStrings.Menu_Download);
 
-				var item2 = bottomToolbar.Menu.FindItem(Resource.Id.nav_select_all);
-				item2.SetTitle(Shared.Strings.QuaterioStrings.Menu_SelectAll);
+				var selectAllItem = bottomToolbar.Menu.FindItem(Resource.Id.nav_select_all);
+				selectAllItem.SetTitle(Shared.Strings.QuaterioStrings.Menu_SelectAll);
 
-				var item3 = bottomToolbar.Menu.FindItem(Resource.Id.nav_clear_selection);
-				item3.SetTitle(Shared.Strings.QuaterioStrings.Menu_ClearSelection);
+				var clearSelectionItem = bottomToolbar.Menu.FindItem(Resource.Id.nav_clear_selection);
+				clearSelectionItem.SetTitle(Shared.Strings.QuaterioStrings.Menu_ClearSelection);
 
 				bottomToolbar.MenuItemClick += (sender, e) =>
 				{

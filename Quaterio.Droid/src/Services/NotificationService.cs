@@ -36,12 +36,12 @@ namespace Quaterio.Droid.Services
             // from the builder in Show.
             if(Build.VERSION.SdkInt >= BuildVersionCodes.O)
             {
-                var channel1 = new NotificationChannel(DEFAULT_CHANNEL_ID, DEFAULT_CHANNEL_NAME, NotificationImportance.Default);
-                channel1.EnableVibration(true);
-                channel1.LockscreenVisibility = NotificationVisibility.Public;
+                var channel = new NotificationChannel(DEFAULT_CHANNEL_ID, DEFAULT_CHANNEL_NAME, NotificationImportance.Default);
+                channel.EnableVibration(true);
+                channel.LockscreenVisibility = NotificationVisibility.Public;
 
                 var notificationManager = NotificationManagerCompat.From(Application.Context);
-                notificationManager.CreateNotificationChannel(channel1);
+                notificationManager.CreateNotificationChannel(channel);
             }
         }
 
