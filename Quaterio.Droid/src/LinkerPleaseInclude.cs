@@ -257,7 +257,7 @@ namespace Quaterio.Droid
         /// </summary>
         public void Include()
         {
-            var sqlPersisitent = typeof(SQLitePersistentBlobCache).FullName;
+            var sqlPersistent = typeof(SQLitePersistentBlobCache).FullName;
             var sqlEncrypted = typeof(SQLiteEncryptedBlobCache).FullName;
             Context context = Platform.AppContext;
             Activity activity = Platform.CurrentActivity;

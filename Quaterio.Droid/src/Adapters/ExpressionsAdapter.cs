@@ -36,7 +36,7 @@ namespace Quaterio.Droid.Adapters
                 return;
             }
 
-            int posision = _Expressions.Count;
+            int position = _Expressions.Count;
             // Materialised once to get the count; AddRange enumerates the original sequence again,
             // so the sequence must give the same items twice.
             List<string> currentlist = expressions.ToList();
@@ -49,7 +49,7 @@ namespace Quaterio.Droid.Adapters
             _Expressions.AddRange(expressions);
 
             // Announces only the new tail, e.g. 20 existing plus 10 new gives range 20..29.
-            NotifyItemRangeInserted(posision, count);
+            NotifyItemRangeInserted(position, count);
         }
 
         public void Clear()

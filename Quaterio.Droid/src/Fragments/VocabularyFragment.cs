@@ -48,8 +48,8 @@ namespace Quaterio.Droid.Fragments
             // Binds to this fragment's own Vocabulary rather than to an activity view model.
             _activity.BindingApplicator.ApplyBindings(view, Vocabulary, layoutId);
 
-            var progreeBar = view.FindViewById<ZhangHai.Android.MaterialProgressBar.MaterialProgressBar>(Resource.Id.progressBar);
-            progreeBar.IndeterminateDrawable = new ZhangHai.Android.MaterialProgressBar.IndeterminateHorizontalProgressDrawable(_activity);
+            var progressBar = view.FindViewById<ZhangHai.Android.MaterialProgressBar.MaterialProgressBar>(Resource.Id.progressBar);
+            progressBar.IndeterminateDrawable = new ZhangHai.Android.MaterialProgressBar.IndeterminateHorizontalProgressDrawable(_activity);
 
 			return view;
 		}

@@ -27,7 +27,7 @@ namespace Quaterio.Droid.Views
             }
 
 
-           UnifiedNativeAdView adView = CreteAdView(context,Resource.Layout.nativeAdview);
+           UnifiedNativeAdView adView = CreateAdView(context,Resource.Layout.nativeAdview);
 
             if (adView != null)
             {
@@ -47,7 +47,7 @@ namespace Quaterio.Droid.Views
         /// Inflating with a parent attaches the layout and returns that parent, so the result is
         /// the new UnifiedNativeAdView holding the layout.
         /// </summary>
-        private static UnifiedNativeAdView CreteAdView(Context context, int nativeAdId = Resource.Layout.nativeAdview)
+        private static UnifiedNativeAdView CreateAdView(Context context, int nativeAdId = Resource.Layout.nativeAdview)
         {
             var unifiedNativeAdView = new UnifiedNativeAdView(context);
             var inflater = (LayoutInflater)context.GetSystemService("layout_inflater");
