@@ -75,8 +75,8 @@ namespace Quaterio.Droid.Adapters
 
         public override int GetItemViewType(int position)
         {
-            var message = _Grammars[position] as GrammarSectionViewModel;
-            if (message != null)
+            var section = _Grammars[position] as GrammarSectionViewModel;
+            if (section != null)
                 return SECTIONTYPE;
 
             return GRAMMARTYPE;

@@ -14,11 +14,11 @@ namespace Quaterio.Droid.Tools
         // LoadMoreEventHandler型の変数をイベントとして定義
         public event LoadMoreEventHandler LoadMoreEvent;
 
-        private LinearLayoutManager LayoutManager;
+        private LinearLayoutManager _layoutManager;
 
         public RecyclerViewOnScrollListener(LinearLayoutManager layoutManager)
         {
-            LayoutManager = layoutManager;
+            _layoutManager = layoutManager;
         }
 
         //RecyclerViewの描画とスクロール時に呼ばれるメソッド
@@ -27,14 +27,14 @@ namespace Quaterio.Droid.Tools
             base.OnScrolled(recyclerView, dx, dy);
 
             // 表示されている要素数
-            int itemCount = recyclerView.ChildCount;
+            int visibleItemCount = recyclerView.ChildCount;
             // 全体の要素数
             int totalCount = recyclerView.GetAdapter().ItemCount;
             // 最初に表示されている要素の位置
-            int lastVisibleItemPosition = LayoutManager.FindFirstVisibleItemPosition();
+            int firstVisibleItemPosition = _layoutManager.FindFirstVisibleItemPosition();
 				
             // もっと読み込む
-            if (itemCount + lastVisibleItemPosition >= totalCount)
+            if (visibleItemCount + firstVisibleItemPosition >= totalCount)
             {
                 // This fires on every scroll callback while the end is visible, so subscribers
                 // must cope with repeated calls. With no subscriber, the call throws.
