@@ -80,7 +80,7 @@ namespace Quaterio.Droid.Activities
         {
             // Only a search intent carries a query; otherwise _query keeps its previous value.
             if (Intent.Action == Android.Content.Intent.ActionSearch)
-                _query = Intent.GetStringExtra("query");
+                _query = Intent.GetStringExtra(SearchManager.Query);
         }
 
         protected override void OnNavigatedReady(NavigationModeShared navigationMode)

@@ -45,7 +45,7 @@ namespace Quaterio.Droid.Services
 
             _taskCompletionSources.Push(new TaskCompletionSource<PopupResult>());
 
-            AlertDialog.Builder dialogBuilder = new AlertDialog.Builder(AndroidApp.Instance.CurrentActivity, 2131820552);
+            AlertDialog.Builder dialogBuilder = new AlertDialog.Builder(AndroidApp.Instance.CurrentActivity, Resource.Style.AppDialogTheme);
             alert = dialogBuilder.Create();
 
             alert.SetTitle(title);

@@ -50,7 +50,7 @@ namespace Quaterio.Droid.Views
         private static UnifiedNativeAdView CreateAdView(Context context, int nativeAdId = Resource.Layout.nativeAdview)
         {
             var unifiedNativeAdView = new UnifiedNativeAdView(context);
-            var inflater = (LayoutInflater)context.GetSystemService("layout_inflater");
+            var inflater = (LayoutInflater)context.GetSystemService(Context.LayoutInflaterService);
             var nativeAdLayout = (UnifiedNativeAdView)inflater.Inflate(nativeAdId, unifiedNativeAdView);
 
             return nativeAdLayout;
