@@ -171,7 +171,7 @@ namespace Quaterio.Droid.Services
 
             string resultText = null;
 
-            if ((Result)msg.ResultCode == Result.Ok)
+            if (msg.ResultCode == Result.Ok)
             {
                 var speechResult = msg.Data.GetStringArrayListExtra(RecognizerIntent.ExtraResults).FirstOrDefault();
                 // The scores array can be missing, so confidence stays null and shows as "none".
