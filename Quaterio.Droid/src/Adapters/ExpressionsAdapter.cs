@@ -68,8 +68,7 @@ namespace Quaterio.Droid.Adapters
         {
             View view = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.ExpressionItem, parent, false);
 
-            var v = new ExpressionViewHolder(view, OnClick);
-            return v;
+            return new ExpressionViewHolder(view, OnClick);
         }
 
         void OnClick(int position)

@@ -95,8 +95,7 @@ namespace Quaterio.Droid.Adapters
             }
 
             // Section rows get the click handler too, so click handlers must filter them.
-            var v = new GrammarViewHolder(view, OnClick);
-            return v;
+            return new GrammarViewHolder(view, OnClick);
         }
 
         void OnClick(int position)

@@ -80,8 +80,7 @@ namespace Quaterio.Droid.Adapters
 
             view = LayoutInflater.From(parent.Context).Inflate(layout, parent, false);
 
-            var v = new ViewHolders.RecentViewHolder(view, OnClick, layout);
-            return v;
+            return new ViewHolders.RecentViewHolder(view, OnClick, layout);
         }
 
         void OnClick(int position)

@@ -15,9 +15,8 @@ namespace Quaterio.Droid.ClickListeners
 		/// </summary>
 		public bool OnClick(TextView textView, string url)
 		{
-            var parameter = url;
             var navigationServiceEx = SimpleIoc.Default.GetInstance<INavigationServiceEx>();
-            navigationServiceEx.Navigate(Pages.Vocabulary, parameter);
+            navigationServiceEx.Navigate(Pages.Vocabulary, url);
 
 			return true;
 		}

@@ -36,8 +36,7 @@ namespace Quaterio.Droid.Fragments
             // Follows the device's 12- or 24-hour setting.
             var is24HourFormat = DateFormat.Is24HourFormat(Activity);
 
-			var timePickerDialog = new TimePickerDialog(Activity, Resource.Style.ActivityStandardLight, this, time.Hours, time.Minutes, is24HourFormat);
-			return timePickerDialog;
+			return new TimePickerDialog(Activity, Resource.Style.ActivityStandardLight, this, time.Hours, time.Minutes, is24HourFormat);
 		}
 
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
