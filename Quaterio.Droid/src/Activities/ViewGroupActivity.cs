@@ -104,8 +104,8 @@ namespace Quaterio.Droid.Activities
 			Toolbar toolbar = FindViewById<Toolbar>(Resource.Id.toolbar);
 			if (toolbar != null)
 			{
-				var SelectMenuItem = toolbar.Menu.FindItem(Resource.Id.nav_select);
-				SelectMenuItem.SetTitle(Shared.Strings.QuaterioStrings.Menu_Select);
+				var selectMenuItem = toolbar.Menu.FindItem(Resource.Id.nav_select);
+				selectMenuItem.SetTitle(Shared.Strings.QuaterioStrings.Menu_Select);
 			}
 
 			return base.OnCreateOptionsMenu(menu);

@@ -114,14 +114,14 @@ namespace Quaterio.Droid.Activities
 			Toolbar toolbar = FindViewById<Toolbar>(Resource.Id.toolbar);
 			if (toolbar != null)
 			{
-				var ReadAloudMenuItem = toolbar.Menu.FindItem(Resource.Id.action_ReadAloud);
-				ReadAloudMenuItem.SetTitle(Shared.Strings.QuaterioStrings.Menu_ReadAloud);
+				var readAloudMenuItem = toolbar.Menu.FindItem(Resource.Id.action_ReadAloud);
+				readAloudMenuItem.SetTitle(Shared.Strings.QuaterioStrings.Menu_ReadAloud);
 
-				var PronounceMenuItem = toolbar.Menu.FindItem(Resource.Id.action_Pronounce);
-				PronounceMenuItem.SetTitle(Shared.Strings.QuaterioStrings.Menu_Pronounce);
+				var pronounceMenuItem = toolbar.Menu.FindItem(Resource.Id.action_Pronounce);
+				pronounceMenuItem.SetTitle(Shared.Strings.QuaterioStrings.Menu_Pronounce);
 
-				var TranslateMenuItem = toolbar.Menu.FindItem(Resource.Id.action_Translate);
-				TranslateMenuItem.SetTitle(Shared.Strings.QuaterioStrings.Menu_Translate);
+				var translateMenuItem = toolbar.Menu.FindItem(Resource.Id.action_Translate);
+				translateMenuItem.SetTitle(Shared.Strings.QuaterioStrings.Menu_Translate);
 			}
 
 			return base.OnCreateOptionsMenu(menu);

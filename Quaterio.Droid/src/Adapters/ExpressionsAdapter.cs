@@ -12,21 +12,21 @@ namespace Quaterio.Droid.Adapters
     /// </summary>
     public class ExpressionsAdapter : RecyclerView.Adapter
     {
-        private List<string> _Expressions;
+        private List<string> _expressions;
         public event EventHandler<int> ItemClick;
 
-        public override int ItemCount => _Expressions.Count;
+        public override int ItemCount => _expressions.Count;
         public List<string> Expressions
         {
             get
             {
-                return _Expressions;
+                return _expressions;
             }
         }
 
         public ExpressionsAdapter()
         {
-            _Expressions = new List<string>();
+            _expressions = new List<string>();
         }
 
         public void AddItems(IEnumerable<string> expressions)
@@ -36,7 +36,7 @@ namespace Quaterio.Droid.Adapters
                 return;
             }
 
-            int position = _Expressions.Count;
+            int position = _expressions.Count;
             // Materialised once to get the count; AddRange enumerates the original sequence again,
             // so the sequence must give the same items twice.
             List<string> currentlist = expressions.ToList();
@@ -46,7 +46,7 @@ namespace Quaterio.Droid.Adapters
                 return;
             }
 
-            _Expressions.AddRange(expressions);
+            _expressions.AddRange(expressions);
 
             // Announces only the new tail, e.g. 20 existing plus 10 new gives range 20..29.
             NotifyItemRangeInserted(position, count);
@@ -54,14 +54,14 @@ namespace Quaterio.Droid.Adapters
 
         public void Clear()
         {
-            _Expressions.Clear();
+            _expressions.Clear();
             NotifyDataSetChanged();
         }
 
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
         {
             var h = holder as ViewHolders.ExpressionViewHolder;
-            h.Expression.Text = _Expressions[position];
+            h.Expression.Text = _expressions[position];
         }
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)

@@ -15,21 +15,21 @@ namespace Quaterio.Droid.Adapters
     {
         const int GRAMMARTYPE = 0;
         const int SECTIONTYPE = 1;
-        private List<GrammarViewModel> _Grammars;
+        private List<GrammarViewModel> _grammars;
         public event EventHandler<int> ItemClick;
 
-        public override int ItemCount => _Grammars.Count;
+        public override int ItemCount => _grammars.Count;
         public List<GrammarViewModel> Grammars
         {
             get
             {
-                return _Grammars;
+                return _grammars;
             }
         }
 
         public GrammarsAdapter()
         {
-            _Grammars = new List<GrammarViewModel>();
+            _grammars = new List<GrammarViewModel>();
         }
 
         public void AddItems(IEnumerable<GrammarViewModel> grammars)
@@ -40,8 +40,8 @@ namespace Quaterio.Droid.Adapters
             }
 
             // Keep the old count so the removal can be reported before the list is rebuilt.
-            var c = _Grammars.Count;
-            _Grammars.Clear();
+            var c = _grammars.Count;
+            _grammars.Clear();
             NotifyItemRangeRemoved(0, c);
             string currenttopic = null;
             // Sections come from changes between neighbours, so input must be sorted by Group;
@@ -51,17 +51,17 @@ namespace Quaterio.Droid.Adapters
             {
                 if (currenttopic != grammar.Group)
                 {
-                    _Grammars.Add(
+                    _grammars.Add(
                         new GrammarSectionViewModel() { Title = grammar.Group }
                         );
 
                     currenttopic = grammar.Group;
                 }
 
-                _Grammars.Add(grammar);
+                _grammars.Add(grammar);
             }
 
-            NotifyItemRangeInserted(0, _Grammars.Count);
+            NotifyItemRangeInserted(0, _grammars.Count);
         }
 
         /// <summary>
@@ -70,12 +70,12 @@ namespace Quaterio.Droid.Adapters
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
         {
             var h = holder as GrammarViewHolder;
-            h.Title.Text = _Grammars[position].Title;
+            h.Title.Text = _grammars[position].Title;
         }
 
         public override int GetItemViewType(int position)
         {
-            var section = _Grammars[position] as GrammarSectionViewModel;
+            var section = _grammars[position] as GrammarSectionViewModel;
             if (section != null)
                 return SECTIONTYPE;
 

@@ -10,9 +10,9 @@ namespace Quaterio.Droid.Tools
     public class StreamMediaDataSource : MediaDataSource
     { 
         private Stream data;
-        public StreamMediaDataSource(Stream Data)
+        public StreamMediaDataSource(Stream stream)
         {
-            data = Data;
+            data = stream;
         }
 
         public override long Size => data.Length;

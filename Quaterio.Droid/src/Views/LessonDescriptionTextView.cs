@@ -12,18 +12,18 @@ namespace Quaterio.Droid.Views
     [Register("com.example.quaterio.LessonDescriptionTextView")]
     public class LessonDescriptionTextView : TextView
     {
-        private DialogueViewModel _Source;
+        private DialogueViewModel _source;
         /// <summary>
         /// Setting the source rebuilds the text at once; a null source or a null Difficulty leaves
         /// the current text unchanged.
         /// </summary>
         public DialogueViewModel Source
         {
-            get => _Source;
+            get => _source;
             set
             {
-                _Source = value;
-                OnSourceChanged(_Source);
+                _source = value;
+                OnSourceChanged(_source);
             }
         }
 

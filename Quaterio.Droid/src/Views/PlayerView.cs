@@ -73,10 +73,10 @@ namespace Quaterio.Droid.Views
             _seekBarMulti.ProgressChanged += SeekBar_ProgressChanged;
 
             _speedChangerButtonSingle = FindViewById<LinearLayout>(Resource.Id.speedChangerButtonSingle);
-            _speedChangerButtonSingle.Click += _speedChangerButton_Click;
+            _speedChangerButtonSingle.Click += SpeedChangerButton_Click;
 
             _speedChangerButtonMulti = FindViewById<LinearLayout>(Resource.Id.speedChangerButtonMulti);
-            _speedChangerButtonMulti.Click += _speedChangerButton_Click;
+            _speedChangerButtonMulti.Click += SpeedChangerButton_Click;
 
         }
 
@@ -90,7 +90,7 @@ namespace Quaterio.Droid.Views
             }
         }
 
-        private void _speedChangerButton_Click(object sender, EventArgs e)
+        private void SpeedChangerButton_Click(object sender, EventArgs e)
         {
             ShowPopup();
         }
