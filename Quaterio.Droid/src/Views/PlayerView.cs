@@ -105,11 +105,11 @@ namespace Quaterio.Droid.Views
             // Each item's id is its index in Speeds, which OnMenuItemClick uses to find the speed
             // again, so Speeds must keep its order while the menu is open.
             int i = 0;
-            foreach (var speedText in VM.Speeds)
+            foreach (var speed in VM.Speeds)
             {
                 // The label is the speed's ToString plus "x"; the selected one also gets " (On)".
-                string text = $"{speedText.ToString()}x";
-                if(VM.SelectedSpeed == speedText)
+                string text = $"{speed.ToString()}x";
+                if(VM.SelectedSpeed == speed)
                 {
                     text+= " (On)";
                 }
