@@ -331,9 +331,9 @@ namespace Quaterio.Shared.Services
         {
             string searchUrl = SearchVocabularyBaseUrl + query;
 
-            var phrasalVerbs = await Get<IEnumerable<Vocabulary>>(searchUrl);
+            var vocabularies = await Get<IEnumerable<Vocabulary>>(searchUrl);
 
-            return phrasalVerbs;
+            return vocabularies;
         }
 
         public async Task<DialogueDetails> GetFullDialogue(int ordinal, bool force = false)
@@ -507,8 +507,8 @@ namespace Quaterio.Shared.Services
                 await cache.Invalidate(videoQuizUrlAddress);
             }
 
-            var comprehensionQuizUrl = new Uri(videoQuizUrlAddress);
-            var comprehensionQuiz = await GetCachedOrDownload(videoQuizUrlAddress, () => GetQuiz(comprehensionQuizUrl , ordinal));
+            var videoQuizUrl = new Uri(videoQuizUrlAddress);
+            var comprehensionQuiz = await GetCachedOrDownload(videoQuizUrlAddress, () => GetQuiz(videoQuizUrl , ordinal));
 
             return comprehensionQuiz;
         }
@@ -654,9 +654,9 @@ namespace Quaterio.Shared.Services
         {
             ComprehensionQuiz comprehensionQuiz = null;
 
-            var stringContends = await GetString(url);
+            var script = await GetString(url);
 
-            if (stringContends == null)
+            if (script == null)
             {
                 return null;
             }
@@ -665,7 +665,7 @@ namespace Quaterio.Shared.Services
             // statement or the line end) puts each assignment on its own line, so a quiz script
             // written as one line is still read statement by statement by the line loop below,
             // and a semicolon inside quoted text stays in it.
-            var result = Regex.Replace(stringContends, @";(?=\s*(\w+\[|//|$))", ";\n", RegexOptions.Multiline);
+            var result = Regex.Replace(script, @";(?=\s*(\w+\[|//|$))", ";\n", RegexOptions.Multiline);
             var questionList = new List<string>();
             var choicesByQuestions = new List<List<string>>();
             var answersByQuestions = new List<int[]>();
@@ -675,7 +675,7 @@ namespace Quaterio.Shared.Services
             using (StringReader reader = new StringReader(result))
             {
                 string line;
-                List<string> analysisItem = null;
+                List<string> currentChoices = null;
                 while ((line = reader.ReadLine()) != null)
                 {
                     if (!string.IsNullOrEmpty(line))
@@ -783,15 +783,15 @@ namespace Quaterio.Shared.Services
 
                                     // Each question opens a new choice list, and the following
                                     // choices[ lines attach to it. Choice lines seen before any
-                                    // question are dropped because analysisItem is still null.
-                                    analysisItem = new List<string>();
+                                    // question are dropped because currentChoices is still null.
+                                    currentChoices = new List<string>();
 
-                                    choicesByQuestions.Add(analysisItem);
+                                    choicesByQuestions.Add(currentChoices);
                                 }
 
-                                if (line.StartsWith("choices[") && analysisItem != null)
+                                if (line.StartsWith("choices[") && currentChoices != null)
                                 {
-                                    analysisItem.Add(text);
+                                    currentChoices.Add(text);
                                 }
 
 
@@ -840,11 +840,11 @@ namespace Quaterio.Shared.Services
 
         public async Task<IEnumerable<string>> GetTags(string query)
         {
-            var tagsBaseUrl = TagsBaseUrl + query;
+            var tagsUrl = TagsBaseUrl + query;
 
-            var dialogues = await Get<IEnumerable<string>>(tagsBaseUrl);
+            var tags = await Get<IEnumerable<string>>(tagsUrl);
 
-            return dialogues;
+            return tags;
         }
 
         public async Task<IEnumerable<Lesson>> GetRecents()
@@ -891,11 +891,11 @@ namespace Quaterio.Shared.Services
         /// Static, so every service instance shares one lock around the read-modify-write of the
         /// saved groups and concurrent calls cannot overwrite each other's additions.
         /// </summary>
-        private static SemaphoreSlim _pool = new SemaphoreSlim(1);
+        private static SemaphoreSlim _savedGroupsLock = new SemaphoreSlim(1);
 
         public async Task AddToSavedGroups(int groupKey)
         {
-            await _pool.WaitAsync();
+            await _savedGroupsLock.WaitAsync();
 
             var savedGroups = await GetSavedGroups();
 
@@ -913,7 +913,7 @@ namespace Quaterio.Shared.Services
 
             await cache.InsertObject(SavedGroupsKey, savedGroups);
 
-            _pool.Release();
+            _savedGroupsLock.Release();
         }
 
         /// <summary>
@@ -1028,17 +1028,17 @@ namespace Quaterio.Shared.Services
                 key = groups.PickRandom(1).First();
             }
 
-            var dialogueGroups = await GetDialoguesByGroup(key, force);
+            var dialogues = await GetDialoguesByGroup(key, force);
 
-            if (dialogueGroups == null)
+            if (dialogues == null)
             {
                 return null;
             }
 
-            var dialogueGroupList = dialogueGroups.ToList();
+            var dialogueList = dialogues.ToList();
 
             // Returns at most 8 dialogues, and fewer when the group is smaller.
-            return dialogueGroups.PickRandom(Math.Min(dialogueGroupList.Count, 8));
+            return dialogues.PickRandom(Math.Min(dialogueList.Count, 8));
         }
 
         /// <summary>
@@ -1048,8 +1048,8 @@ namespace Quaterio.Shared.Services
         /// </summary>
         public async Task<T> GetCachedAndDownload<T>(string key, Func<Task<T>> download, Action<T> fasterResult, DateTimeOffset? absoluteExpiration = null)
         {
-            T fasterResultAsync = default(T);
-            T fasterDownloadResult = default(T);
+            T cachedResult = default(T);
+            T downloadedResult = default(T);
             var downloadCalled = false;
 
             if (key == null || download == null || fasterResult == null)
@@ -1066,25 +1066,25 @@ namespace Quaterio.Shared.Services
                 return rr;
             }, absoluteExpiration);
 
-            fasterResultAsync = result;
+            cachedResult = result;
 
-            fasterResult?.Invoke(fasterResultAsync);
+            fasterResult?.Invoke(cachedResult);
             
             if (!downloadCalled)
             {
                 var result2 = await download();
-                fasterDownloadResult = result2;
+                downloadedResult = result2;
 
                 // A null download is treated as a failure and leaves the cached copy in place, and
                 // the cached result is returned instead.
-                if (fasterDownloadResult != null)
+                if (downloadedResult != null)
                 {
                     await cache.Invalidate(key);
-                    await cache.InsertObject(key, fasterDownloadResult, absoluteExpiration);
+                    await cache.InsertObject(key, downloadedResult, absoluteExpiration);
                 }
             }
 
-            return fasterDownloadResult != null ? fasterDownloadResult : fasterResultAsync;
+            return downloadedResult != null ? downloadedResult : cachedResult;
         }
 
         /// <summary>
