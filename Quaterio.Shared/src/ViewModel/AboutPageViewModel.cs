@@ -90,17 +90,17 @@ namespace Quaterio.Shared.ViewModel
 
             var version = _versionService.GetAppVersion();
             // The full version on any platform other than iOS and Android.
-            string visibileVersion = version.ToString();
+            string visibleVersion = version.ToString();
             if (_deviceTypeService.DevicePlatform == Platform.iOS)
             {
-                visibileVersion = version.ToString(3);
+                visibleVersion = version.ToString(3);
             }
             if (_deviceTypeService.DevicePlatform == Platform.Android)
             {
-                visibileVersion = version.ToString(2);
+                visibleVersion = version.ToString(2);
             }
 
-            Version = "Quaterio v" + visibileVersion + (IsProLicense ? " Pro" : string.Empty);
+            Version = "Quaterio v" + visibleVersion + (IsProLicense ? " Pro" : string.Empty);
             ShowPrivacyPolicy = _privacyPolicyService.HasPrivacyPolicy;
         }
 

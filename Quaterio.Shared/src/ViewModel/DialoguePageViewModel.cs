@@ -489,11 +489,11 @@ namespace Quaterio.Shared.ViewModel
         {
             // Reads the stored value rather than the label, so the toggle follows the saved
             // setting.
-            bool b = await _settings.GetIsAudioLoop();
-            b = !b;
-            await _settings.SetIsAudioLoop(b);
-            AudioLoopText = b ? Strings.AudioLoopOn : Strings.AudioLoopOff;
-            CrossMediaManager.Current.RepeatMode = b ? RepeatMode.One : RepeatMode.Off;
+            bool isAudioLoop = await _settings.GetIsAudioLoop();
+            isAudioLoop = !isAudioLoop;
+            await _settings.SetIsAudioLoop(isAudioLoop);
+            AudioLoopText = isAudioLoop ? Strings.AudioLoopOn : Strings.AudioLoopOff;
+            CrossMediaManager.Current.RepeatMode = isAudioLoop ? RepeatMode.One : RepeatMode.Off;
         }
 
         /// <summary>

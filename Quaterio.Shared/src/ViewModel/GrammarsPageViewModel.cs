@@ -144,10 +144,10 @@ namespace Quaterio.Shared.ViewModel
                 // group keep their array order. With the current data that gives "Adverbs and
                 // Adjectives" (6), "Conditionals" (7), "Other Grammar Points" (14), "Verb Tenses"
                 // (12) and "Other Verb Forms" (12), which is 51 lessons in all.
-                var grmr = this.GrammarTopics.GroupBy(x => x.Group);
+                var groups = this.GrammarTopics.GroupBy(x => x.Group);
                 // Assigning through the property raises the change notification, so a grouped view
                 // bound to Groups refreshes once the query is in place.
-                this.Groups = grmr;
+                this.Groups = groups;
             }
             return Task.CompletedTask;
         }

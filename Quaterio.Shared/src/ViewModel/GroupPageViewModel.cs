@@ -334,10 +334,10 @@ namespace Quaterio.Shared.ViewModel
 
             foreach (var item in selected)
             {
-                var existingOnline = false;
-                if (existings.TryGetValue(item.Ordinal, out existingOnline))
+                var existsOffline = false;
+                if (existings.TryGetValue(item.Ordinal, out existsOffline))
                 {
-                    if (existingOnline)
+                    if (existsOffline)
                     {
                         var dialogue = await _api.GetFullDialogue(item.Ordinal);
                         if (dialogue != null)

@@ -89,7 +89,7 @@ namespace Quaterio.Shared.ViewModel
                     var p = part.Split(new[] {"¤"}, System.StringSplitOptions.RemoveEmptyEntries);
                     if (p != null && p.Length > 1)
                     {
-                        var text1 = p[0];
+                        var label = p[0];
                         var link = p[1];
                         var hackLink = link;
                         // Links that contain "quaterio.example" get the dialogue scheme, so the
@@ -104,7 +104,7 @@ namespace Quaterio.Shared.ViewModel
                             hackLink = link.Replace("https", "quaterio-https");
                         }
                         // The label and URL are inserted without HTML escaping.
-                        var span = $"<a href=\"{hackLink}\">{text1}</a>";
+                        var span = $"<a href=\"{hackLink}\">{label}</a>";
                         result.Append(span);
                     }
                 }

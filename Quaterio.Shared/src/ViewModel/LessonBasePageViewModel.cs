@@ -230,10 +230,10 @@ namespace Quaterio.Shared.ViewModel
                 // native player.
                 try
                 {
-                    var r = await _vimeoService.GetDirectUri(VimeoUrl);
+                    var videoUrls = await _vimeoService.GetDirectUri(VimeoUrl);
 
-                    VideoDirectUrl = r?.DirectUrl;
-                    VideoThumbnailUrl = r?.ThumbnailImageUrl;
+                    VideoDirectUrl = videoUrls?.DirectUrl;
+                    VideoThumbnailUrl = videoUrls?.ThumbnailImageUrl;
 
                     Thumbnail = await _contentService.GetImageSource(VideoThumbnailUrl.SafeToUri(), ContentFolders.ImageVideoThumbnailsFolder);
                 }

@@ -110,8 +110,8 @@ namespace Quaterio.Shared.ViewModel
 
         private async Task GetLessons(int selectedGroup)
         {
-            var lessonGroups = await _api.GetLessonDetails(selectedGroup, force: true);
-            var dialogueGroupViewModels = lessonGroups.Select(x =>
+            var lessonDetails = await _api.GetLessonDetails(selectedGroup, force: true);
+            var dialogueViewModels = lessonDetails.Select(x =>
             {
                 var vm = new DialogueViewModel(x, isPro: IsProLicense)
                 {
@@ -119,7 +119,7 @@ namespace Quaterio.Shared.ViewModel
                 };
                 return vm;
             }).ToList();
-            Lessons = dialogueGroupViewModels;
+            Lessons = dialogueViewModels;
         }
 
         public void SelectAll()
@@ -150,8 +150,8 @@ namespace Quaterio.Shared.ViewModel
         /// </summary>
         public void SelectGroup(dynamic myViewModel, dynamic e)
         {
-            int selctedIndex = e.Position;
-            var selectedGroup = Groups.ElementAtOrDefault(selctedIndex);
+            int selectedIndex = e.Position;
+            var selectedGroup = Groups.ElementAtOrDefault(selectedIndex);
             if (selectedGroup == null)
                 return;
             // Not awaited: the view switches to the lesson list at once and Lessons is filled
@@ -168,11 +168,11 @@ namespace Quaterio.Shared.ViewModel
             if (Lessons == null)
                 return;
 
-            int selctedIndex = e.Position;
+            int selectedIndex = e.Position;
             // The count is taken before the toggle, so CanChangeSelection sees the state the user
             // is acting on.
             var selectedLessonCount = GetSelectedLessonCount();
-            var lesson = Lessons.ElementAtOrDefault(selctedIndex);
+            var lesson = Lessons.ElementAtOrDefault(selectedIndex);
             if (lesson == null)
                 return;
 

@@ -130,7 +130,7 @@ namespace Quaterio.Shared.ViewModel
 
                 foreach (var item in savedLessons)
                 {
-                    var mediaItm = new MediaItemSourceViewModel()
+                    var mediaItem = new MediaItemSourceViewModel()
                     {
                         AudioFolder = this.audioFolder,
                         AudioUrl = item.AudioUrl,
@@ -141,12 +141,12 @@ namespace Quaterio.Shared.ViewModel
 
                     // A null url never matches, so a null cached url never picks an item; with
                     // duplicates the last one wins.
-                    if (mediaItm.AudioUrl != null && lastPlayedAudioUrl == mediaItm.AudioUrl)
+                    if (mediaItem.AudioUrl != null && lastPlayedAudioUrl == mediaItem.AudioUrl)
                     {
-                        jumpToItem = mediaItm;
+                        jumpToItem = mediaItem;
                     }
 
-                    mediaItemSources.Add(mediaItm);
+                    mediaItemSources.Add(mediaItem);
                 }
 
                 // A null jump target leaves the start position to the player.
@@ -231,14 +231,14 @@ namespace Quaterio.Shared.ViewModel
 
             // Assumes the player index lines up with Lessons order; an index past the end throws
             // here.
-            var natilusLesson = this.Lessons.ElementAt(this.PlayerVM.CurrentlyPlayingIndex);
+            var playingLesson = this.Lessons.ElementAt(this.PlayerVM.CurrentlyPlayingIndex);
 
-            if (natilusLesson != null)
+            if (playingLesson != null)
             {
-                natilusLesson.IsCurrentlyPlaying = true;
+                playingLesson.IsCurrentlyPlaying = true;
 
                 // Not awaited; a null url is stored when the lesson has no detail.
-                this._quaterioApiService.InsertIntoCache<string>(this.lastPlayedAudioUrlKey, natilusLesson.LessonDetail?.AudioUrl).FireAndForgetSafeAsync();
+                this._quaterioApiService.InsertIntoCache<string>(this.lastPlayedAudioUrlKey, playingLesson.LessonDetail?.AudioUrl).FireAndForgetSafeAsync();
             }
         }
 

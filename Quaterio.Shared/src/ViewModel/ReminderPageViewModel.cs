@@ -105,10 +105,10 @@ namespace Quaterio.Shared.ViewModel
 
             Reminder reminder = null;
 
-            var anyChecked = this.Days.Where(x => x.IsChecked);
+            var checkedDays = this.Days.Where(x => x.IsChecked);
             
-            if (anyChecked.Any())
-                reminder = new Reminder() { TimeOfDay = this.TimeOfDay, Days = anyChecked.Select(x => x.Day).ToArray() };
+            if (checkedDays.Any())
+                reminder = new Reminder() { TimeOfDay = this.TimeOfDay, Days = checkedDays.Select(x => x.Day).ToArray() };
 
             await this._settings.SetReminderInUse(reminder);
 
