@@ -210,7 +210,7 @@ namespace Quaterio.Shared.ViewModel
         /// e.Position is the row index. While selection mode is on, a tap toggles the row instead
         /// of opening it.
         /// </summary>
-        public void HandleDialogueItemClick(dynamic myViewModel, dynamic e)
+        public void HandleDialogueItemClick(dynamic sender, dynamic e)
         {
             int index = e.Position;
             var dialogue = Dialogues.ElementAtOrDefault(index);

@@ -148,7 +148,7 @@ namespace Quaterio.Shared.ViewModel
         /// e.Position is the tapped row index. An index outside the list gives null and the tap is
         /// ignored.
         /// </summary>
-        public void SelectGroup(dynamic myViewModel, dynamic e)
+        public void SelectGroup(dynamic sender, dynamic e)
         {
             int selectedIndex = e.Position;
             var selectedGroup = Groups.ElementAtOrDefault(selectedIndex);
@@ -162,7 +162,7 @@ namespace Quaterio.Shared.ViewModel
             AreLessonsVisible = true;
         }
 
-        public async Task SelectLesson(dynamic myViewModel, dynamic e)
+        public async Task SelectLesson(dynamic sender, dynamic e)
         {
             // Lessons is null until the group's lessons have loaded.
             if (Lessons == null)

@@ -243,7 +243,7 @@ namespace Quaterio.Shared.ViewModel
         }
 
 
-        public async Task PlayItem(object myViewModel, object e)
+        public async Task PlayItem(object sender, object e)
         {
             // The event args are read dynamically, so any type with an int Position works and
             // anything else throws at runtime.

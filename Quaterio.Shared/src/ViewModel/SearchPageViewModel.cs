@@ -115,7 +115,7 @@ namespace Quaterio.Shared.ViewModel
             await this.TryPopPurchaseDialog();
         }
 
-        public void HandleDialogueItemClick(object vm, object e)
+        public void HandleDialogueItemClick(object sender, object e)
         {
             int ix = ((dynamic)e).Position;
 
