@@ -10,12 +10,12 @@ namespace Quaterio.Shared.Strings
         {
             // Only the Assembly is used. Resources are read from the Strings folder of the
             // assembly that defines StringsBase.
-            var newtonsoftjsonTypeInfo = typeof(StringsBase).GetTypeInfo();
+            var stringsBaseTypeInfo = typeof(StringsBase).GetTypeInfo();
             // properly initializes the I18N instance
             I18NPortable.I18N.Current
                 .SetFallbackLocale("en-US")
                 .SetResourcesFolder("Strings")
-                .Init(newtonsoftjsonTypeInfo.Assembly);
+                .Init(stringsBaseTypeInfo.Assembly);
 
             // this sets the locale of the I18N instance
             I18NPortable.I18N.Current.Locale = currentLocale;
