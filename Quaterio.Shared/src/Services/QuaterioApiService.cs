@@ -933,12 +933,11 @@ namespace Quaterio.Shared.Services
                 if (response.IsSuccessStatusCode)
                 {
                     var responseString = await response.Content.ReadAsStringAsync();
-                    var data = responseString;
                     // Deserialization runs on a worker task to keep large JSON parsing off the
                     // calling thread.
                     return await Task.Factory.StartNew(() =>
                     {
-                        return JsonConvert.DeserializeObject<T>(data);
+                        return JsonConvert.DeserializeObject<T>(responseString);
                     });
                 }
                 else
@@ -964,10 +963,9 @@ namespace Quaterio.Shared.Services
                 var httpContent = new StringContent(jsonString, Encoding.UTF8, "application/json");
                 var postResponse = await client.PostAsync(uri, httpContent);
                 var responseString = await postResponse.Content.ReadAsStringAsync();
-                var data = responseString;
                 return await Task.Factory.StartNew(() =>
                 {
-                    return JsonConvert.DeserializeObject<TResponse>(data);
+                    return JsonConvert.DeserializeObject<TResponse>(responseString);
                 });
             }
             catch (Exception)
@@ -1062,8 +1060,7 @@ namespace Quaterio.Shared.Services
             var result = await cache.GetOrFetchObject(key, async () =>
             {
                 downloadCalled = true;
-                var rr = await download();
-                return rr;
+                return await download();
             }, absoluteExpiration);
 
             cachedResult = result;
@@ -1072,8 +1069,7 @@ namespace Quaterio.Shared.Services
             
             if (!downloadCalled)
             {
-                var result2 = await download();
-                downloadedResult = result2;
+                downloadedResult = await download();
 
                 // A null download is treated as a failure and leaves the cached copy in place, and
                 // the cached result is returned instead.
@@ -1109,8 +1105,7 @@ namespace Quaterio.Shared.Services
             {
                 if ((cachedResult == null) || tryDownloadEverytime)
                 {
-                    var dr = await download();
-                    downloadedResult = dr;
+                    downloadedResult = await download();
                 }
 
                 // Only a non-null download replaces the cache entry. A failed request (Get returns

@@ -74,10 +74,9 @@ namespace Quaterio.Shared.ViewModel
             var key = 0;
             string quizId = null;
             var isVideo = false;
-            var t = parameter as IHasQuiz;
-            if (t != null)
+            var hasQuiz = parameter as IHasQuiz;
+            if (hasQuiz != null)
             {
-                var hasQuiz = t;
                 ordinal = hasQuiz.Ordinal;
                 key = hasQuiz.QuizKey;
                 quizId = hasQuiz.QuizId;

@@ -278,21 +278,18 @@ namespace Quaterio.Shared.ViewModel
             {
                 if (parameter is Dialogue dia)
                     dialogue = dia;
-                else if( parameter is string @string)
+                else if( parameter is string p)
                 {
-                    var p = @string;
                     if(p.StartsWith("quaterio-dialogue"))
                     {
-                        var d = await _dialogueService.GetDialogueByNavigationParameter(p);
-                        dialogue = d;
+                        dialogue = await _dialogueService.GetDialogueByNavigationParameter(p);
                     }
                     else
                     {
                         int ordinal = 0;
                         if (int.TryParse(p, out ordinal))
                         {
-                            var d = await _api.GetDialogueByOrdinal(ordinal);
-                            dialogue = d;
+                            dialogue = await _api.GetDialogueByOrdinal(ordinal);
                         }
                     }
                 }
@@ -302,12 +299,11 @@ namespace Quaterio.Shared.ViewModel
             // loaded; Paused resumes the existing player without reloading.
             if (mode == NavigationModeShared.New)
             {
-                bool a = await _settings.GetIsAudioLoop();
-                AudioLoopText = a ? Strings.AudioLoopOn : Strings.AudioLoopOff;
-                CrossMediaManager.Current.RepeatMode = a ? RepeatMode.One : RepeatMode.Off;
+                bool isAudioLoop = await _settings.GetIsAudioLoop();
+                AudioLoopText = isAudioLoop ? Strings.AudioLoopOn : Strings.AudioLoopOff;
+                CrossMediaManager.Current.RepeatMode = isAudioLoop ? RepeatMode.One : RepeatMode.Off;
 
-                a = await _settings.GetIsAutoScrollEnabled();
-                EnableAutoScroll = a;
+                EnableAutoScroll = await _settings.GetIsAutoScrollEnabled();
 
                 // Must finish before GetPlayer, which reads fullDialogue.AudioUrl and the display
                 // titles that this call sets.

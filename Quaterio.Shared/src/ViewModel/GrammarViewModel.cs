@@ -52,8 +52,7 @@ namespace Quaterio.Shared.ViewModel
                 }
                 else
                 {
-                    var trans = await _translatorService.TranslateString(lang, Description.StripHTML(), null);
-                    Translated = trans;
+                    Translated = await _translatorService.TranslateString(lang, Description.StripHTML(), null);
                 }
             }
             finally
