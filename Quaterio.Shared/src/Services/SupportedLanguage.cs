@@ -41,7 +41,7 @@ namespace Quaterio.Shared.Services
 
         public override string ToString()
         {
-            return DisplayName?.ToString();
+            return DisplayName;
         }
     }
 }

@@ -98,7 +98,7 @@ namespace Quaterio.Shared.ViewModel
                 // On a null quiz or question list, Questions keeps its previous value.
                 if (this.comprehensionQuiz != null && this.comprehensionQuiz.Questions != null)
                 {
-                    Questions = this.comprehensionQuiz.Questions.Select((Question x) => new QuestionViewModel(x)).ToList();
+                    Questions = this.comprehensionQuiz.Questions.Select(x => new QuestionViewModel(x)).ToList();
                 }
             }
         }

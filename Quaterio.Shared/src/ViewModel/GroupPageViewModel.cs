@@ -155,9 +155,9 @@ namespace Quaterio.Shared.ViewModel
                 {
                     if (group is DialogueGroup)
                     {
-                        Title = "InterviewsTitle".Translate((group as DialogueGroup).Title);
+                        Title = "InterviewsTitle".Translate(group.Title);
 
-                        var dialogues = await _api.GetDialoguesByGroup((group as DialogueGroup).GroupKey);
+                        var dialogues = await _api.GetDialoguesByGroup(group.GroupKey);
                         // A null result returns early, which skips the ad and the offline check,
                         // and the title is already set.
                         if (dialogues == null) return;
