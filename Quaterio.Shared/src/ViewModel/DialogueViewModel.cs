@@ -24,7 +24,7 @@ namespace Quaterio.Shared.ViewModel
         readonly IContentService _contentService;
         readonly IDialogueService _dialogueService;
 
-        #region Propoerties
+        #region Properties
 
         /// <summary>
         /// May be null; the constructor then leaves every display property at its default and loads

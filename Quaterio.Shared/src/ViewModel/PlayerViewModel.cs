@@ -27,7 +27,7 @@ namespace Quaterio.Shared.ViewModel
     {
         private readonly IContentService _contentService;
         private readonly IPurchaseService _purchaseService;
-        private readonly IUICaller _uICaller;
+        private readonly IUICaller _uiCaller;
         private readonly IPopupService _popupService;
         private readonly ISettingsService _settings;
         private readonly INavigationServiceEx _navigationService;
@@ -64,7 +64,7 @@ namespace Quaterio.Shared.ViewModel
         public PlayerViewModel(
             IContentService contentService,
             IPurchaseService purchaseService,
-            IUICaller uICaller,
+            IUICaller uiCaller,
             IPopupService popupService,
             ISettingsService settings,
             INavigationServiceEx navigationService,
@@ -76,7 +76,7 @@ namespace Quaterio.Shared.ViewModel
         {
             _contentService = contentService;
             _purchaseService = purchaseService;
-            _uICaller = uICaller;
+            _uiCaller = uiCaller;
             _popupService = popupService;
             _settings = settings;
             _navigationService = navigationService;
@@ -571,7 +571,7 @@ namespace Quaterio.Shared.ViewModel
                     {
                         _shouldShowNotificationForProLicenseUser = false;
 
-                        _uICaller.Run(() =>
+                        _uiCaller.Run(() =>
                         {
                             ShowNotificationForProLicenseUser().FireAndForgetSafeAsync();
                         });
@@ -608,7 +608,7 @@ namespace Quaterio.Shared.ViewModel
 
             Duration = (int)duration;
 
-            _uICaller.Run(() =>
+            _uiCaller.Run(() =>
             {
                 // Formats as minutes and seconds only, so clips of an hour or more wrap, for
                 // example 61 minutes shows as 01:00.
@@ -643,7 +643,7 @@ namespace Quaterio.Shared.ViewModel
 
             if (_isPausedForFreePlan)
             {
-                await _uICaller.RunAsync(() =>
+                await _uiCaller.RunAsync(() =>
                 {
                     Play().FireAndForgetSafeAsync();
                 });
