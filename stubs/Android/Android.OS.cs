@@ -20,6 +20,7 @@ namespace Android.OS
 
     public enum BuildVersionCodes
     {
+        Lollipop = 21,
         O = 26,
         Tiramisu = 33,
     }

@@ -65,7 +65,7 @@ namespace Quaterio.Droid.Services
 
                     // API 21 added the Speak overload taking a Bundle and an utterance id; older
                     // versions only have the three-argument form.
-                    if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+                    if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                     {
                         textToSpeech.Speak(_text, QueueMode.Flush, null, null);
                     }
